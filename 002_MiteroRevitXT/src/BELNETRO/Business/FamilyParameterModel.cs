@@ -1,0 +1,10 @@
+namespace Mitero.RevitXT.BELNETRO.Business
+{
+    public class FamilyParameterModel
+    {
+        public FamilyParameterModel()
+        {
+            
+        }
+    }
+}

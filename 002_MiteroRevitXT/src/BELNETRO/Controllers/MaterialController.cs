@@ -1,0 +1,45 @@
+using Autodesk.Revit.DB;
+using Mitero.RevitXT.BELNETRO.Models;
+using Mitero.RevitXT.Library;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Mitero.RevitXT.BELNETRO.Controllers {
+    internal class MaterialController {
+
+        #region DATA
+
+        public List<MaterialsModel> Materials { get; set; }
+
+        internal Document Doc { get; set; }
+
+        #endregion DATA
+
+        #region SINGLETON
+
+        private static MaterialController _instance;
+
+        internal static MaterialController Instance {
+            get {
+                if (_instance == null) {
+                    _instance = new MaterialController();
+                }
+                return _instance;
+            }
+        }
+
+        private MaterialController() {
+            if (this.Doc != null) {
+                this.Materials = new List<MaterialsModel>();
+                var materials = Selection.GetFromModel(this.Doc, BuiltInCategory.OST_Materials);
+                materials.ToList().ForEach(m => {
+                    if (m is Material mat) {
+                        this.Materials.Add(new MaterialsModel(mat));
+                    }
+                });
+            }
+        }
+
+        #endregion SINGLETON
+    }
+}

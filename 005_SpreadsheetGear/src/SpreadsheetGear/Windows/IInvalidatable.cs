@@ -1,0 +1,7 @@
+namespace SpreadsheetGear.Windows
+{
+	internal interface IInvalidatable
+	{
+		void Invalidate();
+	}
+}

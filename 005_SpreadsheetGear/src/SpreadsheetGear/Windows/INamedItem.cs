@@ -1,0 +1,7 @@
+namespace SpreadsheetGear.Windows
+{
+	internal interface INamedItem
+	{
+		string Name { get; set; }
+	}
+}

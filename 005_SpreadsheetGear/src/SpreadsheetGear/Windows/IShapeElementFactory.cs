@@ -1,0 +1,9 @@
+using SpreadsheetGear.Shapes;
+
+namespace SpreadsheetGear.Windows
+{
+	internal interface IShapeElementFactory
+	{
+		object CreateElement(IShape shape);
+	}
+}

@@ -1,0 +1,8 @@
+namespace SpreadsheetGear.Windows
+{
+	internal interface IUpdateScope
+	{
+		void Begin();
+		void End();
+	}
+}

@@ -1,0 +1,20 @@
+using SpreadsheetGear.Shapes;
+
+namespace SpreadsheetGear.Windows
+{
+	internal interface IWorkbookContext
+	{
+		IRange ActiveCell { get; }
+		ISheet ActiveSheet { get; }
+		IWorkbook ActiveWorkbook { get; }
+		IWorksheet ActiveWorksheet { get; }
+		IRange RangeSelection { get; }
+		IShapeRange ShapeSelection { get; }
+		string Text { get; set; }
+		bool IsActive { get; }
+		IWorkbookControl WorkbookControl { get; }
+		void Activate();
+		void Deactivate();
+		void Dispose();
+	}
+}

@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+
+#nullable disable
+internal abstract class 市
+{
+  [SpecialName]
+  internal abstract bool 샊();
+
+  [SpecialName]
+  internal abstract void 샊(bool value);
+}

@@ -1,0 +1,6 @@
+namespace ClipperLib
+{
+    internal class ClipperUtils
+    {
+    }
+}

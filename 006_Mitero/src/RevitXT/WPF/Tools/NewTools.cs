@@ -1,0 +1,24 @@
+using Autodesk.Revit.DB;
+
+using Telerik.WinControls.UI;
+
+using Color = System.Windows.Media.Color;
+using PopupClosedEventArgs = DevComponents.DotNetBar.PopupClosedEventArgs;
+
+using System.Windows;
+using System.Windows.Controls;
+
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Events;
+using Mitero.RevitXT.Library;
+using Mitero.RevitXT.Library.Extensions;
+using Mitero.RevitXT.WPF.Tools.Properties;
+using Mitero.RevitXTW.Properties;
+
+namespace Mitero.RevitXT.WPF.Tools
+{
+    class NewTools
+    {
+
+    }
+}

@@ -1,0 +1,13 @@
+/*
+ * Chooses which wall reference dimensioning by line uses: centerline, core, faces or core faces.
+ */
+namespace Mitero.RevitXT.Annotation.Models
+{
+    public enum UiDimensonWallByLineT
+    {
+        Centerline,
+        Core,
+        Faces,
+        CoreFaces
+    }
+}

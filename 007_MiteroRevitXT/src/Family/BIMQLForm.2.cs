@@ -1,0 +1,393 @@
+namespace Mitero.RevitXT.Family;
+
+using System;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Mitero.Licensing.BinaryValidation;
+using Mitero.Library;
+using Mitero.Library.Components;
+using Mitero.Library.Documents;
+using Mitero.Library.Extensions;
+using Mitero.RevitXT.Family.Controllers;
+using Mitero.RevitXT.Library.Services;
+using Mitero.RevitXT.Checks;
+using Microsoft.Win32;
+using SpreadsheetGear;
+using SpreadsheetGear.Advanced.Cells;
+using SpreadsheetGear.Windows.Forms;
+using System.ComponentModel;
+using Telerik.WinControls.UI;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Autodesk.Revit.UI;
+using Mitero.RevitXT.Family.UI.Controllers;
+using Mitero.RevitXT.Family.UI.Models;
+using Mitero.Library.Models;
+using Mitero.RevitXT.Structure.Documents;
+using Mitero.RevitXT.Family.Models;
+using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using Mitero.RevitXT.Library.Data;
+
+public partial class BIMQLForm : System.Windows.Forms.Form
+{
+    #region Component Initialization
+
+    private void RefreshBQL(object sender, EventArgs e, bool forceRefresh)
+    {
+        if (_controller.SelectedInstanceCategories == null || _controller.SelectedInstanceCategories.Count == 0)
+        {
+            if (txtBIMQL.Text.Length == 0)
+            {
+                btnSelectCategory_Click(sender, e);
+                return;
+            }
+        }
+        if (forceRefresh)
+        {
+            RefreshMaterials();
+            RefreshElements();
+            SelectFirstSheet();
+            if (txtBIMQL.Text.Contains("Worksets"))
+            {
+                RefreshWorksets();
+            }
+            if (txtBIMQL.Text.Contains("Filters"))
+            {
+                RefreshFilters();
+            }
+            if (txtBIMQL.Text.Contains("Project Information"))
+            {
+                RefreshProjectInfo();
+            }
+            return;
+        }
+        if (txtBIMQL.Text.Contains("Schedule("))
+        {
+            if (_existingSchedule)
+            {
+                if (Messages.ShowYesNo(Locale._T("Delete existing"), Locale._T("Do you want to remove existing schedule worksheet?")) == System.Windows.Forms.DialogResult.OK)
+                {
+                    xlsInst.GetLock();
+                    var workbookSet = Factory.GetWorkbookSet();
+                    var workbook = xlsInst.ActiveWorkbook;
+                    xlsInst.ActiveWorkbook = workbook;
+                    RefreshMaterials();
+                    workbook = workbookSet.Workbooks.Add();
+                    xlsInst.ReleaseLock();
+                }
+            }
+            else
+            {
+                RefreshMaterials();
+            }
+            string schedule = txtBIMQL.Text.GetBefore("Schedule(");
+            schedule = txtBIMQL.Text.Replace(schedule, "");
+            var regex = new Regex(@"Schedule\(.*?\)+");
+            var matches = regex.Matches(schedule);
+            foreach (var match in matches)
+            {
+                string part = match.ToString();
+                if (!string.IsNullOrEmpty(part))
+                {
+                    RefreshSchedule(part.GetBetween("Schedule(", ")"));
+                }
+            }
+        }
+        else
+        {
+            _controller.SelectedInstanceCategories.Clear();
+            _controller.SelectedParameters.Clear();
+            if (_categoryForm == null)
+            {
+                _categoryForm = new DataLinkCategoryForm(_uiapp, _controller.UiModel.OneSheet);
+            }
+            var text = txtBIMQL.Text.ToLower().Trim();
+            var parameters = text.GetBetween("select", "from").Trim().Split(",").Select(p => p.Trim()).ToArray();
+            var categories = text.GetAfterLast("from").Trim().Split(",");
+            categories = categories.Select(s => s.Trim()).ToArray();
+            var distinctCategories = categories.Distinct();
+            foreach (var cat in distinctCategories)
+            {
+                foreach (var catModel in _categoryForm.Categories)
+                {
+                    if (catModel.CategoryNameProperty.IsEqualTo(cat.Trim()) && cat.Trim().IsNotEqualTo("Materials"))
+                        _controller.SelectedInstanceCategories.Add(catModel);
+                }
+                if (categories.Count() == 1 && cat.IsEqualTo(Locale._T("Selection")))
+                {
+                    _controller.SelectedInstanceCategories.Add(new CategoryData2(cat));
+                }
+            }
+            foreach (var parameter in parameters)
+            {
+                _controller.SelectedParameters.Add(new DataLinkParameterModel(parameter.Trim()));
+            }
+
+            RefreshMaterials();
+            RefreshElements();
+            SelectFirstSheet();
+            if (txtBIMQL.Text.Contains("Worksets"))
+            {
+                RefreshWorksets();
+            }
+            if (txtBIMQL.Text.Contains("Filters"))
+            {
+                RefreshFilters();
+            }
+            if (txtBIMQL.Text.Contains("Project Information"))
+            {
+                RefreshProjectInfo();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Refresh material list with BIMQL parameters
+    /// </summary>
+    private void RefreshMaterials()
+    {
+        xlsInst.GetLock();
+        try
+        {
+            var workbook = Factory.GetWorkbookSet().Workbooks.Add();
+            xlsInst.ActiveWorkbook = workbook;
+            var sheet = GetSheet(workbook, 0, _materialsConst, string.Empty);
+            Dictionary<string, List<DataLinkData>> _parameterDictionary = new Dictionary<string, List<DataLinkData>>();
+            List<string> _parameterCategories = new List<string>();
+            _controller.GetMaterialParameters(ref _parameterCategories, ref _parameterDictionary);
+            if (_parameterDictionary.Count > 0)
+            {
+                var colIndexes = new Dictionary<string, int>();
+                _parameterCategories = _parameterCategories.OrderBy(p => p).ToList();
+                var sorted = _parameterDictionary.OrderBy(k => k.Key).ToList();
+                var rowIndex = 3;
+                foreach (var kv in sorted)
+                {
+                    var colIndex = 0;
+                    foreach (var paramName in _parameterCategories)
+                    {
+                        foreach (var pm in kv.Value)
+                        {
+                            if (pm.SortParameter.IsEqualTo(paramName))
+                            {
+                                HeaderCell(sheet.Cells[2, colIndex], pm.Name, sheet.Cells[0, colIndex], pm.GUID, sheet.Cells[1, colIndex], pm.Group);
+                                ParameterCell(sheet.Cells[rowIndex, colIndex], pm.Value, pm.Editable, pm.IsMaterial);
+                                break;
+                            }
+                            else
+                            {
+                                NoParameterCell(sheet.Cells[rowIndex, colIndex]);
+                            }
+                        }
+                        colIndex++;
+                    }
+                    rowIndex++;
+                }
+                if (sheet.UsedRange.ColumnCount > 1 && sheet.UsedRange.RowCount > 1)
+                {
+                    _materialValidationRange = string.Format("={2}!$B${0}:$B${1}", "4", sheet.UsedRange.RowCount.ToString(), Locale._T("Materials"));
+                    sheet.Range[2, 0, (int)sheet.UsedRange.RowCount, (int)sheet.UsedRange.ColumnCount].AutoFilter();
+                    sheet.UsedRange.Columns.AutoFit();
+                }
+                FreezeMaterialPanes(sheet);
+            }
+        }
+        catch (Exception ex)
+        {
+            _controller.Logs.Add(new LogModel(ex.Message, LogLevel.Exception));
+        }
+        finally
+        {
+            xlsInst.ReleaseLock();
+        }
+    }
+
+    private void RefreshWallStructure()
+    {
+        xlsInst.GetLock();
+        try
+        {
+            var workbook = xlsInst.ActiveWorkbook;
+            xlsInst.ActiveWorkbook = workbook;
+            _controller.ReadWalls();
+            int colIndex = 1;
+            foreach (WallType wallType in _controller.WallTypes)
+            {
+                CompoundStructure s = wallType.GetCompoundStructure();
+                if (s != null)
+                {
+                    string sheetname = "WallType" + " " + colIndex;
+                    var sheet = GetSheet(workbook, xlsInst.ActiveWorkbook.Sheets.Count, sheetname, string.Empty);
+                    int rowIndex = 0;
+                    int _colIndex = 0;
+                    HeaderCell(sheet.Cells[rowIndex++, _colIndex], "WallStructure");
+                    HeaderCell(sheet.Cells[rowIndex, _colIndex], "ID");
+                    ParameterCell(sheet.Cells[rowIndex++, _colIndex + 1], wallType.Id.ToString());
+
+                    HeaderCell(sheet.Cells[rowIndex, _colIndex], "Name");
+                    ParameterCell(sheet.Cells[rowIndex++, _colIndex + 1], wallType.Name, true);
+                    rowIndex = 3;
+                    HeaderCell(sheet.Cells[rowIndex, 0], "Function");
+                    HeaderCell(sheet.Cells[rowIndex, 1], "Material");
+                    HeaderCell(sheet.Cells[rowIndex, 2], "Thickness");
+                    HeaderCell(sheet.Cells[rowIndex, 3], "Core Layer");
+                    HeaderCell(sheet.Cells[rowIndex, 4], "Wraps");
+                    HeaderCell(sheet.Cells[rowIndex, 5], "Structural Material");
+                    HeaderCell(sheet.Cells[rowIndex, 6], "Variable");
+                    rowIndex++;
+                    int layerIndex = 0;
+                    foreach (CompoundStructureLayer layer in s.GetLayers())
+                    {
+                        LayerFunctionCell(sheet.Cells[rowIndex, 0], layer.Function.ToDescription(), true);
+                        ParameterCell(sheet.Cells[rowIndex, 1], _controller.GetMaterialName(layer.MaterialId), true, true);
+                        ParameterCell(sheet.Cells[rowIndex, 2], _controller.GetProjectLength(layer.Width), true);
+                        if (layerIndex < s.GetFirstCoreLayerIndex() || layerIndex > s.GetLastCoreLayerIndex())
+                        {
+                            ParameterCell(sheet.Cells[rowIndex, 4], layer.LayerCapFlag.ToString(), true);
+                            ParameterCell(sheet.Cells[rowIndex, 3], "", true);
+
+                        }
+                        else
+                        {
+                            ParameterCell(sheet.Cells[rowIndex, 3], "True", true);
+                        }
+                        ParameterCell(sheet.Cells[rowIndex, 5], layerIndex == s.StructuralMaterialIndex ? "True" : "", true);
+                        rowIndex++;
+                        layerIndex++;
+                    }
+                    if (sheet.UsedRange.ColumnCount > 1 && sheet.UsedRange.RowCount > 1)
+                    {
+                        sheet.UsedRange.Columns.AutoFit();
+                    }
+                    FreezeMaterialPanes(sheet);
+                    colIndex++;
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            _controller.Logs.Add(new LogModel(ex.Message, LogLevel.Exception));
+        }
+        finally
+        {
+            xlsInst.ReleaseLock();
+        }
+    }
+
+    private void RefreshFilters()
+    {
+        xlsInst.GetLock();
+        try
+        {
+            var workbook = xlsInst.ActiveWorkbook;
+            xlsInst.ActiveWorkbook = workbook;
+            var sheet = GetSheet(workbook, xlsInst.ActiveWorkbook.Sheets.Count, _filtersConst, string.Empty);
+            _controller.ReadFilters();
+            Dictionary<string, List<DataLinkData>> _parameterDictionary = new Dictionary<string, List<DataLinkData>>();
+            List<string> _parameterCategories = new List<string>();
+            _controller.GetFilterParameters(_controller.Filters, ref _parameterCategories, ref _parameterDictionary);
+            if (_parameterDictionary.Count > 0)
+            {
+                var colIndexes = new Dictionary<string, int>();
+                _parameterCategories = _parameterCategories.OrderBy(p => p).ToList();
+                var sorted = _parameterDictionary.OrderBy(k => k.Key).ToList();
+                var rowIndex = 3;
+                foreach (var kv in sorted)
+                {
+                    var colIndex = 0;
+                    foreach (var paramName in _parameterCategories)
+                    {
+                        foreach (var pm in kv.Value)
+                        {
+                            if (pm.SortParameter.IsEqualTo(paramName))
+                            {
+                                HeaderCell(sheet.Cells[2, colIndex], pm.Name, sheet.Cells[0, colIndex], pm.GUID, sheet.Cells[1, colIndex], pm.Group);
+                                ParameterCell(sheet.Cells[rowIndex, colIndex], pm.Value, pm.Editable, pm.IsMaterial);
+                                break;
+                            }
+                            else
+                            {
+                                NoParameterCell(sheet.Cells[rowIndex, colIndex]);
+                            }
+                        }
+                        colIndex++;
+                    }
+                    rowIndex++;
+                }
+                if (sheet.UsedRange.ColumnCount > 1 && sheet.UsedRange.RowCount > 1)
+                {
+                    sheet.Range[2, 0, (int)sheet.UsedRange.RowCount, (int)sheet.UsedRange.ColumnCount].AutoFilter();
+                    sheet.UsedRange.Columns.AutoFit();
+                }
+                FreezeMaterialPanes(sheet);
+            }
+        }
+        catch (Exception ex)
+        {
+            _controller.Logs.Add(new LogModel(ex.Message, LogLevel.Exception));
+        }
+        finally
+        {
+            xlsInst.ReleaseLock();
+        }
+    }
+    private void RefreshWorksets()
+    {
+        xlsInst.GetLock();
+        try
+        {
+            var workbook = xlsInst.ActiveWorkbook;
+            xlsInst.ActiveWorkbook = workbook;
+            var sheet = GetSheet(workbook, xlsInst.ActiveWorkbook.Sheets.Count, _worksetsConst, string.Empty);
+            _controller.ReadWorksets();
+            Dictionary<string, List<DataLinkData>> _parameterDictionary = new Dictionary<string, List<DataLinkData>>();
+            List<string> _parameterCategories = new List<string>();
+            _controller.GetWorksetParameters(_controller.Worksets, ref _parameterCategories, ref _parameterDictionary);
+            if (_parameterDictionary.Count > 0)
+            {
+                var colIndexes = new Dictionary<string, int>();
+                _parameterCategories = _parameterCategories.OrderBy(p => p).ToList();
+                var sorted = _parameterDictionary.OrderBy(k => k.Key).ToList();
+                var rowIndex = 3;
+                foreach (var kv in sorted)
+                {
+                    var colIndex = 0;
+                    foreach (var paramName in _parameterCategories)
+                    {
+                        foreach (var pm in kv.Value)
+                        {
+                            if (pm.SortParameter.IsEqualTo(paramName))
+                            {
+                                HeaderCell(sheet.Cells[2, colIndex], pm.Name, sheet.Cells[0, colIndex], pm.GUID, sheet.Cells[1, colIndex], pm.Group);
+                                ParameterCell(sheet.Cells[rowIndex, colIndex], pm.Value, pm.Editable, pm.IsMaterial);
+                                break;
+                            }
+                            else
+                            {
+                                NoParameterCell(sheet.Cells[rowIndex, colIndex]);
+                            }
+                        }
+                        colIndex++;
+                    }
+                    rowIndex++;
+                }
+                if (sheet.UsedRange.ColumnCount > 1 && sheet.UsedRange.RowCount > 1)
+                {
+                    sheet.Range[2, 0, (int)sheet.UsedRange.RowCount, (int)sheet.UsedRange.ColumnCount].AutoFilter();
+                    sheet.UsedRange.Columns.AutoFit();
+                }
+                FreezeMaterialPanes(sheet);
+            }
+        }
+        catch (Exception ex)
+        {
+            _controller.Logs.Add(new LogModel(ex.Message, LogLevel.Exception));
+        }
+        finally
+        {
+            xlsInst.ReleaseLock();
+        }
+    }
+    #endregion
+}

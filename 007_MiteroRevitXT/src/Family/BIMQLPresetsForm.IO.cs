@@ -1,0 +1,6 @@
+namespace Mitero.RevitXT.Family
+{
+    internal partial class BIMQLPresetsForm
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mitero.RevitXT.Family
+{
+    [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    public partial class CleanupForm
+    {
+    }
+}

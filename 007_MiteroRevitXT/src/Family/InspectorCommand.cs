@@ -1,0 +1,61 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Reflection;
+using System.Windows.Forms;
+
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.DB;
+using Mitero.RevitXT.Library;
+using Mitero.RevitXT.Family.Controllers;
+using Mitero.Library;
+using Mitero.Library.Forms;
+using static Mitero.Library.Locale;
+using static Mitero.Library.ProcessFocus;
+using static Mitero.Library.Extensions.StringExtensions;
+
+namespace Mitero.RevitXT.Family
+{
+    [Obfuscation(Feature = "renaming", ApplyToMembers = false)]
+    [Regeneration(RegenerationOption.Manual)]
+    [Transaction(TransactionMode.Manual)]
+    internal class InspectorCommand : IExternalCommand
+    {
+        // ExternalCommand
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            if (!Msg.License)
+            {
+                message = Msg.NoLicenseMsg();
+                return Result.Failed;
+            }
+
+            UIApplication uiApplication = commandData.Application;
+            Document doc = uiApplication.ActiveUIDocument.Document;
+            WindowHandle hWndRevit = GetCurrentProcessHandle();
+
+            using (MyTransaction transaction = new MyTransaction(doc))
+            {
+                transaction.Start($"{Msg.ProductName}{": Inspector"}");
+                try
+                {
+                    // Controller
+                    InspectorController controller = new InspectorController(uiApplication);
+
+                    // Form
+                    var form = new InspectorForm { Controller = controller };
+                    var result = form.ShowDialog((IWin32Window)hWndRevit);
+
+                    transaction.Commit();
+                    return Result.Succeeded;
+                }
+                catch (Exception e)
+                {
+                    transaction.RollBack();
+                    message = e.Message;
+                    return Result.Failed;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Mitero.RevitXT.Geometry.Controllers
+{
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using Autodesk.Revit.DB;
+    using Mitero.Library.Popups;
+    using Mitero.RevitXT.Library;
+    using Mitero.RevitXT.Library.Controllers;
+    using Mitero.RevitXT.Library.Extensions;
+
+    internal class SelectHost : RvtController
+    {
+        internal SelectHost(Autodesk.Revit.UI.UIApplication uiapp) : base(uiapp)
+        {
+        }
+        public override void Execute()
+        {
+            List<Element> hosts = Selection.GetHosts(UiApp, RvtSelection.GetElements(Doc));
+            RvtSelection.ClearSelection();
+            RvtSelection.Add(hosts);
+        }
+    }
+}

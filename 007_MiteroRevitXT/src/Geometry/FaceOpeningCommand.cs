@@ -1,0 +1,66 @@
+using System;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Mechanical;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+using Mitero.Library;
+using Mitero.RevitXT.Library;
+using Document = Autodesk.Revit.DB.Document;
+using Msg = Mitero.RevitXT.Library.Messages;
+
+namespace Mitero.RevitXT.Geometry
+{
+    [System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = false)]
+    [Regeneration(RegenerationOption.Manual)]
+    [Transaction(TransactionMode.Automatic)]
+    class FaceOpeningCommand : IExternalCommand
+    {
+        public Result Execute( ExternalCommandData commandData, ref string message, ElementSet elements )
+        {
+            if ( !Msg.License )
+            {
+                message = Msg.NoLicenseMsg();
+                return Result.Failed;
+            }
+
+            // Get data
+            var uiApp = commandData.Application;
+            var doc = uiApp.ActiveUIDocument.Document;
+
+            var process = ProcessFocus.GetCurrentProcessHandle();
+
+            try
+            {
+                // Pick
+                var reference = uiApp.ActiveUIDocument.Selection.PickObject( ObjectType.Element, "Pick duct" );
+                var duct = Selection.GetById(doc, reference.ElementId) as Duct;
+
+                if ( duct != null ) 
+                {    
+                    // Get vector of the duct 
+                    var curve = duct.Location as LocationCurve;
+                    if ( curve != null )
+                    {
+                        var start = curve.Curve.GetEndPoint(0);
+                        var end = curve.Curve.GetEndPoint(1);
+
+                        // 3D view to search in
+                        var v3D = Views.Get3DView(doc) as View3D;
+
+                        if ( v3D != null )
+                        {
+                            // Run the search
+                            var refs = doc.FindReferencesWithContextByDirection( start, end, v3D );
+                        }
+                    }
+                }
+            }
+            catch ( Exception )
+            {
+            }
+     
+            return Result.Succeeded;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using Autodesk.Revit.DB;
+using Newtonsoft.Json.Mitero;
+
+using Mitero.Licensing;
+using Mitero.RevitXT.Library;
+using Mitero.Library.Extensions;
+namespace Mitero.RevitXT.Geometry.Models
+{
+    [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+    [JsonObject(MemberSerialization.OptIn)]
+    class UiMultiCutModel
+    {
+        [JsonProperty]
+        public string Name { get; set; }
+
+        [JsonProperty]
+        internal int Version { get; set; }
+
+        public UiMultiCutModel()
+        {
+            Version = 1;
+        }
+
+
+
+        public static UiMultiCutModel LoadJson(string settingsJson)
+        {
+            var json = settingsJson;
+            if (json.IsNotEmpty())
+            {
+                return JsonConvert.DeserializeObject<UiMultiCutModel>(json);
+            }
+            return new UiMultiCutModel();
+        }
+
+        public string GetJson()
+        {
+            return JsonConvert.SerializeObject(this);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using Mitero.Library.Extensions;
+using Newtonsoft.Json.Mitero;
+using System.Reflection;
+
+#nullable disable
+namespace Mitero.RevitXT.PinSheetsTool.Models;
+
+[Obfuscation(Feature = "renaming", ApplyToMembers = true)]
+[JsonObject(MemberSerialization.OptIn)]
+internal class UiPinSheetsModel
+{
+  private const int VERSION_NUMBER = 1;
+
+  [JsonProperty]
+  public string Name { get; set; }
+
+  [JsonProperty]
+  internal int Version { get; set; }
+
+  public UiPinSheetsModel() => this.Version = 1;
+
+  public void Upgrade()
+  {
+    this.Version = 1;
+  }
+
+  public static UiPinSheetsModel LoadJson(string settingsJson)
+  {
+    string json = settingsJson;
+    return json.IsNotEmpty() ? JsonConvert.DeserializeObject<UiPinSheetsModel>(json) : new UiPinSheetsModel();
+  }
+
+  public string GetJson() => JsonConvert.SerializeObject((object) this);
+}

@@ -1,0 +1,14 @@
+namespace Mitero.LANROVIA.RevitTools.Common.Enums
+{
+	/// <summary>
+	/// Enum representing notification options.
+	/// </summary>
+	public enum NotificationTypeEnum
+	{
+		Success,
+		Error,
+		Warning,
+		Information,
+		Question
+	}
+}
