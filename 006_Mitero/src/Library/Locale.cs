@@ -90,9 +90,8 @@ namespace Mitero.Library
         {
             if (_l == null)
             {
-                // The folder and subfolder are joined by plain concatenation with no separator
-                // added between them; only a trailing backslash is ensured before lang.xml.
-                _l = new Localization(Mitero.Library.Utilities.FileUtility.EnsureBackslashAtEnd(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + SHARED_PARAMETER_SUBFOLDER) + "lang.xml");
+                // lang.xml lies in the shared application-data folder.
+                _l = new Localization(SHARED_PARAMETER_SUBFOLDER + "lang.xml");
                 if (_l == null)
                 {
                     return s;

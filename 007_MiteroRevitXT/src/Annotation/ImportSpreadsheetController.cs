@@ -5,7 +5,7 @@ using Mitero.RevitXT.Annotation.Models;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Controllers;
 using Mitero.RevitXT.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,4 +1,4 @@
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System;
 using Mitero.Library.Extensions;
 using Autodesk.Revit.DB;

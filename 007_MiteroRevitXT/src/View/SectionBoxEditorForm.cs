@@ -147,7 +147,7 @@ namespace Mitero.RevitXT.View
             string model = Settings.Default.SectionBoxModel;
             if (model.IsNotEmpty())
             {
-                var obj = Newtonsoft.Json.Mitero.JsonConvert.DeserializeObject<UiSectionBoxEditorModel>(model);
+                var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<UiSectionBoxEditorModel>(model);
                 txtStep.SetText(_pud, obj.Step);
                 txtRoomOffset.SetText(_pud, obj.RoomOffset);
                 txtGridOffset.SetText(_pud, obj.GridOffset);
@@ -173,7 +173,7 @@ namespace Mitero.RevitXT.View
                 IncludeSpaces = chkSpaces.Checked,
                 IncludeLinks = chkLinked.Checked
             };
-            var json = Newtonsoft.Json.Mitero.JsonConvert.SerializeObject(model);
+            var json = Newtonsoft.Json.JsonConvert.SerializeObject(model);
             if (json.IsNotEmpty())
             {
                 Settings.Default.SectionBoxModel = json;

@@ -16,7 +16,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Mitero.RevitXT.Library.Controllers;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.BELNETRO.Controllers {
 

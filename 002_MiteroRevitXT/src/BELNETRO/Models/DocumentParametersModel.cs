@@ -1,7 +1,7 @@
 using Autodesk.Revit.DB;
 using System.IO;
 using System.Reflection;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Mitero.RevitXT.BELNETRO.Models

@@ -1,7 +1,7 @@
 using Autodesk.Revit.DB;
 using Mitero.Library;
 using System.Reflection;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using Mitero.Library.Extensions;
 
 namespace Mitero.RevitXT.BELNETRO.Models

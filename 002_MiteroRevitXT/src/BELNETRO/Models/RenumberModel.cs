@@ -2,7 +2,7 @@ using Autodesk.Revit.DB;
 using System;
 using System.Linq;
 using System.Reflection;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Library.Extensions;
 

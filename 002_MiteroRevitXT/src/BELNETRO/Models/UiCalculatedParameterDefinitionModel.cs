@@ -6,8 +6,8 @@ using System.Collections.Generic;
 using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.Library;
 using System.Reflection;
-using Newtonsoft.Json.Mitero;
-using Newtonsoft.Json.Mitero.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace Mitero.RevitXT.BELNETRO.Models
 {

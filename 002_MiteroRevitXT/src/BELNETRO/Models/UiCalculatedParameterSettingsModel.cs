@@ -1,5 +1,5 @@
 using System.Reflection;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.BELNETRO.Models
 {

@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 using System.Reflection;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.BELNETRO.Models
 {

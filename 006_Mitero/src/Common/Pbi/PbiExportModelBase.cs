@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.Common.Pbi
 {
@@ -29,7 +29,7 @@ namespace Mitero.Common.Pbi
             JsonSerializerSettings settings =
                 new JsonSerializerSettings() { Culture = System.Globalization.CultureInfo.InvariantCulture};
 
-            return PbiHelper.Gzip(Newtonsoft.Json.Mitero.JsonConvert.SerializeObject(Geometry, settings));
+            return PbiHelper.Gzip(Newtonsoft.Json.JsonConvert.SerializeObject(Geometry, settings));
         }
 
         public string Get3DGeometry()
@@ -37,7 +37,7 @@ namespace Mitero.Common.Pbi
             JsonSerializerSettings settings =
                 new JsonSerializerSettings() { Culture = System.Globalization.CultureInfo.InvariantCulture };
 
-            return PbiHelper.Gzip(Newtonsoft.Json.Mitero.JsonConvert.SerializeObject(Geometry3D, settings));
+            return PbiHelper.Gzip(Newtonsoft.Json.JsonConvert.SerializeObject(Geometry3D, settings));
         }
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.Common.Pbi
 {

@@ -1,4 +1,4 @@
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.Common.Pbi
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using Mitero.Library.Extensions;
 
 namespace Mitero.RevitXT.Family

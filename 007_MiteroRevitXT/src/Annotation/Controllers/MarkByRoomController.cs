@@ -7,7 +7,7 @@ using Mitero.RevitXT.Annotation.Models;
 using Mitero.RevitXT.Library.Controllers;
 using Mitero.RevitXT.Library.Data;
 using Mitero.Library.Extensions;
-using newtonsoft = Newtonsoft.Json.Mitero;
+using newtonsoft = Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Annotation.Controllers
 {

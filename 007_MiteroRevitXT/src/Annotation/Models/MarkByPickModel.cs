@@ -4,7 +4,7 @@ using System.Reflection;
 using Autodesk.Revit.DB;
 using Mitero.RevitXT.Annotation.Controllers;
 using Mitero.RevitXT.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Annotation.Models {
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]

@@ -4,7 +4,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using Mitero.RevitXT.Annotation.Controllers;
 using Mitero.RevitXT.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Annotation.Models {
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Reflection;
 using Mitero.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Annotation.Models {
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]

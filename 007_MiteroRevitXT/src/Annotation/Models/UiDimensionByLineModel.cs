@@ -4,7 +4,7 @@ using System.Reflection;
 using Autodesk.Revit.DB;
 using Mitero.Library;
 using Mitero.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Annotation.Models {
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]

@@ -1,6 +1,6 @@
 using System.Reflection;
 using Mitero.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Annotation.Models {
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]

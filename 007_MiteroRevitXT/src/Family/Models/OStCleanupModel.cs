@@ -1,4 +1,4 @@
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System.Reflection;
 using Autodesk.Revit.DB;
 

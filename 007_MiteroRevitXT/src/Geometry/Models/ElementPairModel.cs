@@ -7,7 +7,7 @@ using Mitero.Licensing;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using Mitero.Library.Extensions;
 
 namespace Mitero.RevitXT.Geometry.Models

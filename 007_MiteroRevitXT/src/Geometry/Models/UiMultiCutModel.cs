@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 using Mitero.Licensing;
 using Mitero.RevitXT.Library;

@@ -1,5 +1,5 @@
 using Autodesk.Revit.DB;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System.IO;
 using System.Reflection;
 

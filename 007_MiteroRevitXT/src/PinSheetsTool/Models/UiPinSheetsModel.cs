@@ -1,5 +1,5 @@
 using Mitero.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System.Reflection;
 
 #nullable disable

@@ -6,7 +6,7 @@
  */
 using System.Reflection;
 using Mitero.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Structure.Models;
 

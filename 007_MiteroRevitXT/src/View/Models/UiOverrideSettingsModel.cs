@@ -4,7 +4,7 @@ using System.Reflection;
 
 using Mitero.Library.Extensions;
 
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.View.Models;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.View.Models;
 

@@ -1,6 +1,6 @@
 using System.Reflection;
 
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.View.Models;
 

@@ -1,7 +1,7 @@
 using Autodesk.Revit.DB;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -16,7 +16,7 @@ using Mitero.RevitXT.Family;
 using Mitero.RevitXT.Library.Controllers;
 using SpreadsheetGear;
 using Mitero.RevitXT.UI.Dialogs.WinForms;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using Mitero.RevitXT.Library.Data;
 using Autodesk.Revit.Exceptions;
 using Mitero.RevitXT.Library.ResourceManager;

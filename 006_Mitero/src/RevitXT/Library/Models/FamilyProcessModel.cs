@@ -7,7 +7,7 @@
  */
 using Autodesk.Revit.DB;
 using Mitero.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 

@@ -2,7 +2,7 @@
  * Plain X, Y, Z triple that FamilyProcessModel uses for its insertion point and normal.
  */
 using Autodesk.Revit.DB;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Library.Models
 {   

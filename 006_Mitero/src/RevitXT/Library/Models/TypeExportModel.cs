@@ -2,7 +2,7 @@
  * Describes one family type: its name, its owning family and its parameter name/value pairs, with
  * every value held as a string. FamilyProcessModel.TypeList carries these entries.
  */
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System.Collections.Generic;
 
 namespace Mitero.RevitXT.Library.Models

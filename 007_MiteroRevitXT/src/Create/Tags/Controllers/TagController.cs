@@ -15,7 +15,7 @@ using Autodesk.Revit.UI;
 using Mitero.RevitXT.Library.Ui;
 
 using p = Mitero.RevitXT.Properties;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Create.Tags.Controllers;
 

@@ -5,7 +5,7 @@
  * choice. Name and ViewType are set only for views; for any other element they stay null.
  */
 using Autodesk.Revit.DB;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using Mitero.Library.Extensions;
 using System.Reflection;
 using System.IO;

@@ -3,7 +3,7 @@
  * JsonProperty are stored. LoadJson returns defaults for an empty string and otherwise
  * deserializes it, and GetJson produces the string the controller saves.
  */
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using Mitero.Library.Extensions;
 using System.Reflection;
 

@@ -7,7 +7,7 @@ using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Mitero.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.WPF.CopyProjectStandards.Models;
 

@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 using Mitero.RevitXT.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.WPF.PathAnalyzerTool.Models;
 

@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 using Mitero.RevitXT.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Reflection;
 

@@ -10,7 +10,7 @@ using Mitero.Common.Pbi;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using XYZ = Autodesk.Revit.DB.XYZ;
 using IElementFilter = Autodesk.Revit.DB.IElementFilter;
 using Line = Autodesk.Revit.DB.Line;

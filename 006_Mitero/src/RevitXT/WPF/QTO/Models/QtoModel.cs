@@ -10,7 +10,7 @@ using Autodesk.Revit.DB;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,7 @@
  */
 using Autodesk.Revit.DB;
 using Mitero.Library.Extensions;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Reflection;
 

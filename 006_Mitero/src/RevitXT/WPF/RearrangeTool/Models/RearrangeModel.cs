@@ -7,7 +7,7 @@ using System.Reflection;
 using Autodesk.Revit.DB;
 using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.WPF.Properties;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.WPF.RearrangeTool.Models;
 

@@ -5,7 +5,7 @@
 using System.Reflection;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.WPF.Properties;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.WPF.RearrangeTool.Models;
 

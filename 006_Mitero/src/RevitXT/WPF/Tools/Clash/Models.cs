@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.WPF.Tools.Clash
 {

@@ -4,7 +4,7 @@
  * name of the document that owns the element.
  */
 using Autodesk.Revit.DB;
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System.Reflection;
 
 namespace Mitero.RevitXTW.WPF.SelectBySystemTool.Models

@@ -3,7 +3,7 @@
  * fresh one when the string is empty, and GetJson writes the instance back out; only Name and
  * Version are marked for serialization.
  */
-using Newtonsoft.Json.Mitero;
+using Newtonsoft.Json;
 using System.Reflection;
 
 namespace Mitero.RevitXTW.WPF.SelectBySystemTool.Models

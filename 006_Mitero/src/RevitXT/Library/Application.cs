@@ -1,0 +1,49 @@
+/*
+ * The add-in's environment: where its assembly lies, the per-user and shared data folders, the
+ * licence file, and the group names of its shared parameters. Every folder ends with a separator,
+ * so callers append file names to it directly.
+ */
+using System;
+using System.IO;
+
+namespace Mitero.RevitXT.Library
+{
+    internal static class Application
+    {
+        internal const string MiteroParameterGroup = "Mitero";
+        internal const string NorvovelParameterGroup = "Norvovel";
+
+        internal static string ApplicationFullName
+        {
+            get { return typeof(Application).Assembly.Location; }
+        }
+
+        internal static string ApplicationPath
+        {
+            get { return Path.GetDirectoryName(ApplicationFullName) + Path.DirectorySeparatorChar; }
+        }
+
+        internal static string CurrentUserFolder
+        {
+            get { return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar; }
+        }
+
+        /// <summary>
+        /// The shared data folder (lang.xml, translations.xml, marker families); created on first use.
+        /// </summary>
+        internal static string ApplicationDataFolder
+        {
+            get
+            {
+                var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Msg.COMPANY_FOLDER, Msg.ProductName) + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(folder);
+                return folder;
+            }
+        }
+
+        internal static string LicenseFile()
+        {
+            return Msg.DefaultDataFolder() + "license.lic";
+        }
+    }
+}
