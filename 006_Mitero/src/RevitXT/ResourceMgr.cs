@@ -4,8 +4,6 @@ using Autodesk.Revit.UI;
 using Mitero.Library;
 using System.Windows.Forms;
 using Mitero.RevitXT.WPF;
-using Mitero.RevitXT.Auth;
-using Mitero.RevitXT.Dialogs;
 namespace Mitero.RevitXT
 {
     internal class ResourceMgr

@@ -12,8 +12,6 @@ using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Mitero.Library.Extensions;
-using Mitero.Library.Math;
-using Mitero.Math;
 using Mitero.RevitXT.Library.Extensions;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using Autodesk.Revit.UI;
 using Mitero.RevitXT.Library.Data;
 using Mitero.RevitXT.Library.Extensions;
 using Parameter = Autodesk.Revit.DB.Parameter;
-using Settings = Mitero.RevitXT.Library.Properties.Settings;
 
 namespace Mitero.RevitXT.Library
 {

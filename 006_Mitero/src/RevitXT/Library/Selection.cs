@@ -374,15 +374,15 @@ namespace Mitero.RevitXT.Library
             return retval;
         }
 
-        public static List<Family> GetFamilies(Document doc)
+        public static List<Autodesk.Revit.DB.Family> GetFamilies(Document doc)
         {
-            List<Family> elems = new List<Family>();
+            List<Autodesk.Revit.DB.Family> elems = new List<Autodesk.Revit.DB.Family>();
             var filter = new FilteredElementCollector(doc);
 
-            FilteredElementIterator iterator = filter.OfClass(typeof(Family)).GetElementIterator();
+            FilteredElementIterator iterator = filter.OfClass(typeof(Autodesk.Revit.DB.Family)).GetElementIterator();
             while (iterator.MoveNext())
             {
-                Family elem = iterator.Current as Family;
+                Autodesk.Revit.DB.Family elem = iterator.Current as Autodesk.Revit.DB.Family;
                 elems.Add(elem);
             }
 

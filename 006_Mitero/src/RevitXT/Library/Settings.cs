@@ -7,7 +7,6 @@
  * constructor.
  */
 using Autodesk.Revit.DB;
-using Mitero.RevitXT.Library.Elements;
 using System.Collections.Generic;
 
 namespace Mitero.RevitXT.Library

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using Mitero.Library;
 using Mitero.Library.Components;
 using Mitero.Library.Extensions;
-using Mitero.Library.RegularExpression;
 using Mitero.RevitXT.Library.Data;
 
 namespace Mitero.RevitXT.Library.Components

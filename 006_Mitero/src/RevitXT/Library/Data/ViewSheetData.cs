@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Mitero.Library.Extensions;
-using Mitero.Library.WPF;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System.ComponentModel;

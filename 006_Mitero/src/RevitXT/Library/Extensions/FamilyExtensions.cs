@@ -63,7 +63,7 @@ namespace Mitero.RevitXT.Library.Extensions
             }
         }
 
-        public static FamilySymbol GetFamilySymbol(this Family family, int index)
+        public static FamilySymbol GetFamilySymbol(this Autodesk.Revit.DB.Family family, int index)
         {
             int i = 0;
             foreach (FamilySymbol fs in family.GetFamilySymbols())
@@ -78,7 +78,7 @@ namespace Mitero.RevitXT.Library.Extensions
             return null;
         }
 
-        public static FamilySymbol GetFamilySymbol(this Family family, string name)
+        public static FamilySymbol GetFamilySymbol(this Autodesk.Revit.DB.Family family, string name)
         {
 
             foreach (FamilySymbol fs in family.GetFamilySymbols())

@@ -1,0 +1,29 @@
+/*
+ * Stand-in for the Revit API attributes that an add-in puts on its commands and applications.
+ */
+using System;
+
+namespace Autodesk.Revit.Attributes
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class TransactionAttribute : Attribute
+    {
+        public TransactionAttribute(TransactionMode mode) { Mode = mode; }
+        public TransactionMode Mode { get; private set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class RegenerationAttribute : Attribute
+    {
+        public RegenerationAttribute(RegenerationOption option) { Option = option; }
+        public RegenerationOption Option { get; private set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class JournalingAttribute : Attribute
+    {
+        public JournalingAttribute(JournalingMode mode) { }
+    }
+
+    public enum JournalingMode { UsingCommandData, NoCommandData }
+}
