@@ -19,6 +19,7 @@ internal static class TaskHelper {
         return task.Result;
     }
 
+#if SPREADSHEETGEAR_INTERNALS
     [DebuggerStepThrough]
     internal static void Wait(쨯 uiJob, Task task) {
         ThrowIfFaulted(task);
@@ -27,4 +28,5 @@ internal static class TaskHelper {
     internal static T GetResult<T>(쨯 uiJob, Task<T> task) {
         return task.Result;
     }
+#endif
 }

@@ -12,7 +12,9 @@ namespace SpreadsheetGear.Windows
 		IShapeRange ShapeSelection { get; }
 		string Text { get; set; }
 		bool IsActive { get; }
+#if SPREADSHEETGEAR_INTERNALS
 		IWorkbookControl WorkbookControl { get; }
+#endif
 		void Activate();
 		void Deactivate();
 		void Dispose();

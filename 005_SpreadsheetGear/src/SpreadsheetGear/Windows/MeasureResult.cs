@@ -5,6 +5,8 @@ namespace SpreadsheetGear.Windows
 		internal float Width;
 		internal float Height;
 		internal float Baseline;
+#if SPREADSHEETGEAR_INTERNALS
 		internal 盰 Tag;
+#endif
 	}
 }
