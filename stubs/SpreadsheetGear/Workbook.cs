@@ -184,6 +184,8 @@ namespace SpreadsheetGear
 
         public void MoveBefore(ISheet sheet)
         {
+            if (sheet == this)
+                return;
             Book.List.Remove(this);
             Book.List.Insert(Book.List.IndexOf((Worksheet)sheet), this);
         }
