@@ -105,24 +105,24 @@ namespace Mitero.RevitXT.Library
             double rotation = loc.Rotation;
             // Angle of the across-wall direction measured from the Y axis, so Cos(newRotation)
             // equals Sin(rotation) and Sin(newRotation) equals Cos(rotation).
-            double newRotation = (Math.PI / 2) - rotation;
+            double newRotation = (System.Math.PI / 2) - rotation;
             // Worked example: point (10, 5), rotation 0, door width 3 and wall width 0.5 give
             // half-length 1.5 and half-thickness about 0.25, so the corners come out as (8.5,
             // 4.75), (8.5, 5.25), (11.5, 5.25) and (11.5, 4.75).
-            double xOffSet = loc.Point.X - length * Math.Cos(rotation) + thickness * Math.Cos(newRotation);
-            double yOffSet = loc.Point.Y - length * Math.Sin(rotation) - thickness * Math.Sin(newRotation);
+            double xOffSet = loc.Point.X - length * System.Math.Cos(rotation) + thickness * System.Math.Cos(newRotation);
+            double yOffSet = loc.Point.Y - length * System.Math.Sin(rotation) - thickness * System.Math.Sin(newRotation);
             topRightPoint = new XYZ(xOffSet, yOffSet, 0);
 
-            xOffSet = loc.Point.X - length * Math.Cos(rotation) - thickness * Math.Cos(newRotation);
-            yOffSet = loc.Point.Y - length * Math.Sin(rotation) + thickness * Math.Sin(newRotation);
+            xOffSet = loc.Point.X - length * System.Math.Cos(rotation) - thickness * System.Math.Cos(newRotation);
+            yOffSet = loc.Point.Y - length * System.Math.Sin(rotation) + thickness * System.Math.Sin(newRotation);
             topLeftPoint = new XYZ(xOffSet, yOffSet, 0);
 
-            xOffSet = loc.Point.X + length * Math.Cos(rotation) - thickness * Math.Cos(newRotation);
-            yOffSet = loc.Point.Y + length * Math.Sin(rotation) + thickness * Math.Sin(newRotation);
+            xOffSet = loc.Point.X + length * System.Math.Cos(rotation) - thickness * System.Math.Cos(newRotation);
+            yOffSet = loc.Point.Y + length * System.Math.Sin(rotation) + thickness * System.Math.Sin(newRotation);
             bottomRightPoint = new XYZ(xOffSet, yOffSet, 0);
 
-            xOffSet = loc.Point.X + length * Math.Cos(rotation) + thickness * Math.Cos(newRotation);
-            yOffSet = loc.Point.Y + length * Math.Sin(rotation) - thickness * Math.Sin(newRotation);
+            xOffSet = loc.Point.X + length * System.Math.Cos(rotation) + thickness * System.Math.Cos(newRotation);
+            yOffSet = loc.Point.Y + length * System.Math.Sin(rotation) - thickness * System.Math.Sin(newRotation);
             bottomLeftPoint = new XYZ(xOffSet, yOffSet, 0);
 
             // Vertices are added in the order computed, which walks the rectangle edge by edge, so

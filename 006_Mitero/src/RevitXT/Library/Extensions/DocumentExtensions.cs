@@ -64,7 +64,7 @@ namespace Mitero.RevitXT.Library.Extensions
             {
                 double elevationDifference = level.Elevation - point.Z;
 
-                if (Math.Abs(elevationDifference) < Math.Abs(closestDifference))
+                if (System.Math.Abs(elevationDifference) < System.Math.Abs(closestDifference))
                 {
                     closestLevel = level;
                     closestDifference = elevationDifference;

@@ -765,7 +765,7 @@ namespace Mitero.RevitXT.Library.Extensions {
         public static double ToProj (this double d, ProjectUnitData pud, ForgeTypeId ut) {
             var trD = pud.ConvertFromAPI(pud.ProjectUnitObj.GetFormatOptions(ut).GetUnitTypeId(), d);
             var f = pud.ProjectUnitObj.GetFormatOptions(ut).Accuracy;
-            return Math.Round(trD / f, 0) * f;
+            return System.Math.Round(trD / f, 0) * f;
         }
 
         /// <summary>

@@ -163,15 +163,15 @@ namespace Mitero.RevitXT.Library.Extensions
                 RDB.XYZ sPt = ConvertPointTo(pt, 2, uidoc);
                 x = sPt.X - sharedX;
                 y = sPt.Y - sharedY;
-                projected_x = x * Math.Cos(projectPosition.Angle) + y * Math.Sin(projectPosition.Angle);
-                projected_y = -x * Math.Sin(projectPosition.Angle) + y * Math.Cos(projectPosition.Angle);
+                projected_x = x * System.Math.Cos(projectPosition.Angle) + y * System.Math.Sin(projectPosition.Angle);
+                projected_y = -x * System.Math.Sin(projectPosition.Angle) + y * System.Math.Cos(projectPosition.Angle);
                 projected_z = sPt.Z - sharedZ;
 
             }
             else
             {
-                projected_x = projectPosition.EastWest + (x * Math.Cos(projectPosition.Angle) - y * Math.Sin(projectPosition.Angle));
-                projected_y = projectPosition.NorthSouth + (x * Math.Sin(projectPosition.Angle) + y * Math.Cos(projectPosition.Angle));
+                projected_x = projectPosition.EastWest + (x * System.Math.Cos(projectPosition.Angle) - y * System.Math.Sin(projectPosition.Angle));
+                projected_y = projectPosition.NorthSouth + (x * System.Math.Sin(projectPosition.Angle) + y * System.Math.Cos(projectPosition.Angle));
                 projected_z = z + projectPosition.Elevation;
 
             }
