@@ -1,0 +1,23 @@
+/*
+ * One entry of a tool's log: its text and its level. LogForm shows a list of them, grouped by
+ * level.
+ */
+namespace Mitero.Library
+{
+    public class LogModel
+    {
+        public LogModel()
+        {
+        }
+
+        public LogModel(string message, LogLevel level)
+        {
+            Message = message;
+            MessageLevel = level;
+        }
+
+        public string Message { get; set; }
+
+        public LogLevel MessageLevel { get; set; }
+    }
+}
