@@ -553,10 +553,9 @@ namespace Telerik.WinControls.UI
         private void AddGroupRow(string text)
         {
             var view = new DataGridViewRow();
-            view.CreateCells(_view);
-            for (int i = 0; i < view.Cells.Count; i++)
+            for (int i = 0; i < _view.Columns.Count; i++)
             {
-                view.Cells[i] = new DataGridViewTextBoxCell();
+                view.Cells.Add(new DataGridViewTextBoxCell());
             }
             if (view.Cells.Count > 0)
             {
