@@ -2,10 +2,13 @@
  * Stand-in for DevComponents DotNetBar (DevComponents.DotNetBar): element styles, the super
  * tooltip, style managers and the property grid that the add-in calls. Styles and colour schemes
  * are kept but not drawn. The super tooltip shows its header, body image, body and footer in a
- * small window while the mouse rests on a control.
+ * small window while the mouse rests on a control. The radial menu shows its items as buttons on a
+ * circle: an item with sub-items opens them, a plain item raises Click, and the centre button goes
+ * back a level or closes the menu.
  */
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -25,6 +28,13 @@ namespace DevComponents.DotNetBar
         Office2007Blue,
         Office2013,
         Metro
+    }
+
+    public enum eEventSource
+    {
+        Code,
+        Mouse,
+        Keyboard
     }
 
     public enum ePropertySort
@@ -85,6 +95,144 @@ namespace DevComponents.DotNetBar
 
     public class PopupClosedEventArgs : EventArgs
     {
+    }
+
+    public class BaseItem
+    {
+        public BaseItem()
+        {
+            SubItems = new SubItemsCollection();
+        }
+
+        public string Text { get; set; }
+
+        public string Tooltip { get; set; }
+
+        public Image Image { get; set; }
+
+        public string Symbol { get; set; }
+
+        public object Tag { get; set; }
+
+        public bool Enabled { get; set; } = true;
+
+        public SubItemsCollection SubItems { get; private set; }
+
+        public event EventHandler Click;
+
+        public event EventHandler ExpandChange;
+
+        internal void RaiseClick()
+        {
+            Click?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal void RaiseExpandChange()
+        {
+            ExpandChange?.Invoke(this, EventArgs.Empty);
+        }
+
+        public override string ToString()
+        {
+            return Text;
+        }
+    }
+
+    public class SubItemsCollection : Collection<BaseItem>
+    {
+        public new int Add(BaseItem item)
+        {
+            base.Add(item);
+            return Count - 1;
+        }
+    }
+
+    public class RadialMenuItem : BaseItem
+    {
+    }
+
+    public class RadialMenu : Control
+    {
+        private readonly Stack<BaseItem> _path = new Stack<BaseItem>();
+        private readonly ToolTip _tips = new ToolTip();
+
+        public RadialMenu()
+        {
+            Items = new SubItemsCollection();
+            Visible = false;
+        }
+
+        public SubItemsCollection Items { get; private set; }
+
+        public int Diameter { get; set; } = 180;
+
+        public int CenterButtonDiameter { get; set; } = 32;
+
+        public int SubMenuEdgeWidth { get; set; }
+
+        public event EventHandler MenuClosed;
+
+        public void SetIsOpen(bool open, eEventSource source)
+        {
+            if (open)
+            {
+                _path.Clear();
+                Size = new Size(Diameter, Diameter);
+                ShowItems(Items);
+                Visible = true;
+                BringToFront();
+                Focus();
+            }
+            else if (Visible)
+            {
+                Visible = false;
+                MenuClosed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private void ShowItems(IList<BaseItem> items)
+        {
+            Controls.Clear();
+            int r = (Diameter - CenterButtonDiameter) / 2;
+            var center = new Point(Diameter / 2, Diameter / 2);
+            var back = new Button { Text = _path.Count > 0 ? "<" : "x", Size = new Size(CenterButtonDiameter, CenterButtonDiameter) };
+            back.Location = new Point(center.X - back.Width / 2, center.Y - back.Height / 2);
+            back.Click += (s, e) =>
+            {
+                if (_path.Count > 0)
+                {
+                    _path.Pop();
+                    ShowItems(_path.Count > 0 ? _path.Peek().SubItems : Items);
+                }
+                else
+                {
+                    SetIsOpen(false, eEventSource.Mouse);
+                }
+            };
+            Controls.Add(back);
+            for (int i = 0; i < items.Count; i++)
+            {
+                var item = items[i];
+                double angle = 2 * Math.PI * i / Math.Max(items.Count, 1) - Math.PI / 2;
+                var button = new Button { Text = item.Text, Image = item.Image, TextImageRelation = TextImageRelation.ImageAboveText, Size = new Size(CenterButtonDiameter * 2, CenterButtonDiameter * 2) };
+                button.Location = new Point(center.X + (int)(r * 0.75 * Math.Cos(angle)) - button.Width / 2, center.Y + (int)(r * 0.75 * Math.Sin(angle)) - button.Height / 2);
+                _tips.SetToolTip(button, item.Tooltip);
+                button.Click += (s, e) =>
+                {
+                    if (item.SubItems.Count > 0)
+                    {
+                        item.RaiseExpandChange();
+                        _path.Push(item);
+                        ShowItems(item.SubItems);
+                    }
+                    else if (item.Enabled)
+                    {
+                        item.RaiseClick();
+                    }
+                };
+                Controls.Add(button);
+            }
+        }
     }
 
     /// <summary>A Windows Forms property grid under DotNetBar's names.</summary>

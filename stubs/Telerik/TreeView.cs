@@ -16,6 +16,14 @@ using Telerik.WinControls.Enumerations;
 
 namespace Telerik.WinControls.UI
 {
+    public enum SelectionMode
+    {
+        None,
+        One,
+        MultiSimple,
+        MultiExtended
+    }
+
     public enum ToggleMode
     {
         None,

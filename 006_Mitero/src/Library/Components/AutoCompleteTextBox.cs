@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls;
 
-namespace Mitero.Library.Forms
+namespace Mitero.Library.Components
 {
     public class AutoCompleteTextBox : TextBox, ISupportInitialize
     {
