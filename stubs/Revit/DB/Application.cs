@@ -12,7 +12,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.ApplicationServices
 {
-    public class Application
+    public partial class Application
     {
         public Application() { Documents = new DocumentSet(); }
         public string VersionNumber { get { return "2025"; } }
@@ -34,7 +34,7 @@ namespace Autodesk.Revit.ApplicationServices
 
 namespace Autodesk.Revit.DB
 {
-    public class DocumentSet : IEnumerable
+    public partial class DocumentSet : IEnumerable
     {
         private readonly List<Document> _documents = new List<Document>();
         public int Size { get { return _documents.Count; } }
@@ -43,7 +43,7 @@ namespace Autodesk.Revit.DB
         public IEnumerator GetEnumerator() { return _documents.GetEnumerator(); }
     }
 
-    public class DefinitionFile
+    public partial class DefinitionFile
     {
         public string Filename { get; private set; }
         public DefinitionGroups Groups { get; private set; }
@@ -80,7 +80,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class DefinitionGroups : IEnumerable<DefinitionGroup>
+    public partial class DefinitionGroups : IEnumerable<DefinitionGroup>
     {
         private readonly DefinitionFile _file;
         private readonly List<DefinitionGroup> _groups = new List<DefinitionGroup>();
@@ -99,14 +99,14 @@ namespace Autodesk.Revit.DB
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    public class DefinitionGroup
+    public partial class DefinitionGroup
     {
         internal DefinitionGroup(DefinitionFile file, string name) { Name = name; Definitions = new Definitions(file, this); }
         public string Name { get; private set; }
         public Definitions Definitions { get; private set; }
     }
 
-    public class Definitions : IEnumerable<Definition>
+    public partial class Definitions : IEnumerable<Definition>
     {
         private readonly DefinitionFile _file;
         private readonly DefinitionGroup _group;
@@ -125,7 +125,7 @@ namespace Autodesk.Revit.DB
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    public class ExternalDefinitionCreationOptions
+    public partial class ExternalDefinitionCreationOptions
     {
         public ExternalDefinitionCreationOptions(string name, ForgeTypeId type) { Name = name; Type = type; Visible = true; }
         public string Name { get; set; }
@@ -136,7 +136,7 @@ namespace Autodesk.Revit.DB
         public bool UserModifiable { get; set; } = true;
     }
 
-    public class FamilyParameter
+    public partial class FamilyParameter
     {
         internal FamilyParameter(Definition definition, bool isInstance) { Definition = definition; IsInstance = isInstance; StorageType = Parameter.StorageOf(definition.GetDataType()); }
         public Definition Definition { get; private set; }
@@ -151,13 +151,13 @@ namespace Autodesk.Revit.DB
         public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
     }
 
-    public class FamilyParameterSet : List<FamilyParameter>
+    public partial class FamilyParameterSet : List<FamilyParameter>
     {
         public int Size { get { return Count; } }
         public bool IsEmpty { get { return Count == 0; } }
     }
 
-    public class FamilyType
+    public partial class FamilyType
     {
         internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
         internal FamilyType(string name) { Name = name; }
@@ -170,13 +170,13 @@ namespace Autodesk.Revit.DB
         public string AsValueString(FamilyParameter p) { object v; return Values.TryGetValue(p.Definition.Name, out v) ? Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) : null; }
     }
 
-    public class FamilyTypeSet : List<FamilyType>
+    public partial class FamilyTypeSet : List<FamilyType>
     {
         public int Size { get { return Count; } }
         public bool IsEmpty { get { return Count == 0; } }
     }
 
-    public class FamilyManager
+    public partial class FamilyManager
     {
         private readonly Document _doc;
         private readonly FamilyParameterSet _parameters = new FamilyParameterSet();
@@ -237,7 +237,7 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.Creation
 {
-    public class Document
+    public partial class Document
     {
         private readonly Autodesk.Revit.DB.Document _doc;
         internal Document(Autodesk.Revit.DB.Document doc) { _doc = doc; }
@@ -296,7 +296,7 @@ namespace Autodesk.Revit.Creation
         public XYZ NewXYZ(double x, double y, double z) { return new XYZ(x, y, z); }
     }
 
-    public class FamilyItemFactory : Document
+    public partial class FamilyItemFactory : Document
     {
         internal FamilyItemFactory(Autodesk.Revit.DB.Document doc) : base(doc) { }
     }

@@ -6,21 +6,21 @@ using System;
 namespace Autodesk.Revit.Attributes
 {
     [AttributeUsage(AttributeTargets.Class)]
-    public class TransactionAttribute : Attribute
+    public partial class TransactionAttribute : Attribute
     {
         public TransactionAttribute(TransactionMode mode) { Mode = mode; }
         public TransactionMode Mode { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public class RegenerationAttribute : Attribute
+    public partial class RegenerationAttribute : Attribute
     {
         public RegenerationAttribute(RegenerationOption option) { Option = option; }
         public RegenerationOption Option { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public class JournalingAttribute : Attribute
+    public partial class JournalingAttribute : Attribute
     {
         public JournalingAttribute(JournalingMode mode) { }
     }

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class Category
+    public partial class Category
     {
         private static readonly Dictionary<BuiltInCategory, Category> Known = new Dictionary<BuiltInCategory, Category>();
 
@@ -54,7 +54,7 @@ namespace Autodesk.Revit.DB
 
     public enum CategoryType { Invalid, Model, Annotation, Internal, AnalyticalModel }
 
-    public class Categories : IEnumerable
+    public partial class Categories : IEnumerable
     {
         private readonly Document _doc;
         internal Categories(Document doc) { _doc = doc; }
@@ -65,7 +65,7 @@ namespace Autodesk.Revit.DB
         public IEnumerator GetEnumerator() { return AllCategories.GetEnumerator(); }
     }
 
-    public class CategoryNameMap : IEnumerable
+    public partial class CategoryNameMap : IEnumerable
     {
         private readonly Dictionary<string, Category> _map = new Dictionary<string, Category>();
         public int Size { get { return _map.Count; } }
@@ -75,7 +75,7 @@ namespace Autodesk.Revit.DB
         public IEnumerator GetEnumerator() { return _map.Values.GetEnumerator(); }
     }
 
-    public class CategorySet : IEnumerable
+    public partial class CategorySet : IEnumerable
     {
         private readonly List<Category> _categories = new List<Category>();
         public int Size { get { return _categories.Count; } }

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class FilteredElementCollector : IEnumerable<Element>, IDisposable
+    public partial class FilteredElementCollector : IEnumerable<Element>, IDisposable
     {
         private IEnumerable<Element> _elements;
 
@@ -48,7 +48,7 @@ namespace Autodesk.Revit.DB
         public void Dispose() { }
     }
 
-    public abstract class ElementFilter : IDisposable
+    public abstract partial class ElementFilter : IDisposable
     {
         protected ElementFilter(bool inverted) { Inverted = inverted; }
         public bool Inverted { get; private set; }
@@ -58,7 +58,7 @@ namespace Autodesk.Revit.DB
         public void Dispose() { }
     }
 
-    public class ElementCategoryFilter : ElementFilter
+    public partial class ElementCategoryFilter : ElementFilter
     {
         private readonly ElementId _category;
         public ElementCategoryFilter(BuiltInCategory category) : this(category, false) { }
@@ -68,7 +68,7 @@ namespace Autodesk.Revit.DB
         protected override bool Passes(Element e) { return e.Category != null && e.Category.Id == _category; }
     }
 
-    public class ElementMulticategoryFilter : ElementFilter
+    public partial class ElementMulticategoryFilter : ElementFilter
     {
         private readonly ICollection<BuiltInCategory> _categories;
         public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories) : this(categories, false) { }
@@ -76,7 +76,7 @@ namespace Autodesk.Revit.DB
         protected override bool Passes(Element e) { return e.Category != null && _categories.Contains(e.Category.BuiltInCategory); }
     }
 
-    public class ElementClassFilter : ElementFilter
+    public partial class ElementClassFilter : ElementFilter
     {
         private readonly Type _type;
         public ElementClassFilter(Type type) : this(type, false) { }
@@ -84,7 +84,7 @@ namespace Autodesk.Revit.DB
         protected override bool Passes(Element e) { return _type.IsInstanceOfType(e); }
     }
 
-    public class ElementMulticlassFilter : ElementFilter
+    public partial class ElementMulticlassFilter : ElementFilter
     {
         private readonly IList<Type> _types;
         public ElementMulticlassFilter(IList<Type> types) : this(types, false) { }
@@ -92,20 +92,20 @@ namespace Autodesk.Revit.DB
         protected override bool Passes(Element e) { return _types.Any(t => t.IsInstanceOfType(e)); }
     }
 
-    public class ElementIsElementTypeFilter : ElementFilter
+    public partial class ElementIsElementTypeFilter : ElementFilter
     {
         public ElementIsElementTypeFilter() : this(false) { }
         public ElementIsElementTypeFilter(bool inverted) : base(inverted) { }
         protected override bool Passes(Element e) { return e is ElementType; }
     }
 
-    public class ElementWorksetFilter : ElementFilter
+    public partial class ElementWorksetFilter : ElementFilter
     {
         public ElementWorksetFilter(WorksetId worksetId) : base(false) { }
         protected override bool Passes(Element e) { return true; }
     }
 
-    public class BoundingBoxIntersectsFilter : ElementFilter
+    public partial class BoundingBoxIntersectsFilter : ElementFilter
     {
         private readonly Outline _outline;
         public BoundingBoxIntersectsFilter(Outline outline) : this(outline, false) { }
@@ -117,7 +117,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class LogicalOrFilter : ElementFilter
+    public partial class LogicalOrFilter : ElementFilter
     {
         private readonly IList<ElementFilter> _filters;
         public LogicalOrFilter(ElementFilter a, ElementFilter b) : this(new List<ElementFilter> { a, b }) { }
@@ -125,7 +125,7 @@ namespace Autodesk.Revit.DB
         protected override bool Passes(Element e) { return _filters.Any(f => f.PassesFilter(e)); }
     }
 
-    public class LogicalAndFilter : ElementFilter
+    public partial class LogicalAndFilter : ElementFilter
     {
         private readonly IList<ElementFilter> _filters;
         public LogicalAndFilter(ElementFilter a, ElementFilter b) : this(new List<ElementFilter> { a, b }) { }
@@ -133,7 +133,7 @@ namespace Autodesk.Revit.DB
         protected override bool Passes(Element e) { return _filters.All(f => f.PassesFilter(e)); }
     }
 
-    public abstract class FilterRule
+    public abstract partial class FilterRule
     {
         internal abstract bool Passes(Element e);
     }
@@ -146,12 +146,12 @@ namespace Autodesk.Revit.DB
         internal override bool Passes(Element e) { return e.GetOrderedParameters().Any(p => p.Id == _parameter && p.AsElementId() == _value); }
     }
 
-    public static class ParameterFilterRuleFactory
+    public static partial class ParameterFilterRuleFactory
     {
         public static FilterRule CreateEqualsRule(ElementId parameter, ElementId value) { return new EqualsRule(parameter, value); }
     }
 
-    public class ElementParameterFilter : ElementFilter
+    public partial class ElementParameterFilter : ElementFilter
     {
         private readonly IList<FilterRule> _rules;
         public ElementParameterFilter(FilterRule rule) : this(new List<FilterRule> { rule }) { }

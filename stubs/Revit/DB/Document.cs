@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class Document : IDisposable
+    public partial class Document : IDisposable
     {
         private readonly Dictionary<long, Element> _elements = new Dictionary<long, Element>();
         private long _nextId = 1;
@@ -171,30 +171,30 @@ namespace Autodesk.Revit.DB
         public override int GetHashCode() { return base.GetHashCode(); }
     }
 
-    public class SaveAsOptions
+    public partial class SaveAsOptions
     {
         public bool OverwriteExistingFile { get; set; }
         public int MaximumBackups { get; set; }
     }
 
-    public class Settings
+    public partial class Settings
     {
         private readonly Document _doc;
         internal Settings(Document doc) { _doc = doc; }
         public Categories Categories { get { return new Categories(_doc); } }
     }
 
-    public class WorksetTable
+    public partial class WorksetTable
     {
         public WorksetId GetActiveWorksetId() { return new WorksetId(0); }
     }
 
-    public class WorksetId : ElementId
+    public partial class WorksetId : ElementId
     {
         public WorksetId(int id) : base(id) { }
     }
 
-    public class BindingMap
+    public partial class BindingMap
     {
         private readonly Dictionary<string, Binding> _bindings = new Dictionary<string, Binding>();
         public bool Insert(Definition key, Binding binding) { if (_bindings.ContainsKey(key.Name)) return false; _bindings[key.Name] = binding; return true; }
@@ -207,20 +207,20 @@ namespace Autodesk.Revit.DB
         public int Size { get { return _bindings.Count; } }
     }
 
-    public abstract class Binding { }
+    public abstract partial class Binding { }
 
-    public abstract class ElementBinding : Binding
+    public abstract partial class ElementBinding : Binding
     {
         protected ElementBinding(CategorySet categories) { Categories = categories; }
         public CategorySet Categories { get; set; }
     }
 
-    public class InstanceBinding : ElementBinding
+    public partial class InstanceBinding : ElementBinding
     {
         public InstanceBinding(CategorySet categories) : base(categories) { }
     }
 
-    public class TypeBinding : ElementBinding
+    public partial class TypeBinding : ElementBinding
     {
         public TypeBinding(CategorySet categories) : base(categories) { }
     }

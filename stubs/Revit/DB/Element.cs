@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class Element : IDisposable
+    public partial class Element : IDisposable
     {
         private string _name = string.Empty;
         internal readonly List<Parameter> _parameters = new List<Parameter>();
@@ -62,7 +62,7 @@ namespace Autodesk.Revit.DB
         public override string ToString() { return string.Format("{0} {1} \"{2}\"", GetType().Name, Id, Name); }
     }
 
-    public class ElementType : Element
+    public partial class ElementType : Element
     {
         public string FamilyName { get; internal set; } = string.Empty;
         public virtual bool CanBeDeleted { get { return true; } }
@@ -74,14 +74,14 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class ParameterSet : List<Parameter>
+    public partial class ParameterSet : List<Parameter>
     {
         public int Size { get { return Count; } }
         public bool IsEmpty { get { return Count == 0; } }
         public ParameterSetIterator ForwardIterator() { return new ParameterSetIterator(this); }
     }
 
-    public class ParameterSetIterator
+    public partial class ParameterSetIterator
     {
         private readonly ParameterSet _set;
         private int _i = -1;
@@ -91,13 +91,13 @@ namespace Autodesk.Revit.DB
         public void Reset() { _i = -1; }
     }
 
-    public abstract class Location
+    public abstract partial class Location
     {
         public virtual bool Move(XYZ translation) { return false; }
         public virtual bool Rotate(Line axis, double angle) { return false; }
     }
 
-    public class LocationPoint : Location
+    public partial class LocationPoint : Location
     {
         public LocationPoint(XYZ point) { Point = point; }
         public XYZ Point { get; set; }
@@ -111,7 +111,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class LocationCurve : Location
+    public partial class LocationCurve : Location
     {
         public LocationCurve(Curve curve) { Curve = curve; }
         public Curve Curve { get; set; }
@@ -119,7 +119,7 @@ namespace Autodesk.Revit.DB
         public override bool Rotate(Line axis, double angle) { Curve = Curve.CreateTransformed(Transform.CreateRotationAtPoint(axis.Direction, angle, axis.Origin)); return true; }
     }
 
-    public class ElementSet : IEnumerable
+    public partial class ElementSet : IEnumerable
     {
         private readonly List<Element> _elements = new List<Element>();
         public int Size { get { return _elements.Count; } }

@@ -5,7 +5,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+    public partial class ElementId : IEquatable<ElementId>, IComparable<ElementId>
     {
         public static readonly ElementId InvalidElementId = new ElementId(-1L);
 
@@ -32,7 +32,7 @@ namespace Autodesk.Revit.DB
         public static bool operator >(ElementId a, ElementId b) { return a.Value > b.Value; }
     }
 
-    public class LinkElementId
+    public partial class LinkElementId
     {
         public LinkElementId(ElementId hostElementId) { HostElementId = hostElementId; LinkedElementId = ElementId.InvalidElementId; LinkInstanceId = ElementId.InvalidElementId; }
         public ElementId HostElementId { get; private set; }

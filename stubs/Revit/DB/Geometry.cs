@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class XYZ
+    public partial class XYZ
     {
         public static readonly XYZ Zero = new XYZ(0, 0, 0);
         public static readonly XYZ BasisX = new XYZ(1, 0, 0);
@@ -59,7 +59,7 @@ namespace Autodesk.Revit.DB
         public override string ToString() { return string.Format("({0:0.000000000}, {1:0.000000000}, {2:0.000000000})", X, Y, Z); }
     }
 
-    public class UV
+    public partial class UV
     {
         public static readonly UV Zero = new UV(0, 0);
         public UV() { }
@@ -72,7 +72,7 @@ namespace Autodesk.Revit.DB
         public static UV operator *(UV a, double d) { return new UV(a.U * d, a.V * d); }
     }
 
-    public class Transform
+    public partial class Transform
     {
         public Transform(Transform source)
         {
@@ -127,7 +127,7 @@ namespace Autodesk.Revit.DB
         public static Transform operator *(Transform a, Transform b) { return a.Multiply(b); }
     }
 
-    public class BoundingBoxXYZ
+    public partial class BoundingBoxXYZ
     {
         public BoundingBoxXYZ() { Min = XYZ.Zero; Max = XYZ.Zero; Transform = Transform.Identity; Enabled = true; }
         public XYZ Min { get; set; }
@@ -140,7 +140,7 @@ namespace Autodesk.Revit.DB
         public void set_MaxEnabled(int dim, bool value) { }
     }
 
-    public class BoundingBoxUV
+    public partial class BoundingBoxUV
     {
         public BoundingBoxUV() { Min = UV.Zero; Max = UV.Zero; }
         public BoundingBoxUV(double minU, double minV, double maxU, double maxV) { Min = new UV(minU, minV); Max = new UV(maxU, maxV); }
@@ -148,7 +148,7 @@ namespace Autodesk.Revit.DB
         public UV Max { get; set; }
     }
 
-    public class Outline
+    public partial class Outline
     {
         public Outline(XYZ min, XYZ max) { MinimumPoint = min; MaximumPoint = max; }
         public XYZ MinimumPoint { get; set; }
@@ -166,7 +166,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public abstract class GeometryObject
+    public abstract partial class GeometryObject
     {
         public ElementId GraphicsStyleId { get; set; } = ElementId.InvalidElementId;
         public bool IsElementGeometry { get { return true; } }
@@ -177,7 +177,7 @@ namespace Autodesk.Revit.DB
 
     public enum SetComparisonResult { Disjoint, Overlap, Subset, Superset, Equal }
 
-    public class IntersectionResult
+    public partial class IntersectionResult
     {
         public XYZ XYZPoint { get; set; }
         public UV UVPoint { get; set; }
@@ -185,13 +185,13 @@ namespace Autodesk.Revit.DB
         public double Distance { get; set; }
     }
 
-    public class IntersectionResultArray : List<IntersectionResult>
+    public partial class IntersectionResultArray : List<IntersectionResult>
     {
         public int Size { get { return Count; } }
         public IntersectionResult get_Item(int i) { return this[i]; }
     }
 
-    public abstract class Curve : GeometryObject
+    public abstract partial class Curve : GeometryObject
     {
         public abstract XYZ GetEndPoint(int index);
         public abstract double Length { get; }
@@ -240,7 +240,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Line : Curve
+    public partial class Line : Curve
     {
         private XYZ _p0, _p1;
         public static Line CreateBound(XYZ p0, XYZ p1) { return new Line { _p0 = p0, _p1 = p1 }; }
@@ -254,7 +254,7 @@ namespace Autodesk.Revit.DB
         public override Curve CreateReversed() { return CreateBound(_p1, _p0); }
     }
 
-    public class Arc : Curve
+    public partial class Arc : Curve
     {
         private XYZ _p0, _p1, _mid;
         public static Arc Create(XYZ end0, XYZ end1, XYZ pointOnArc) { return new Arc { _p0 = end0, _p1 = end1, _mid = pointOnArc }; }
@@ -292,7 +292,7 @@ namespace Autodesk.Revit.DB
         public override Curve CreateReversed() { return Create(_p1, _p0, _mid); }
     }
 
-    public class Plane : GeometryObject
+    public partial class Plane : GeometryObject
     {
         public static Plane CreateByNormalAndOrigin(XYZ normal, XYZ origin)
         {
@@ -314,7 +314,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class CurveLoop : IEnumerable<Curve>
+    public partial class CurveLoop : IEnumerable<Curve>
     {
         private readonly List<Curve> _curves = new List<Curve>();
         public static CurveLoop Create(IList<Curve> curves) { var l = new CurveLoop(); l._curves.AddRange(curves); return l; }
@@ -327,7 +327,7 @@ namespace Autodesk.Revit.DB
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    public class CurveArray : List<Curve>
+    public partial class CurveArray : List<Curve>
     {
         public int Size { get { return Count; } }
         public bool IsEmpty { get { return Count == 0; } }
@@ -335,20 +335,20 @@ namespace Autodesk.Revit.DB
         public Curve get_Item(int i) { return this[i]; }
     }
 
-    public class CurveArrArray : List<CurveArray>
+    public partial class CurveArrArray : List<CurveArray>
     {
         public int Size { get { return Count; } }
         public bool IsEmpty { get { return Count == 0; } }
         public void Append(CurveArray c) { Add(c); }
     }
 
-    public class Point : GeometryObject
+    public partial class Point : GeometryObject
     {
         public static Point Create(XYZ coord) { return new Point { Coord = coord }; }
         public XYZ Coord { get; private set; }
     }
 
-    public class Edge : GeometryObject
+    public partial class Edge : GeometryObject
     {
         public Edge(Curve curve) { _curve = curve; }
         private readonly Curve _curve;
@@ -357,23 +357,23 @@ namespace Autodesk.Revit.DB
         public IList<XYZ> Tessellate() { return _curve.Tessellate(); }
     }
 
-    public class EdgeArray : List<Edge>
+    public partial class EdgeArray : List<Edge>
     {
         public int Size { get { return Count; } }
     }
 
-    public class EdgeArrayArray : List<EdgeArray>
+    public partial class EdgeArrayArray : List<EdgeArray>
     {
         public int Size { get { return Count; } }
     }
 
-    public class Mesh : GeometryObject
+    public partial class Mesh : GeometryObject
     {
         public IList<XYZ> Vertices { get; } = new List<XYZ>();
         public int NumTriangles { get { return 0; } }
     }
 
-    public class Face : GeometryObject
+    public partial class Face : GeometryObject
     {
         public double Area { get; set; }
         public EdgeArrayArray EdgeLoops { get; } = new EdgeArrayArray();
@@ -393,7 +393,7 @@ namespace Autodesk.Revit.DB
         public SetComparisonResult Intersect(Curve curve, out IntersectionResultArray results) { results = null; return SetComparisonResult.Disjoint; }
     }
 
-    public class PlanarFace : Face
+    public partial class PlanarFace : Face
     {
         public XYZ FaceNormal { get; set; } = XYZ.BasisZ;
         public XYZ Origin { get; set; } = XYZ.Zero;
@@ -402,14 +402,14 @@ namespace Autodesk.Revit.DB
         public override XYZ ComputeNormal(UV point) { return FaceNormal; }
     }
 
-    public class FaceArray : List<Face>
+    public partial class FaceArray : List<Face>
     {
         public int Size { get { return Count; } }
         public bool IsEmpty { get { return Count == 0; } }
         public Face get_Item(int i) { return this[i]; }
     }
 
-    public class Solid : GeometryObject
+    public partial class Solid : GeometryObject
     {
         public double Volume { get; set; }
         public double SurfaceArea { get { return Faces.Sum(f => f.Area); } }
@@ -419,7 +419,7 @@ namespace Autodesk.Revit.DB
         public BoundingBoxXYZ GetBoundingBox() { return new BoundingBoxXYZ(); }
     }
 
-    public class GeometryInstance : GeometryObject
+    public partial class GeometryInstance : GeometryObject
     {
         public GeometryInstance(GeometryElement symbolGeometry, Transform transform) { _symbol = symbolGeometry; Transform = transform; }
         private readonly GeometryElement _symbol;
@@ -430,7 +430,7 @@ namespace Autodesk.Revit.DB
         public GeometryElement SymbolGeometry { get { return _symbol; } }
     }
 
-    public class GeometryElement : GeometryObject, IEnumerable<GeometryObject>
+    public partial class GeometryElement : GeometryObject, IEnumerable<GeometryObject>
     {
         private readonly List<GeometryObject> _objects = new List<GeometryObject>();
         public GeometryElement() { }
@@ -442,7 +442,7 @@ namespace Autodesk.Revit.DB
 
     public enum ViewDetailLevelOption { }
 
-    public class Options
+    public partial class Options
     {
         public bool ComputeReferences { get; set; }
         public bool IncludeNonVisibleObjects { get; set; }
@@ -450,7 +450,7 @@ namespace Autodesk.Revit.DB
         public View View { get; set; }
     }
 
-    public static class SolidUtils
+    public static partial class SolidUtils
     {
         public static Solid Clone(Solid solid) { return solid; }
         public static Solid CreateTransformed(Solid solid, Transform t) { return solid; }
@@ -458,7 +458,7 @@ namespace Autodesk.Revit.DB
 
     public enum BooleanOperationsType { Union, Difference, Intersect }
 
-    public static class BooleanOperationsUtils
+    public static partial class BooleanOperationsUtils
     {
         /// <summary>
         /// No modeller stands behind the stand-in: the result of a boolean is an empty solid.
@@ -466,7 +466,7 @@ namespace Autodesk.Revit.DB
         public static Solid ExecuteBooleanOperation(Solid a, Solid b, BooleanOperationsType type) { return new Solid(); }
     }
 
-    public static class GeometryCreationUtilities
+    public static partial class GeometryCreationUtilities
     {
         public static Solid CreateExtrusionGeometry(IList<CurveLoop> profile, XYZ direction, double distance)
         {

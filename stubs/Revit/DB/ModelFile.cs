@@ -21,7 +21,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public static class ModelFile
+    public static partial class ModelFile
     {
         private static readonly string[] Known = { "id", "class", "category", "name", "type", "level", "location", "bbox", "parameters" };
 

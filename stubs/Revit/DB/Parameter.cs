@@ -7,7 +7,7 @@ using System.Globalization;
 
 namespace Autodesk.Revit.DB
 {
-    public class ForgeTypeId : IEquatable<ForgeTypeId>
+    public partial class ForgeTypeId : IEquatable<ForgeTypeId>
     {
         public ForgeTypeId() : this(string.Empty) { }
         public ForgeTypeId(string typeId) { TypeId = typeId; }
@@ -21,7 +21,7 @@ namespace Autodesk.Revit.DB
         public static bool operator !=(ForgeTypeId a, ForgeTypeId b) { return !(a == b); }
     }
 
-    public abstract class Definition
+    public abstract partial class Definition
     {
         protected Definition(string name, ForgeTypeId dataType) { Name = name; DataType = dataType ?? SpecTypeId.String.Text; }
         public string Name { get; internal set; }
@@ -31,7 +31,7 @@ namespace Autodesk.Revit.DB
         internal ForgeTypeId GroupTypeId { get; set; }
     }
 
-    public class InternalDefinition : Definition
+    public partial class InternalDefinition : Definition
     {
         public InternalDefinition(string name, ForgeTypeId dataType) : base(name, dataType) { BuiltInParameter = BuiltInParameter.INVALID; }
         public BuiltInParameter BuiltInParameter { get; internal set; }
@@ -39,7 +39,7 @@ namespace Autodesk.Revit.DB
         public bool Visible { get { return true; } }
     }
 
-    public class ExternalDefinition : Definition
+    public partial class ExternalDefinition : Definition
     {
         public ExternalDefinition(string name, ForgeTypeId dataType, Guid guid) : base(name, dataType) { GUID = guid; }
         public Guid GUID { get; private set; }
@@ -48,7 +48,7 @@ namespace Autodesk.Revit.DB
         public DefinitionGroup OwnerGroup { get; internal set; }
     }
 
-    public class Parameter
+    public partial class Parameter
     {
         private object _value;
 

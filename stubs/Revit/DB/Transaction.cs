@@ -6,7 +6,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
-    public class Transaction : IDisposable
+    public partial class Transaction : IDisposable
     {
         private readonly Document _doc;
         private TransactionStatus _status = TransactionStatus.Uninitialized;
@@ -47,7 +47,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class SubTransaction : IDisposable
+    public partial class SubTransaction : IDisposable
     {
         private TransactionStatus _status = TransactionStatus.Uninitialized;
         public SubTransaction(Document document) { }
@@ -58,7 +58,7 @@ namespace Autodesk.Revit.DB
         public void Dispose() { }
     }
 
-    public class TransactionGroup : IDisposable
+    public partial class TransactionGroup : IDisposable
     {
         private TransactionStatus _status = TransactionStatus.Uninitialized;
         public TransactionGroup(Document document) { }
@@ -72,7 +72,7 @@ namespace Autodesk.Revit.DB
         public void Dispose() { }
     }
 
-    public class FailureHandlingOptions
+    public partial class FailureHandlingOptions
     {
         public FailureHandlingOptions SetClearAfterRollback(bool value) { return this; }
         public FailureHandlingOptions SetFailuresPreprocessor(IFailuresPreprocessor preprocessor) { return this; }
@@ -85,13 +85,13 @@ namespace Autodesk.Revit.DB
 
     public enum FailureProcessingResult { Continue, ProceedWithRollBack, ProceedWithCommit, WaitForUserInput }
 
-    public class FailuresAccessor
+    public partial class FailuresAccessor
     {
         public System.Collections.Generic.IList<FailureMessageAccessor> GetFailureMessages() { return new System.Collections.Generic.List<FailureMessageAccessor>(); }
         public void DeleteWarning(FailureMessageAccessor message) { }
     }
 
-    public class FailureMessageAccessor
+    public partial class FailureMessageAccessor
     {
         public FailureSeverity GetSeverity() { return FailureSeverity.Warning; }
     }
@@ -100,34 +100,34 @@ namespace Autodesk.Revit.DB
 }
 namespace Autodesk.Revit.Exceptions
 {
-    public class ApplicationException : System.Exception
+    public partial class ApplicationException : System.Exception
     {
         public ApplicationException() { }
         public ApplicationException(string message) : base(message) { }
     }
-    public class InvalidOperationException : ApplicationException
+    public partial class InvalidOperationException : ApplicationException
     {
         public InvalidOperationException() { }
         public InvalidOperationException(string message) : base(message) { }
     }
-    public class ModificationOutsideTransactionException : InvalidOperationException
+    public partial class ModificationOutsideTransactionException : InvalidOperationException
     {
         public ModificationOutsideTransactionException(string message) : base(message) { }
     }
-    public class ArgumentException : ApplicationException
+    public partial class ArgumentException : ApplicationException
     {
         public ArgumentException() { }
         public ArgumentException(string message) : base(message) { }
     }
-    public class ArgumentNullException : ArgumentException
+    public partial class ArgumentNullException : ArgumentException
     {
         public ArgumentNullException(string message) : base(message) { }
     }
-    public class ArgumentOutOfRangeException : ArgumentException
+    public partial class ArgumentOutOfRangeException : ArgumentException
     {
         public ArgumentOutOfRangeException(string message) : base(message) { }
     }
-    public class OperationCanceledException : ApplicationException
+    public partial class OperationCanceledException : ApplicationException
     {
         public OperationCanceledException() { }
         public OperationCanceledException(string message) : base(message) { }
@@ -135,7 +135,7 @@ namespace Autodesk.Revit.Exceptions
 }
 namespace Autodesk.Revit.DB.Events
 {
-    public class DocumentChangedEventArgs : System.EventArgs
+    public partial class DocumentChangedEventArgs : System.EventArgs
     {
         public Document GetDocument() { return null; }
     }

@@ -4,7 +4,7 @@
  */
 namespace Autodesk.Revit.DB
 {
-    public static class SpecTypeId
+    public static partial class SpecTypeId
     {
         public static ForgeTypeId Acoustic { get { return new ForgeTypeId("spec:acoustic"); } }
         public static ForgeTypeId AirFlow { get { return new ForgeTypeId("spec:airflow"); } }
@@ -75,25 +75,25 @@ namespace Autodesk.Revit.DB
         public static ForgeTypeId SiteAngle { get { return new ForgeTypeId("spec:siteangle"); } }
         public static ForgeTypeId Volume { get { return new ForgeTypeId("spec:volume"); } }
         public static ForgeTypeId WireDiameter { get { return new ForgeTypeId("spec:wirediameter"); } }
-        public static class Boolean
+        public static partial class Boolean
         {
             public static ForgeTypeId YesNo { get { return new ForgeTypeId("spec:boolean.yesno"); } }
         }
-        public static class Int
+        public static partial class Int
         {
             public static ForgeTypeId Integer { get { return new ForgeTypeId("spec:int.integer"); } }
         }
-        public static class Reference
+        public static partial class Reference
         {
             public static ForgeTypeId Material { get { return new ForgeTypeId("spec:reference.material"); } }
         }
-        public static class String
+        public static partial class String
         {
             public static ForgeTypeId Text { get { return new ForgeTypeId("spec:string.text"); } }
         }
     }
 
-    public static class GroupTypeId
+    public static partial class GroupTypeId
     {
         public static ForgeTypeId AnalyticalModel { get { return new ForgeTypeId("group:analyticalmodel"); } }
         public static ForgeTypeId Constraints { get { return new ForgeTypeId("group:constraints"); } }
@@ -104,7 +104,7 @@ namespace Autodesk.Revit.DB
         public static ForgeTypeId Text { get { return new ForgeTypeId("group:text"); } }
     }
 
-    public static class UnitTypeId
+    public static partial class UnitTypeId
     {
         public static ForgeTypeId Acres { get { return new ForgeTypeId("unit:acres"); } }
         public static ForgeTypeId Celsius { get { return new ForgeTypeId("unit:celsius"); } }

@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class FormatOptions
+    public partial class FormatOptions
     {
         public FormatOptions(ForgeTypeId unitTypeId) { _unit = unitTypeId; }
         private readonly ForgeTypeId _unit;
@@ -18,7 +18,7 @@ namespace Autodesk.Revit.DB
         public double Accuracy { get; set; } = 0.01;
     }
 
-    public class Units
+    public partial class Units
     {
         private readonly Dictionary<ForgeTypeId, FormatOptions> _formats = new Dictionary<ForgeTypeId, FormatOptions>();
 
@@ -55,7 +55,7 @@ namespace Autodesk.Revit.DB
 
     public enum UnitSystem { Imperial, Metric }
 
-    public static class UnitUtils
+    public static partial class UnitUtils
     {
         private static readonly Dictionary<ForgeTypeId, double> Factors = new Dictionary<ForgeTypeId, double>
         {
@@ -91,7 +91,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public static class UnitFormatUtils
+    public static partial class UnitFormatUtils
     {
         public static string Format(Units units, ForgeTypeId specTypeId, double value, bool forEditing)
         {
@@ -108,7 +108,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public static class LabelUtils
+    public static partial class LabelUtils
     {
         private static string Label(ForgeTypeId id)
         {

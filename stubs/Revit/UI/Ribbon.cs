@@ -11,7 +11,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.UI
 {
-    public class UIControlledApplication
+    public partial class UIControlledApplication
     {
         internal const string AddInsTab = "Add-Ins";
         private readonly Dictionary<string, List<RibbonPanel>> _panels = new Dictionary<string, List<RibbonPanel>>();
@@ -57,14 +57,14 @@ namespace Autodesk.Revit.UI
 
     public enum ContextualHelpType { None, Url, ChmFile, Context }
 
-    public class ContextualHelp
+    public partial class ContextualHelp
     {
         public ContextualHelp(ContextualHelpType type, string helpPath) { HelpType = type; HelpPath = helpPath; }
         public ContextualHelpType HelpType { get; private set; }
         public string HelpPath { get; private set; }
     }
 
-    public abstract class RibbonItemData
+    public abstract partial class RibbonItemData
     {
         protected RibbonItemData(string name) { Name = name; }
         public string Name { get; private set; }
@@ -76,14 +76,14 @@ namespace Autodesk.Revit.UI
         public void SetContextualHelp(ContextualHelp help) { Help = help; }
     }
 
-    public abstract class ButtonData : RibbonItemData
+    public abstract partial class ButtonData : RibbonItemData
     {
         protected ButtonData(string name, string text) : base(name) { Text = text; }
         public ImageSource Image { get; set; }
         public ImageSource LargeImage { get; set; }
     }
 
-    public class PushButtonData : ButtonData
+    public partial class PushButtonData : ButtonData
     {
         public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text) { AssemblyName = assemblyName; ClassName = className; }
         public string AssemblyName { get; set; }
@@ -91,22 +91,22 @@ namespace Autodesk.Revit.UI
         public string AvailabilityClassName { get; set; }
     }
 
-    public class ToggleButtonData : PushButtonData
+    public partial class ToggleButtonData : PushButtonData
     {
         public ToggleButtonData(string name, string text, string assemblyName, string className) : base(name, text, assemblyName, className) { }
     }
 
-    public class PulldownButtonData : ButtonData
+    public partial class PulldownButtonData : ButtonData
     {
         public PulldownButtonData(string name, string text) : base(name, text) { }
     }
 
-    public class RadioButtonGroupData : RibbonItemData
+    public partial class RadioButtonGroupData : RibbonItemData
     {
         public RadioButtonGroupData(string name) : base(name) { }
     }
 
-    public abstract class RibbonItem
+    public abstract partial class RibbonItem
     {
         private readonly Autodesk.Windows.RibbonItem _windowsItem;
         internal RibbonItem(RibbonItemData data)
@@ -129,19 +129,19 @@ namespace Autodesk.Revit.UI
         private Autodesk.Windows.RibbonItem getRibbonItem() { return _windowsItem; }
     }
 
-    public class PushButton : RibbonItem
+    public partial class PushButton : RibbonItem
     {
         internal PushButton(PushButtonData data) : base(data) { ClassName = data.ClassName; AssemblyName = data.AssemblyName; }
         public string ClassName { get; private set; }
         public string AssemblyName { get; private set; }
     }
 
-    public class ToggleButton : PushButton
+    public partial class ToggleButton : PushButton
     {
         internal ToggleButton(ToggleButtonData data) : base(data) { }
     }
 
-    public class PulldownButton : RibbonItem
+    public partial class PulldownButton : RibbonItem
     {
         internal PulldownButton(PulldownButtonData data) : base(data) { }
         internal List<RibbonItem> Items { get; } = new List<RibbonItem>();
@@ -150,7 +150,7 @@ namespace Autodesk.Revit.UI
         public IList<PushButton> GetItems() { return Items.OfType<PushButton>().ToList(); }
     }
 
-    public class RadioButtonGroup : RibbonItem
+    public partial class RadioButtonGroup : RibbonItem
     {
         internal RadioButtonGroup(RadioButtonGroupData data) : base(data) { }
         internal List<RibbonItem> Items { get; } = new List<RibbonItem>();
@@ -158,7 +158,7 @@ namespace Autodesk.Revit.UI
         public IList<ToggleButton> GetItems() { return Items.OfType<ToggleButton>().ToList(); }
     }
 
-    public class RibbonPanel
+    public partial class RibbonPanel
     {
         internal RibbonPanel(string name)
         {
@@ -195,7 +195,7 @@ namespace Autodesk.Revit.UI
 
 namespace Autodesk.Windows
 {
-    public class RibbonItem
+    public partial class RibbonItem
     {
         public string AutomationName { get; set; }
         public string Text { get; set; }
@@ -203,7 +203,7 @@ namespace Autodesk.Windows
         public object ToolTip { get; set; }
     }
 
-    public class RibbonToolTip
+    public partial class RibbonToolTip
     {
         public string Title { get; set; }
         public object Content { get; set; }
@@ -214,25 +214,25 @@ namespace Autodesk.Windows
         public bool IsProgressive { get; set; }
     }
 
-    public class RibbonPanelSource
+    public partial class RibbonPanelSource
     {
         public string Title { get; set; }
         public List<RibbonItem> Items { get; } = new List<RibbonItem>();
     }
 
-    public class RibbonPanel
+    public partial class RibbonPanel
     {
         public RibbonPanelSource Source { get; set; }
     }
 
-    public class RibbonTab
+    public partial class RibbonTab
     {
         public string Title { get; set; }
         public string Id { get; set; }
         public List<RibbonPanel> Panels { get; } = new List<RibbonPanel>();
     }
 
-    public class RibbonControl
+    public partial class RibbonControl
     {
         public List<RibbonTab> Tabs { get; } = new List<RibbonTab>();
     }
@@ -240,7 +240,7 @@ namespace Autodesk.Windows
 
 namespace UIFramework
 {
-    public static class RevitRibbonControl
+    public static partial class RevitRibbonControl
     {
         public static Autodesk.Windows.RibbonControl RibbonControl { get; } = new Autodesk.Windows.RibbonControl();
     }

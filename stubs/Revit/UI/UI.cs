@@ -39,7 +39,7 @@ namespace Autodesk.Revit.UI
     /// An external event: raising it queues its handler, and the host runs the queued handlers
     /// when it is idle (UIApplication.RaiseIdling).
     /// </summary>
-    public class ExternalEvent : IDisposable
+    public partial class ExternalEvent : IDisposable
     {
         internal static readonly List<ExternalEvent> Pending = new List<ExternalEvent>();
         private readonly IExternalEventHandler _handler;
@@ -51,7 +51,7 @@ namespace Autodesk.Revit.UI
         public void Dispose() { lock (Pending) Pending.Remove(this); }
     }
 
-    public class ExternalCommandData
+    public partial class ExternalCommandData
     {
         public ExternalCommandData(UIApplication application) { Application = application; JournalData = new Dictionary<string, string>(); }
         public UIApplication Application { get; private set; }
@@ -59,7 +59,7 @@ namespace Autodesk.Revit.UI
         public Autodesk.Revit.DB.View View { get { return Application.ActiveUIDocument == null ? null : Application.ActiveUIDocument.ActiveView; } }
     }
 
-    public class UIApplication
+    public partial class UIApplication
     {
         public UIApplication(Autodesk.Revit.ApplicationServices.Application application) { Application = application; }
         public Autodesk.Revit.ApplicationServices.Application Application { get; private set; }
@@ -81,7 +81,7 @@ namespace Autodesk.Revit.UI
         }
     }
 
-    public class UIDocument
+    public partial class UIDocument
     {
         public UIDocument(Document document) { Document = document; Selection = new Selection.Selection(document); }
         public Document Document { get; private set; }
@@ -96,7 +96,7 @@ namespace Autodesk.Revit.UI
         public IList<UIView> GetOpenUIViews() { return Document.ActiveView == null ? new List<UIView>() : new List<UIView> { new UIView(Document.ActiveView) }; }
     }
 
-    public class UIView
+    public partial class UIView
     {
         internal UIView(Autodesk.Revit.DB.View view) { ViewId = view.Id; }
         public ElementId ViewId { get; private set; }
@@ -111,7 +111,7 @@ namespace Autodesk.Revit.UI
     /// <summary>
     /// Writes its title and text to standard output and answers with its default button.
     /// </summary>
-    public class TaskDialog
+    public partial class TaskDialog
     {
         public TaskDialog(string title) { Title = title; }
         public string Title { get; set; }
@@ -155,7 +155,7 @@ namespace Autodesk.Revit.UI.Selection
     /// The current selection; a pick answers with the selected elements (those named to the
     /// host) that the filter allows, or cancels when there are none.
     /// </summary>
-    public class Selection
+    public partial class Selection
     {
         private readonly Document _doc;
         private List<ElementId> _ids = new List<ElementId>();
@@ -201,12 +201,12 @@ namespace Autodesk.Revit.UI.Selection
 
 namespace Autodesk.Revit.UI.Events
 {
-    public class IdlingEventArgs : EventArgs
+    public partial class IdlingEventArgs : EventArgs
     {
         public void SetRaiseWithoutDelay() { }
     }
 
-    public class DialogBoxShowingEventArgs : EventArgs
+    public partial class DialogBoxShowingEventArgs : EventArgs
     {
         public string DialogId { get; internal set; }
         public bool OverrideResult(int result) { return true; }
