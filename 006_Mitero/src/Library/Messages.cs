@@ -11,5 +11,15 @@ namespace Mitero.Library
         {
             return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
+    
+        public static DialogResult ShowInfo(string title, string message)
+        {
+            return MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        public static DialogResult ShowWarning(string message, IWin32Window owner)
+        {
+            return MessageBox.Show(owner, message, Locale._T("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
     }
 }

@@ -49,7 +49,7 @@ namespace Autodesk.Revit.DB
 
     public partial class SubTransaction : IDisposable
     {
-        private TransactionStatus _status = TransactionStatus.Uninitialized;
+        internal TransactionStatus _status = TransactionStatus.Uninitialized;
         public SubTransaction(Document document) { }
         public TransactionStatus Start() { return _status = TransactionStatus.Started; }
         public TransactionStatus Commit() { return _status = TransactionStatus.Committed; }

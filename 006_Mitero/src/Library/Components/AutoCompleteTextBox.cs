@@ -39,7 +39,7 @@ namespace Mitero.Library.Components
         private string CurrentWord(out int start)
         {
             int caret = SelectionStart;
-            start = Text.LastIndexOf(WordDelimeter, Math.Max(caret - 1, 0)) + 1;
+            start = Text.LastIndexOf(WordDelimeter, System.Math.Max(caret - 1, 0)) + 1;
             if (start > caret)
             {
                 start = caret;
@@ -66,7 +66,7 @@ namespace Mitero.Library.Components
             {
                 Parent.Controls.Add(_offers);
             }
-            _offers.SetBounds(Left, Bottom, Math.Min(Width, 300), _offers.Height);
+            _offers.SetBounds(Left, Bottom, System.Math.Min(Width, 300), _offers.Height);
             _offers.Visible = true;
             _offers.BringToFront();
         }
@@ -75,7 +75,7 @@ namespace Mitero.Library.Components
         {
             if (_offers.Visible && (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up))
             {
-                _offers.SelectedIndex = Math.Max(0, Math.Min(_offers.Items.Count - 1, _offers.SelectedIndex + (e.KeyCode == Keys.Down ? 1 : -1)));
+                _offers.SelectedIndex = System.Math.Max(0, System.Math.Min(_offers.Items.Count - 1, _offers.SelectedIndex + (e.KeyCode == Keys.Down ? 1 : -1)));
                 e.Handled = true;
             }
             else if (_offers.Visible && e.KeyCode == Keys.Enter)

@@ -46,7 +46,7 @@ namespace Mitero.Library.Components{
             // The width is set after the controls are added because only then is the AutoSize
             // label's right edge known; it becomes the scaled 300 or the label's right edge plus
             // 10, whichever is larger, and the right-anchored text box and buttons follow.
-            form.ClientSize = new Size(Math.Max(UiExtensions.ScaleForm(300), label.Right + 10), form.ClientSize.Height);
+            form.ClientSize = new Size(System.Math.Max(UiExtensions.ScaleForm(300), label.Right + 10), form.ClientSize.Height);
             form.FormBorderStyle = FormBorderStyle.FixedDialog;
             form.StartPosition = FormStartPosition.CenterScreen;
             form.MinimizeBox = false;

@@ -29,7 +29,7 @@ namespace Mitero.Library.Extensions
 
         public static int ScaleForm(int size)
         {
-            return (int)Math.Round(size * DpiFactor);
+            return (int)System.Math.Round(size * DpiFactor);
         }
     }
 }

@@ -2,6 +2,8 @@
  * File and folder helpers shared by the tools.
  */
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace Mitero.Library.Utilities
 {
@@ -26,6 +28,22 @@ namespace Mitero.Library.Utilities
         public static bool IsFileReadOnly(string path)
         {
             return File.Exists(path) && new FileInfo(path).IsReadOnly;
+        }
+    
+        /// <summary>
+        /// Removes the file's lines that match the regular expression.
+        /// </summary>
+        public static void RemoveLine(string path, string pattern)
+        {
+            File.WriteAllLines(path, File.ReadAllLines(path).Where(l => !Regex.IsMatch(l, pattern)));
+        }
+
+        /// <summary>
+        /// Puts newLine in place of each of the file's lines that match the regular expression.
+        /// </summary>
+        public static void ReplaceLine(string path, string pattern, string newLine)
+        {
+            File.WriteAllLines(path, File.ReadAllLines(path).Select(l => Regex.IsMatch(l, pattern) ? newLine : l));
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Mitero.RevitXT.Library
         public static Dictionary<string,Autodesk.Revit.DB.Material> GetMaterialsFromModel(Document doc)
         {
             var matlist = new Dictionary<string,Autodesk.Revit.DB.Material>();
-            foreach (var elem in Document.ElementsWithMaterial(doc))
+            foreach (var elem in doc.ElementsWithMaterial())
             {
                 if (elem is Autodesk.Revit.DB.Material material)
                 {

@@ -364,7 +364,7 @@ namespace Mitero.RevitXT.Library {
 
                 if (Path.GetExtension(movie).IsEqualTo(".swf")) {
                     string swfFilePath = movie;
-                    if ( File.Exists(swfFilePath) ) {
+                    if ( System.IO.File.Exists(swfFilePath) ) {
                         Autodesk.Windows.RibbonToolTip tip = new Autodesk.Windows.RibbonToolTip();
                         tip.Title = item.ItemText;
                         tip.Content = item.ToolTip;
@@ -373,7 +373,7 @@ namespace Mitero.RevitXT.Library {
                         tip.IsHelpEnabled = true;
                         tip.IsProgressive = true;
                         Autodesk.Windows.RibbonToolTip t = tip;
-                        if ( File.Exists(swfFilePath)) {
+                        if ( System.IO.File.Exists(swfFilePath)) {
                             try {
                                 t.ExpandedVideo = swfFilePath.ToUri();
                             }
@@ -639,12 +639,12 @@ namespace Mitero.RevitXT.Library {
 
                 pbd.Name = name;
                 pbd.ToolTip = Locale._T(defaultToolTip);
-                if ( File.Exists(largeImage)) {
+                if ( System.IO.File.Exists(largeImage)) {
                     pbd.LargeImage = new BitmapImage(largeImage.ToUri());
                 }
 
                 pbd.LongDescription = Locale._T(longDescription);
-                if ( File.Exists(tooltipImage)) {
+                if ( System.IO.File.Exists(tooltipImage)) {
                     if ( Path.GetExtension(tooltipImage).IsEqualTo(".png")) {
                         pbd.ToolTipImage = new BitmapImage(tooltipImage.ToUri());
                     }
@@ -653,7 +653,7 @@ namespace Mitero.RevitXT.Library {
                     }
                 }
 
-                if ( File.Exists(image)) {
+                if ( System.IO.File.Exists(image)) {
                     pbd.Image = new BitmapImage(image.ToDarkMode().ToUri());
                     if ( pbd.LargeImage == null) {
                         pbd.LargeImage = pbd.Image;
@@ -661,7 +661,7 @@ namespace Mitero.RevitXT.Library {
                 }
                 else {
                     image = Application.ApplicationPath + @"Images\Blank.16.png";
-                    if ( File.Exists(image)) {
+                    if ( System.IO.File.Exists(image)) {
                         pbd.Image = new BitmapImage(image.ToDarkMode().ToUri());
                         if ( pbd.LargeImage == null) {
                             pbd.LargeImage = pbd.Image;
@@ -692,12 +692,12 @@ namespace Mitero.RevitXT.Library {
 
                 td.Name = name;
                 td.ToolTip = Locale._T(defaultToolTip);
-                if ( File.Exists(largeImage)) {
+                if ( System.IO.File.Exists(largeImage)) {
                     td.LargeImage = new BitmapImage(largeImage.ToUri());
                 }
 
                 td.LongDescription = Locale._T(longDescription);
-                if ( File.Exists(tooltipImage)) {
+                if ( System.IO.File.Exists(tooltipImage)) {
                     if ( Path.GetExtension(tooltipImage).IsEqualTo(".png")) {
                         td.ToolTipImage = new BitmapImage(tooltipImage.ToUri());
                     }
@@ -706,7 +706,7 @@ namespace Mitero.RevitXT.Library {
                     }
                 }
 
-                if ( File.Exists(image)) {
+                if ( System.IO.File.Exists(image)) {
                     td.Image = new BitmapImage(image.ToDarkMode().ToUri());
                     if ( td.LargeImage == null) {
                         td.LargeImage = td.Image;
@@ -714,7 +714,7 @@ namespace Mitero.RevitXT.Library {
                 }
                 else {
                     image = Application.ApplicationPath + @"Images\Blank.16.png";
-                    if ( File.Exists(image)) {
+                    if ( System.IO.File.Exists(image)) {
                         td.Image = new BitmapImage(image.ToDarkMode().ToUri());
                         if ( td.LargeImage == null) {
                             td.LargeImage = td.Image;
@@ -737,7 +737,7 @@ namespace Mitero.RevitXT.Library {
 
             ppbd.Name = name;
             ppbd.LongDescription = longDescription;
-            if ( File.Exists(tooltipImage)) {
+            if ( System.IO.File.Exists(tooltipImage)) {
                 if ( Path.GetExtension(tooltipImage).IsEqualTo(".png")) {
                     ppbd.ToolTipImage = new BitmapImage(tooltipImage.ToUri());
                 }
@@ -751,11 +751,11 @@ namespace Mitero.RevitXT.Library {
             }
 
             ppbd.ToolTip = defaultToolTip;
-            if ( File.Exists(largeImage)) {
+            if ( System.IO.File.Exists(largeImage)) {
                 ppbd.LargeImage = new BitmapImage(largeImage.ToUri());
             }
 
-            if ( File.Exists(image)) {
+            if ( System.IO.File.Exists(image)) {
                 ppbd.Image = new BitmapImage(image.ToDarkMode().ToUri());
                 if ( ppbd.LargeImage == null) {
                     ppbd.LargeImage = ppbd.Image;
@@ -763,7 +763,7 @@ namespace Mitero.RevitXT.Library {
             }
             else {
                 image = Application.ApplicationPath + @"blank.16.png";
-                if ( File.Exists(image)) {
+                if ( System.IO.File.Exists(image)) {
                     ppbd.Image = new BitmapImage(image.ToDarkMode().ToUri());
                     if ( ppbd.LargeImage == null) {
                         ppbd.LargeImage = ppbd.Image;

@@ -440,7 +440,7 @@ namespace Mitero.RevitXT.Library
             FilteredElementIterator iterator = filter.OfClass(typeof(Family)).GetElementIterator();
             while (iterator.MoveNext())
             {
-                var elem = iterator.Current as Family;
+                var elem = iterator.Current as Autodesk.Revit.DB.Family;
                 foreach (var bic in bics)
                 {
                     if (bic.GetHashCodeEx() == elem.FamilyCategory.Id.IntegerValueEx())

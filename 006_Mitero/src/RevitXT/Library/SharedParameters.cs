@@ -67,7 +67,7 @@ namespace Mitero.RevitXT.Library
         {
             // For a path that does not exist, nothing changes: DefFile, FileExists and the
             // application's file keep their earlier values.
-            if (File.Exists(fname))
+            if (System.IO.File.Exists(fname))
             {
                 try
                 {
@@ -149,7 +149,7 @@ namespace Mitero.RevitXT.Library
                 }
                 if (IsFileReadOnly())
                 {
-                    Messages.ShowInfo(Locale._T("Read only"), Locale._T("File is read only, please choose different shared parameter file."));
+                    Mitero.Library.Messages.ShowInfo(Locale._T("Read only"), Locale._T("File is read only, please choose different shared parameter file."));
                 }
                 else
                 {
@@ -270,7 +270,7 @@ namespace Mitero.RevitXT.Library
         public static bool WriteAccess(string fileName)
         {
 
-            if ((File.GetAttributes(fileName) & FileAttributes.ReadOnly) != 0)
+            if ((System.IO.File.GetAttributes(fileName) & FileAttributes.ReadOnly) != 0)
             {
                 return false;
             }

@@ -56,7 +56,7 @@ namespace Mitero.RevitXT.Library
                 {
                     viewSheet = doc.CreateNewViewSheet(titleBlocks[0]);
                     var titleBlock = Views
-                        .GetTitleBlocks(doc, viewSheet, viewSheet.ParseParameter(BuiltInParameter.SHEET_NUMBER));
+                        .GetTitleBlocks(doc, viewSheet, viewSheet.ParseParameter(BuiltInParameter.SHEET_NUMBER)?.ToString());
 
                     foreach (FamilyInstance instance in titleBlock)
                         doc.Delete(instance.Id);

@@ -56,7 +56,7 @@ namespace Mitero.RevitXT.Library.Data
             if (sheet != null)
             {
                 ViewNameProperty = $"{ViewObj.ParseParameter(BuiltInParameter.SHEET_NUMBER)} - {ViewObj.ParseParameter(BuiltInParameter.SHEET_NAME)}";
-                ViewNumberProperty = ViewObj.ParseParameter(BuiltInParameter.SHEET_NUMBER);
+                ViewNumberProperty = ViewObj.ParseParameter(BuiltInParameter.SHEET_NUMBER)?.ToString();
                 foreach (var viewOnSheet in sheet.GetViews())
                 {
                     ViewsOnSheet.Add(viewOnSheet.Id);

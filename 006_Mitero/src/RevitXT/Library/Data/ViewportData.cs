@@ -69,11 +69,11 @@ namespace Mitero.RevitXT.Library.Data
         public ViewportData(Element viewportObj)
         {
             ViewportObj = viewportObj;
-            OldViewportName = ViewportObj.ParseParameter(BuiltInParameter.VIEW_DESCRIPTION);
+            OldViewportName = ViewportObj.ParseParameter(BuiltInParameter.VIEW_DESCRIPTION)?.ToString();
             ViewportName = String.Empty;
-            TitleOnSheet = ViewportObj.ParseParameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER);
+            TitleOnSheet = ViewportObj.ParseParameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER)?.ToString();
 
-            ViewNumber = viewportObj.ParseParameter(BuiltInParameter.VIEWPORT_SHEET_NUMBER);
+            ViewNumber = viewportObj.ParseParameter(BuiltInParameter.VIEWPORT_SHEET_NUMBER)?.ToString();
 
             RvtViewport = ViewportObj as Viewport;
         }

@@ -105,7 +105,7 @@ namespace Mitero.RevitXT.Library.Extensions
         /// <returns></returns>
         public static View3D Create3DView(this Document doc, string viewName)
         {
-            View3D view = doc.NewView3D();
+            View3D view = Views.NewView3D(doc);
             view.SetViewName(viewName);
             return view;
         }
@@ -380,7 +380,7 @@ namespace Mitero.RevitXT.Library.Extensions
 
             while (fltrIterator.MoveNext())
             {
-                Family fam = fltrIterator.Current as Family;
+                Autodesk.Revit.DB.Family fam = fltrIterator.Current as Autodesk.Revit.DB.Family;
 
                 foreach (BuiltInCategory bic in bics)
                 {
@@ -760,7 +760,7 @@ namespace Mitero.RevitXT.Library.Extensions
         {
             View view = null;
 
-            var all3DViews = doc.GetAll3DViews();
+            var all3DViews = Views.GetAll3DViews(doc);
 
             if (name.IsNotEmpty() && all3DViews.ContainsKey(name))
             {
@@ -777,7 +777,7 @@ namespace Mitero.RevitXT.Library.Extensions
 
             if (view == null)
             {
-                view = doc.NewView3D();
+                view = Views.NewView3D(doc);
             }
 
             return view;

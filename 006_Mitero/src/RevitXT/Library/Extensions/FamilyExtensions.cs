@@ -12,7 +12,7 @@ namespace Mitero.RevitXT.Library.Extensions
         {
             var result = new List<Autodesk.Revit.DB.Parameter>();
 
-            if (element is Family fam)
+            if (element is Autodesk.Revit.DB.Family fam)
             {
                 foreach (var s in fam.GetFamilySymbols())
                 {
@@ -39,7 +39,7 @@ namespace Mitero.RevitXT.Library.Extensions
 
         public static Category GetFamilyCategory(this Autodesk.Revit.DB.Element element)
         {
-            if (element is Family fam)
+            if (element is Autodesk.Revit.DB.Family fam)
             {
                 return fam.Category;
             }

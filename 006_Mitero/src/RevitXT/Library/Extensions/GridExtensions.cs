@@ -21,12 +21,12 @@ namespace Mitero.RevitXT.Library.Extensions
             var gridPoints = grid.Curve.Tessellate();
             foreach (var point in gridPoints)
             {
-                minX = Math.Min(minX, point.X);
-                minY = Math.Min(minY, point.Y);
-                minZ = Math.Min(minZ, point.Z);
-                maxX = Math.Max(maxX, point.X);
-                maxY = Math.Max(maxY, point.Y);
-                maxZ = Math.Max(maxZ, point.Z);
+                minX = System.Math.Min(minX, point.X);
+                minY = System.Math.Min(minY, point.Y);
+                minZ = System.Math.Min(minZ, point.Z);
+                maxX = System.Math.Max(maxX, point.X);
+                maxY = System.Math.Max(maxY, point.Y);
+                maxZ = System.Math.Max(maxZ, point.Z);
             }
             BoundingBoxXYZ boundingBox = new BoundingBoxXYZ();
             boundingBox.Min = new XYZ(minX, minY, minZ);
@@ -52,12 +52,12 @@ namespace Mitero.RevitXT.Library.Extensions
                     }
                     else
                     {
-                        double minX = Math.Min(totalBoundingBox.Min.X, boundingBox.Min.X);
-                        double minY = Math.Min(totalBoundingBox.Min.Y, boundingBox.Min.Y);
-                        double minZ = Math.Min(totalBoundingBox.Min.Z, boundingBox.Min.Z);
-                        double maxX = Math.Max(totalBoundingBox.Max.X, boundingBox.Max.X);
-                        double maxY = Math.Max(totalBoundingBox.Max.Y, boundingBox.Max.Y);
-                        double maxZ = Math.Max(totalBoundingBox.Max.Z, boundingBox.Max.Z);
+                        double minX = System.Math.Min(totalBoundingBox.Min.X, boundingBox.Min.X);
+                        double minY = System.Math.Min(totalBoundingBox.Min.Y, boundingBox.Min.Y);
+                        double minZ = System.Math.Min(totalBoundingBox.Min.Z, boundingBox.Min.Z);
+                        double maxX = System.Math.Max(totalBoundingBox.Max.X, boundingBox.Max.X);
+                        double maxY = System.Math.Max(totalBoundingBox.Max.Y, boundingBox.Max.Y);
+                        double maxZ = System.Math.Max(totalBoundingBox.Max.Z, boundingBox.Max.Z);
                         totalBoundingBox.Min = new XYZ(minX, minY, minZ);
                         totalBoundingBox.Max = new XYZ(maxX, maxY, maxZ);
                     }

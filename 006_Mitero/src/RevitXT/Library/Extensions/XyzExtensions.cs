@@ -5,6 +5,7 @@ using System.Linq;
 using UIA = Autodesk.Revit.UI;
 using RIA = Autodesk.Revit.ApplicationServices;
 using RDB = Autodesk.Revit.DB;
+using static Mitero.Library.Extensions.DoubleExtensions;
 #endregion
 
 namespace Mitero.RevitXT.Library.Extensions

@@ -1,0 +1,77 @@
+/*
+ * Shorter forms of the Revit calls that the tools make on documents, elements and views.
+ */
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Mitero.RevitXT.Library;
+
+namespace Mitero.RevitXT.Library.Extensions
+{
+    public static class RevitExtensions
+    {
+        public static List<T> GetByClass<T>(this Document doc) where T : Element
+        {
+            return Selection.GetByClass<T>(doc);
+        }
+
+        public static List<Element> GetFromModel(this Document doc, BuiltInCategory bic)
+        {
+            return Selection.GetFromModel(doc, bic);
+        }
+
+        public static List<Level> GetLevels(this Document doc)
+        {
+            return Selection.GetByClass<Level>(doc).OrderBy(l => l.Elevation).ToList();
+        }
+
+        /// <summary>
+        /// The materials that the model's elements use through their material parameters.
+        /// </summary>
+        public static List<Element> ElementsWithMaterial(this Document doc)
+        {
+            return new FilteredElementCollector(doc).WhereElementIsNotElementType().ToElements()
+                .SelectMany(e => e.GetOrderedParameters().Where(p => p.StorageType == StorageType.ElementId).Select(p => doc.GetElement(p.AsElementId())))
+                .OfType<Autodesk.Revit.DB.Material>().Distinct().Cast<Element>().ToList();
+        }
+
+        public static BuiltInCategory ToBuiltinCategory(this Category category)
+        {
+            return category == null ? BuiltInCategory.INVALID : category.BuiltInCategory;
+        }
+
+        public static bool IsCategory(this Element e, BuiltInCategory bic)
+        {
+            return e.Category != null && e.Category.BuiltInCategory == bic;
+        }
+
+        public static XYZ GetCurvePoint(this Curve curve, int index)
+        {
+            return curve.GetEndPoint(index);
+        }
+
+        public static void MoveElement(this Element e, Document doc, XYZ translation)
+        {
+            ElementTransformUtils.MoveElement(doc, e.Id, translation);
+        }
+
+        /// <summary>
+        /// Makes Revit redraw the element by moving it there and back.
+        /// </summary>
+        public static void UpdateGraphics(this Element e, Document doc)
+        {
+            ElementTransformUtils.MoveElement(doc, e.Id, XYZ.BasisX);
+            ElementTransformUtils.MoveElement(doc, e.Id, -XYZ.BasisX);
+        }
+
+        /// <summary>
+        /// True for a view that the project browser lists: no template and no internal or
+        /// browser view.
+        /// </summary>
+        public static bool IsViewInUI(this View view)
+        {
+            return !view.IsTemplate && view.ViewType != ViewType.Internal && view.ViewType != ViewType.ProjectBrowser
+                && view.ViewType != ViewType.SystemBrowser && view.ViewType != ViewType.Undefined;
+        }
+    }
+}
