@@ -229,7 +229,7 @@ namespace Autodesk.Revit.DB
         public void Set(FamilyParameter p, double value) { SetValue(p, value); }
         public void Set(FamilyParameter p, int value) { SetValue(p, value); }
         public void Set(FamilyParameter p, ElementId value) { SetValue(p, value); }
-        public void SetFormula(FamilyParameter p, string formula) { _doc.RequireTransaction(); p.Formula = formula; }
+        public bool SetFormula(FamilyParameter p, string formula) { _doc.RequireTransaction(); p.Formula = formula; return true; }
         public void MakeInstance(FamilyParameter p) { p.IsInstance = true; }
         public void MakeType(FamilyParameter p) { p.IsInstance = false; }
     }

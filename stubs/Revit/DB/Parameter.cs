@@ -68,7 +68,7 @@ namespace Autodesk.Revit.DB
         public Guid GUID { get { var e = Definition as ExternalDefinition; if (e == null) throw new InvalidOperationException("The parameter is not shared."); return e.GUID; } }
         public bool HasValue { get { return _value != null; } }
         public ElementId Id { get { var d = Definition as InternalDefinition; return d != null ? d.Id : ElementId.InvalidElementId; } }
-        public ForgeTypeId GetUnitTypeId() { return Units.DefaultUnitOf(Definition.GetDataType()); }
+        public ForgeTypeId GetUnitTypeId() { return Element.Document == null ? Units.DefaultUnitOf(Definition.GetDataType()) : Element.Document.GetUnits().GetFormatOptions(Definition.GetDataType()).GetUnitTypeId(); }
 
         internal static StorageType StorageOf(ForgeTypeId spec)
         {
@@ -106,6 +106,7 @@ namespace Autodesk.Revit.DB
         public bool SetValueString(string text)
         {
             if (IsReadOnly) return false;
+            if (Element.Document != null) Element.Document.RequireTransaction();
             double d;
             switch (StorageType)
             {
@@ -129,6 +130,7 @@ namespace Autodesk.Revit.DB
         private bool SetChecked(StorageType type, object value)
         {
             if (IsReadOnly) throw new Autodesk.Revit.Exceptions.InvalidOperationException("The parameter is read-only.");
+            if (Element.Document != null) Element.Document.RequireTransaction();
             if (type != StorageType) throw new Autodesk.Revit.Exceptions.InvalidOperationException("The parameter's storage type is " + StorageType + ".");
             _value = value;
             return true;

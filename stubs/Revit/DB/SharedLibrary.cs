@@ -164,7 +164,7 @@ namespace Autodesk.Revit.DB
             return tag;
         }
 
-        public ICollection<ElementId> GetTaggedElementIds() { return new List<ElementId> { TaggedId }; }
+        public ISet<LinkElementId> GetTaggedElementIds() { return new HashSet<LinkElementId> { new LinkElementId(TaggedId) }; }
         public IList<Reference> GetTaggedReferences() { var e = Document.GetElement(TaggedId); return e == null ? new List<Reference>() : new List<Reference> { new Reference(e) }; }
         public bool IsLeaderVisible(Reference reference) { return HasLeader; }
         public bool HasLeaderElbow(Reference reference) { return _elbows.ContainsKey(reference.ElementId); }
@@ -226,6 +226,7 @@ namespace Autodesk.Revit.Creation
     public partial class Application
     {
         public CategorySet NewCategorySet() { return new CategorySet(); }
+        public Options NewGeometryOptions() { return new Options(); }
     }
 }
 
@@ -251,5 +252,112 @@ namespace Autodesk.Revit.DB
             var tag = e as IndependentTag;
             if (tag != null) tag.TagHeadPosition = tag.TagHeadPosition + translation;
         }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public static partial class ElementTransformUtils
+    {
+        public static ICollection<ElementId> CopyElement(Document document, ElementId id, XYZ translation)
+        {
+            document.RequireTransaction();
+            var copy = document.CopyElement(document.GetElement(id));
+            MoveElement(document, copy.Id, translation);
+            return new List<ElementId> { copy.Id };
+        }
+    }
+
+    public partial class Document
+    {
+        public IEnumerable<BasePoint> BasePoints { get { return All.OfType<BasePoint>(); } }
+        public void ExportImage(ImageExportOptions options) { }
+    }
+
+    public partial class BasePoint
+    {
+        public bool IsShared { get; internal set; }
+    }
+
+    public partial class Element
+    {
+        public ElementId GroupId { get; internal set; } = ElementId.InvalidElementId;
+    }
+
+    public static partial class SpecUtils
+    {
+        public static bool IsSpec(ForgeTypeId typeId) { return typeId.TypeId.StartsWith("spec:"); }
+        public static IList<ForgeTypeId> GetAllSpecs() { return UnitUtils.GetAllMeasurableSpecs(); }
+    }
+
+    public static partial class ParameterUtils
+    {
+        public static bool IsBuiltInGroup(ForgeTypeId typeId) { return typeId.TypeId.StartsWith("group:"); }
+        public static bool IsBuiltInParameter(ForgeTypeId typeId) { return false; }
+    }
+
+    public partial class AreaVolumeSettings : Element
+    {
+        public bool ComputeVolumes { get; set; }
+        public static AreaVolumeSettings GetAreaVolumeSettings(Document document)
+        {
+            return document.All.OfType<AreaVolumeSettings>().FirstOrDefault() ?? document.AddElement(new AreaVolumeSettings { Name = "Area and Volume Computations" });
+        }
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    public enum UITheme { Light, Dark }
+
+    public static partial class UIThemeManager
+    {
+        public static UITheme CurrentTheme { get; set; }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class View3D
+    {
+        public static View3D CreateIsometric(Document document, ElementId viewFamilyTypeId)
+        {
+            document.RequireTransaction();
+            var v = document.AddElement(new View3D { ViewType = ViewType.ThreeD, Name = "{3D}", Category = Category.GetCategory(document, BuiltInCategory.OST_Views) });
+            v.TypeId = viewFamilyTypeId;
+            return v;
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Material
+    {
+        public ElementId CutForegroundPatternId { get; set; } = ElementId.InvalidElementId;
+        public ElementId SurfaceForegroundPatternId { get; set; } = ElementId.InvalidElementId;
+    }
+
+    public static partial class ParameterUtils
+    {
+        public static IList<ForgeTypeId> GetAllBuiltInGroups() { return typeof(GroupTypeId).GetProperties().Select(p => (ForgeTypeId)p.GetValue(null)).ToList(); }
+    }
+}
+
+namespace Autodesk.Revit.DB.Electrical
+{
+    public partial class ElectricalSystem : Autodesk.Revit.DB.Element { }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Element
+    {
+        public bool IsHidden(View view) { return view.HiddenElements.Contains(Id); }
+    }
+
+    public partial class View
+    {
+        internal HashSet<ElementId> HiddenElements { get; } = new HashSet<ElementId>();
     }
 }

@@ -67,7 +67,7 @@ namespace Autodesk.Revit.UI
     public abstract partial class RibbonItemData
     {
         protected RibbonItemData(string name) { Name = name; }
-        public string Name { get; private set; }
+        public string Name { get; set; }
         public string Text { get; set; }
         public string ToolTip { get; set; }
         public string LongDescription { get; set; }

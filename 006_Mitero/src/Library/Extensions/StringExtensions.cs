@@ -108,5 +108,10 @@ namespace Mitero.Library.Extensions
             bool b;
             return bool.TryParse(value, out b) && b;
         }
+    
+        public static string[] Split(this string value, string separator)
+        {
+            return value.Split(new[] { separator }, StringSplitOptions.None);
+        }
     }
 }

@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using Mitero.RevitXT.Library.Components;
 using System;
 
 namespace Mitero.RevitXT.Library

@@ -41,7 +41,7 @@ namespace Mitero.RevitXT.Library
             {
 
                 FamilySymbol titleBlockType =
-                    Selection.GetSymbols(doc, BuiltInCategory.OST_TitleBlocks)
+                    Selection.GetSymbols(doc, [BuiltInCategory.OST_TitleBlocks])
                     .Where(t => t.Family.Name.IsEqualTo(typeName)).FirstOrDefault();
 
                 if (titleBlockType != null)
@@ -50,7 +50,7 @@ namespace Mitero.RevitXT.Library
             else
             {
                 List<FamilySymbol> titleBlocks =
-                    Selection.GetSymbols(doc, BuiltInCategory.OST_TitleBlocks);
+                    Selection.GetSymbols(doc, [BuiltInCategory.OST_TitleBlocks]);
 
                 if (titleBlocks.Count > 0)
                 {

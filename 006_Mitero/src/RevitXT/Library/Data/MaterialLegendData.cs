@@ -21,7 +21,7 @@ namespace Mitero.RevitXT.Library.Data
         private bool _includeInLegend;
 
         // other useful properties associated with the row in the DataGrid
-        public Material Material { get; set; }
+        public Autodesk.Revit.DB.Material Material { get; set; }
         
         public bool UseInLegend { get; set; }
         
@@ -33,7 +33,7 @@ namespace Mitero.RevitXT.Library.Data
         public ElementId ElemId { get; set; }
 
         // Constructor
-        public MaterialLegendData(Material material, bool includeInLegend)
+        public MaterialLegendData(Autodesk.Revit.DB.Material material, bool includeInLegend)
             :this(material)
         {
             _includeInLegend = includeInLegend;
@@ -48,7 +48,7 @@ namespace Mitero.RevitXT.Library.Data
             DescriptionProperty = desc;
             ElemId = id;
         }
-        public MaterialLegendData(Material material)
+        public MaterialLegendData(Autodesk.Revit.DB.Material material)
         {
             this.Material = material;
             ElemId = material.Id;

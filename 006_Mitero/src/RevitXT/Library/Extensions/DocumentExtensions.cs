@@ -736,7 +736,7 @@ namespace Mitero.RevitXT.Library.Extensions
         #endregion
 
         #region Units
-        public static FormatOptions MyUnitOptions(this Units pud, ForgeTypeId unittype)
+        public static FormatOptions MyUnitOptions(this Autodesk.Revit.DB.Units pud, ForgeTypeId unittype)
         {
             return pud.GetFormatOptions(unittype);
         }

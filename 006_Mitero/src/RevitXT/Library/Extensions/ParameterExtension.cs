@@ -277,7 +277,7 @@ namespace Mitero.RevitXT.Library.Extensions {
                                     l = -2;
                                 }
 
-                                var setId = l.NewElementIdEx();
+                                var setId = ((long)l).NewElementIdEx();
                                 if (setId != null && setId.GetHashCode() > -2) {
                                     p.Set(setId);
                                     return true;

@@ -6,7 +6,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Mitero.RevitXT.Library;
 
-namespace Mitero.RevitXT.Library.Extensions
+namespace Mitero.RevitXT.Library
 {
     public static class RevitExtensions
     {
@@ -72,6 +72,43 @@ namespace Mitero.RevitXT.Library.Extensions
         {
             return !view.IsTemplate && view.ViewType != ViewType.Internal && view.ViewType != ViewType.ProjectBrowser
                 && view.ViewType != ViewType.SystemBrowser && view.ViewType != ViewType.Undefined;
+        }
+    
+        public static List<FamilySymbol> GetFamilySymbols(this Autodesk.Revit.DB.Family family)
+        {
+            return family.GetFamilySymbolIds().Select(id => (FamilySymbol)family.Document.GetElement(id)).ToList();
+        }
+
+        public static Group GetGroup(this Element e)
+        {
+            return e.Document.GetElement(e.GroupId) as Group;
+        }
+    
+        public static FillPatternElement GetCutPattern(this Autodesk.Revit.DB.Material material)
+        {
+            return material.Document.GetElement(material.CutForegroundPatternId) as FillPatternElement;
+        }
+
+        public static FillPatternElement GetSurfacePattern(this Autodesk.Revit.DB.Material material)
+        {
+            return material.Document.GetElement(material.SurfaceForegroundPatternId) as FillPatternElement;
+        }
+
+        /// <summary>
+        /// The views placed on the sheet.
+        /// </summary>
+        public static List<View> GetViews(this ViewSheet sheet)
+        {
+            return sheet.GetAllPlacedViews().Select(id => (View)sheet.Document.GetElement(id)).ToList();
+        }
+    
+        /// <summary>
+        /// The materials that the element's material parameters name.
+        /// </summary>
+        public static List<Autodesk.Revit.DB.Material> GetMaterials(this Element e)
+        {
+            return e.GetOrderedParameters().Where(p => p.StorageType == StorageType.ElementId)
+                .Select(p => e.Document.GetElement(p.AsElementId())).OfType<Autodesk.Revit.DB.Material>().Distinct().ToList();
         }
     }
 }
