@@ -137,6 +137,5 @@ namespace Autodesk.Revit.DB.Events
 {
     public partial class DocumentChangedEventArgs : System.EventArgs
     {
-        public Document GetDocument() { return null; }
     }
 }
