@@ -361,3 +361,13 @@ namespace Autodesk.Revit.DB
         internal HashSet<ElementId> HiddenElements { get; } = new HashSet<ElementId>();
     }
 }
+
+namespace Autodesk.Revit.DB
+{
+    public partial class View
+    {
+        internal HashSet<ElementId> IsolatedElements { get; private set; }
+        public void IsolateElementsTemporary(ICollection<ElementId> ids) { IsolatedElements = new HashSet<ElementId>(ids); }
+        public void DisableTemporaryViewMode(TemporaryViewMode mode) { IsolatedElements = null; }
+    }
+}

@@ -71,7 +71,9 @@ namespace Autodesk.Revit.UI
         public string Text { get; set; }
         public string ToolTip { get; set; }
         public string LongDescription { get; set; }
-        public ImageSource ToolTipImage { get; set; }
+        // Images are kept in fields of type object, so that the class loads where WPF is missing (Mono).
+        private object _toolTipImage;
+        public ImageSource ToolTipImage { get { return (ImageSource)_toolTipImage; } set { _toolTipImage = value; } }
         internal ContextualHelp Help { get; private set; }
         public void SetContextualHelp(ContextualHelp help) { Help = help; }
     }
@@ -79,8 +81,9 @@ namespace Autodesk.Revit.UI
     public abstract partial class ButtonData : RibbonItemData
     {
         protected ButtonData(string name, string text) : base(name) { Text = text; }
-        public ImageSource Image { get; set; }
-        public ImageSource LargeImage { get; set; }
+        private object _image, _largeImage;
+        public ImageSource Image { get { return (ImageSource)_image; } set { _image = value; } }
+        public ImageSource LargeImage { get { return (ImageSource)_largeImage; } set { _largeImage = value; } }
     }
 
     public partial class PushButtonData : ButtonData
@@ -208,7 +211,8 @@ namespace Autodesk.Windows
         public string Title { get; set; }
         public object Content { get; set; }
         public object ExpandedContent { get; set; }
-        public ImageSource ExpandedImage { get; set; }
+        private object _expandedImage;
+        public ImageSource ExpandedImage { get { return (ImageSource)_expandedImage; } set { _expandedImage = value; } }
         public Uri ExpandedVideo { get; set; }
         public bool IsHelpEnabled { get; set; }
         public bool IsProgressive { get; set; }

@@ -2,6 +2,7 @@
  * String helpers used across the tools.
  */
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using System.Text.RegularExpressions;
 
@@ -112,6 +113,21 @@ namespace Mitero.Library.Extensions
         public static string[] Split(this string value, string separator)
         {
             return value.Split(new[] { separator }, StringSplitOptions.None);
+        }
+    
+        public static bool IsNotEqualTo(this string value, string other)
+        {
+            return !value.IsEqualTo(other);
+        }
+
+        /// <summary>
+        /// The enum value's Description attribute, or its name when it has none.
+        /// </summary>
+        public static string ToDescription(this Enum value)
+        {
+            var field = value.GetType().GetField(value.ToString());
+            var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+            return attribute == null ? value.ToString() : attribute.Description;
         }
     }
 }

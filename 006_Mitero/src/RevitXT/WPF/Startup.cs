@@ -11,13 +11,9 @@ using Autodesk.Revit.UI.Selection;
 using Mitero.Library;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Component;
-using Mitero.RevitXT.Licensing;
-using Mitero.RevitXT.View;
 using Mitero.RevitXT.WPF.Clash;
 using Mitero.RevitXT.WPF.Clash.Controllers;
 using Mitero.RevitXT.WPF.Clash.Models;
-using Mitero.RevitXT.WPF.QTO;
-using Mitero.RevitXT.WPF.QTO.Controllers;
 using Telerik.WinControls;
 
 namespace Mitero.RevitXT.WPF
@@ -55,6 +51,15 @@ namespace Mitero.RevitXT.WPF
             RadControl.EnableRadAutoScale = false;
 
             AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
+
+            // The ribbon is built from the ribbon files shipped beside the add-in.
+            bool ribbonAvailable = false, suppressCheck = false;
+            string rootFolder = Msg.AssemblyFolder();
+            var panels = new Dictionary<string, RibbonPanel>();
+            var pullDowns = new Dictionary<string, PulldownButton>();
+            var allButtons = new List<RibbonItem>();
+            Library.RibbonService.LoadRibbonFiles(application, ref ribbonAvailable, ref rootFolder, new DirectoryInfo(rootFolder).GetFiles("*.ribbon.xml"), true,
+                ref panels, ref pullDowns, ref allButtons, ref suppressCheck);
 
             return Result.Succeeded;
         }

@@ -143,22 +143,22 @@ namespace Mitero.RevitXT.WPF.Clash.Controllers
                                         trans2.Start("Update Parameters");
                                         if (intance != null)
                                         {
-                                            Parameter parameter = intance.get_Parameter("Issue Number");
+                                            Parameter parameter = intance.LookupParameter("Issue Number");
                                             if (parameter != null && !string.IsNullOrEmpty(clashModel.ClashName))
                                             {
                                                 parameter.Set(clashModel.ClashName);
                                             }
-                                            Parameter parameter2 = intance.get_Parameter("Issue Comment");
+                                            Parameter parameter2 = intance.LookupParameter("Issue Comment");
                                             if (parameter2 != null)
                                             {
                                                 parameter2.Set(clashModel.TestName);
                                             }
-                                            Parameter parameter3 = intance.get_Parameter("Issue Assigned To");
+                                            Parameter parameter3 = intance.LookupParameter("Issue Assigned To");
                                             if (parameter3 != null)
                                             {
                                                 parameter3.Set(clashModel.AssignedTo);
                                             }
-                                            Parameter parameter5 = intance.get_Parameter("Issue Status");
+                                            Parameter parameter5 = intance.LookupParameter("Issue Status");
                                             if (parameter5 != null)
                                             {
                                                 parameter5.Set(clashModel.Status);
@@ -213,7 +213,7 @@ namespace Mitero.RevitXT.WPF.Clash.Controllers
                     {
                         trans2.Start("Isolate");
 
-                        if (uiModel.VisibilitySetting == UiClashModelVisibilitySetting.IsolateElements)
+                        if (uiModel.VisibilitySetting == UiClashModelVisibilitySetting.HideInstances)
                         {
                             doc.ActiveView.IsolateElementsTemporary(elementIds);
                         }
@@ -254,7 +254,7 @@ namespace Mitero.RevitXT.WPF.Clash.Controllers
 
                                 if (clashingElements.Count > 0)
                                 {
-                                    BoundingBoxXYZ clashbox = Library.Selection.GetBoundingBox(clashingElements);
+                                    BoundingBoxXYZ clashbox = Library.Selection.GetBoundingBox(clashingElements, null);
                                     if (clashbox != null)
                                     {
                                         clashbox.Min = new XYZ(clashbox.Min.X - uiModel.SectionBoxOffset, clashbox.Min.Y - uiModel.SectionBoxOffset, clashbox.Min.Z - uiModel.SectionBoxOffset);
