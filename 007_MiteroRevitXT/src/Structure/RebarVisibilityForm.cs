@@ -22,13 +22,13 @@ internal class RebarVisibilityForm : Form
     //     Constructor of the form.
     public RebarVisibilityForm()
     {
-        this.FixDisplayScaling();
+        WindowHandle.FixDisplayScaling(this);
 
         this.InitializeComponent();
 
-        this.ScaleByDpi();
+        WindowHandle.ScaleByDpi(this);
 
-        this.Localize();
+        ControlLocalizator.Localize(this);
 
         // Tag is first set to "Rebar Visibility" inside InitializeComponent, so this line must run
         // after it; before that call, Tag is null and ToString would throw.

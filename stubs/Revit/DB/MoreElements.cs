@@ -122,3 +122,8 @@ namespace Autodesk.Revit.DB.Architecture
 {
     public partial class Stairs : Autodesk.Revit.DB.Element { }
 }
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public partial class FabricSheet : Autodesk.Revit.DB.Element { }
+}

@@ -34,7 +34,7 @@ namespace Autodesk.Revit.DB
 
     public partial class GeometryElement
     {
-        public IEnumerable<GeometryObject> GetObjects() { return this; }
+        public IList<GeometryObject> GetObjects() { return this.ToList(); }
     }
 
     public partial class View
@@ -369,5 +369,19 @@ namespace Autodesk.Revit.DB
         internal HashSet<ElementId> IsolatedElements { get; private set; }
         public void IsolateElementsTemporary(ICollection<ElementId> ids) { IsolatedElements = new HashSet<ElementId>(ids); }
         public void DisableTemporaryViewMode(TemporaryViewMode mode) { IsolatedElements = null; }
+    }
+}
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public partial class Rebar
+    {
+        private readonly HashSet<ElementId> _unobscured = new HashSet<ElementId>();
+        public bool IsUnobscuredInView(View view) { return _unobscured.Contains(view.Id); }
+        public void SetUnobscuredInView(View view, bool unobscured)
+        {
+            Document.RequireTransaction();
+            if (unobscured) _unobscured.Add(view.Id); else _unobscured.Remove(view.Id);
+        }
     }
 }

@@ -137,5 +137,8 @@ namespace Autodesk.Revit.DB.Events
 {
     public partial class DocumentChangedEventArgs : System.EventArgs
     {
+        private readonly System.Collections.Generic.ICollection<ElementId> _added;
+        public DocumentChangedEventArgs(System.Collections.Generic.ICollection<ElementId> added) { _added = added; }
+        public System.Collections.Generic.ICollection<ElementId> GetAddedElementIds() { return _added; }
     }
 }

@@ -11,6 +11,7 @@ using Autodesk.Revit.UI;
 using Mitero.RevitXT.Library.Controllers;
 using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.Properties;
+using Settings = Mitero.RevitXT.Properties.Settings;
 using Mitero.RevitXT.Structure.Models;
 
 namespace Mitero.RevitXT.Structure.Controllers;

@@ -1,0 +1,15 @@
+/*
+ * The window of the running program (Revit), used as the owner of the tools' dialogs.
+ */
+using System.Diagnostics;
+
+namespace Mitero.Library
+{
+    public static class ProcessFocus
+    {
+        public static WindowHandle GetCurrentProcessHandle()
+        {
+            return new WindowHandle(Process.GetCurrentProcess().MainWindowHandle);
+        }
+    }
+}
