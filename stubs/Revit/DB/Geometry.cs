@@ -386,8 +386,8 @@ namespace Autodesk.Revit.DB
         public virtual XYZ ComputeNormal(UV point) { return XYZ.BasisZ; }
         public Mesh Triangulate() { return new Mesh(); }
         public IntersectionResult Project(XYZ point) { return null; }
-        public bool IsInside(UV point) { return false; }
-        public BoundingBoxUV GetBoundingBox() { return new BoundingBoxUV(); }
+        public virtual bool IsInside(UV point) { return false; }
+        public virtual BoundingBoxUV GetBoundingBox() { return new BoundingBoxUV(); }
         public XYZ Evaluate(UV point) { return XYZ.Zero; }
         public SetComparisonResult Intersect(Curve curve) { return SetComparisonResult.Disjoint; }
         public SetComparisonResult Intersect(Curve curve, out IntersectionResultArray results) { results = null; return SetComparisonResult.Disjoint; }
