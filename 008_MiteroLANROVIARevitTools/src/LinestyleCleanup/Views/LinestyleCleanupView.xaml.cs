@@ -2,8 +2,6 @@ using Autodesk.Revit.DB.Events;
 using Mitero.LANROVIA.RevitTools.LinestyleCleanup.Models;
 using Mitero.LANROVIA.RevitTools.LinestyleCleanup.ViewModels;
 using Mitero.LANROVIA.RevitTools.Shared.Dialogs;
-using Mitero.LANROVIA.RevitTools.Shared.Exceptions;
-using Mitero.LANROVIA.RevitTools.Shared.Handlers;
 using Mitero.LANROVIA.RevitTools.Shared.Models;
 using Microsoft.Win32;
 using System.Windows;

@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using Mitero.LANROVIA.RevitTools.Common.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

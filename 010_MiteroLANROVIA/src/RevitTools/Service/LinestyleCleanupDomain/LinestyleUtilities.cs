@@ -61,7 +61,7 @@ namespace Mitero.LANROVIA.RevitTools.Service.LinestyleCleanupDomain
         public IEnumerable<string> GetLineStandardsFromSettings()
         {
             string[] standards = null;
-            var coreAssembly = System.Reflection.Assembly.Load("Mitero.LANROVIA.RevitTools.Service");
+            var coreAssembly = typeof(LinestyleUtilities).Assembly;
             var resourceName = coreAssembly.GetManifestResourceNames()
                 .Single(str => str.EndsWith("PopulousLineStandards.txt"));
             using (Stream stream = coreAssembly.GetManifestResourceStream(resourceName))

@@ -1,0 +1,9 @@
+namespace Mitero.LANROVIA.RevitTools.Shared.Framework.Commands
+{
+    /// <summary>
+    /// Base of the tools' external commands.
+    /// </summary>
+    public abstract class RevitBaseCommand
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mitero.LANROVIA.RevitTools.Shared.Models
+{
+    /// <summary>
+    /// Base of the tools' models.
+    /// </summary>
+    public class BaseModel
+    {
+    }
+}
