@@ -81,6 +81,7 @@ namespace Mitero.LANROVIA.SlopeAnalyzer
             if (elementIds == null || elementIds.Count == 0)
             {
                 message = "No element selected";
+                return Result.Failed;
             }
 
             try

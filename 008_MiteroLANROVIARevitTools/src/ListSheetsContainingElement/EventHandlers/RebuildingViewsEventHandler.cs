@@ -74,7 +74,7 @@ namespace Mitero.LANROVIA.RevitTools.ListSheetsContainingElement.EventHandlers
                 {
                     OnProgress?.Invoke(0, 0, 0, string.Empty);
                     _ViewModel.StartLoading();
-                    Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() =>
+                    new Action(() =>
                     {
                         _ViewModel.ProgressStartValue = 1;
                         _ViewModel.ProgressEndValue = sheets.Count;
@@ -131,7 +131,7 @@ namespace Mitero.LANROVIA.RevitTools.ListSheetsContainingElement.EventHandlers
                             CreateInfoContainsSelectedElementsInSheet(revitDoc, elementIDs.ToList());
                         }
                         
-                    }));
+                    }).Invoke();
                 }
                 isRebuild = false;
                 elementsInProject.isEmpty = false;

@@ -31,9 +31,9 @@ namespace Mitero.LANROVIA.RevitTools.ListSheetsContainingElement.Views
 
             // Subscribe to document event
             var doc = commandData.Application?.ActiveUIDocument?.Document;
-            doc.DocumentClosing -= DocRefresh_Handler;
+            doc.DocumentClosing -= DocClose_Handler;
             doc.DocumentSavedAs -= DocRefresh_Handler;
-            doc.DocumentClosing += DocRefresh_Handler;
+            doc.DocumentClosing += DocClose_Handler;
             doc.DocumentSavedAs += DocRefresh_Handler;
 
 

@@ -37,7 +37,7 @@ namespace Mitero.LANROVIA.RevitTools.Service.LinestyleCleanupDomain
 
                 if (t.Commit() != TransactionStatus.Committed)
                 {
-                    throw new Exception("Unable to start Revit transaction");
+                    throw new Exception("Unable to commit Revit transaction");
                 }
 
                 return new Tuple<bool, bool>(swapped, deleted);
@@ -55,7 +55,7 @@ namespace Mitero.LANROVIA.RevitTools.Service.LinestyleCleanupDomain
             return from GraphicsStyle gs in new FilteredElementCollector(revitDoc).OfClass(typeof(GraphicsStyle))
                 where gs.GraphicsStyleCategory != null && gs.GraphicsStyleCategory.Parent != null &&
                       gs.GraphicsStyleCategory.Parent.Id == linesCategoryId
-                select new LineStyleData(RevitDoc, gs);
+                select new LineStyleData(revitDoc, gs);
         }
 
         public IEnumerable<string> GetLineStandardsFromSettings()
