@@ -1,6 +1,8 @@
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using Mitero.LANROVIA.RevitTools.Service.LinestyleCleanupDomain;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Mitero.LANROVIA.LinestyleCleanup
@@ -10,16 +12,22 @@ namespace Mitero.LANROVIA.LinestyleCleanup
     {
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
-            var revitDoc = commandData.Application.ActiveUIDocument.Document;
-            var linesCategoryId = Category.GetCategory(revitDoc, BuiltInCategory.OST_Lines).Id;
+            var utilities = new LinestyleUtilities(commandData);
+            var standardNames = new HashSet<string>(utilities.GetLineStandardsFromSettings() ?? new string[0]);
+            var lineStyles = utilities.GetAllLinesSubCategories().ToList();
+            var standards = lineStyles.Where(ls => standardNames.Contains(ls.LineStyleName)).ToList();
 
-            new FilteredElementCollector(revitDoc).OfClass(typeof(GraphicsStyle))
-                .Cast<GraphicsStyle>()
-                .Where(gs => gs.GraphicsStyleCategory != null
-                             && gs.GraphicsStyleCategory.Parent != null
-                             && gs.GraphicsStyleCategory.Parent.Id == linesCategoryId);
-
-
+            // A non-standard line style that looks the same as a standard one (pattern, weight and colour) is replaced by it.
+            foreach (var lineStyle in lineStyles.Where(ls => !standardNames.Contains(ls.LineStyleName)))
+            {
+                var standard = standards.FirstOrDefault(s => s.LinePatternName == lineStyle.LinePatternName
+                                                             && s.LineWeight == lineStyle.LineWeight
+                                                             && s.LineColor.Red == lineStyle.LineColor.Red
+                                                             && s.LineColor.Green == lineStyle.LineColor.Green
+                                                             && s.LineColor.Blue == lineStyle.LineColor.Blue);
+                if (standard != null)
+                    utilities.ReplaceLineStyle(lineStyle, standard);
+            }
 
             return Result.Succeeded;
         }

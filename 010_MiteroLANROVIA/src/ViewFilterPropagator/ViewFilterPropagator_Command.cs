@@ -28,15 +28,16 @@ namespace Mitero.LANROVIA.ViewFilterPropagator
                 viewTemplatesInfo.Add(new ViewTemplateInfo(viewTemplate, GetFilterModels(viewTemplate)));
             }
 
-            new FilteredElementCollector(revitDoc)
+            var projectViews = new FilteredElementCollector(revitDoc)
                             .OfClass(typeof(View))
                             .Cast<View>()
                             .Where(v => IsValidViewType(v))
                             .Select(v => new ViewInfo(v))
                             .ToList();
 
-            var selectedFilters = new List<FilterModel>();
-            var selectedViews = new List<ViewInfo>();
+            // The view templates' filters go to every view that is not a template.
+            var selectedFilters = viewTemplatesInfo.SelectMany(vt => vt.FilterModels).ToList();
+            var selectedViews = projectViews.Where(v => !v.View.IsTemplate).ToList();
             return ApplyFilters(revitDoc, selectedFilters, selectedViews);
         }
 
