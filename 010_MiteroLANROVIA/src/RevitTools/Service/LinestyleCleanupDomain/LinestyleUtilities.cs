@@ -37,7 +37,7 @@ namespace Mitero.LANROVIA.RevitTools.Service.LinestyleCleanupDomain
 
                 if (t.Commit() != TransactionStatus.Committed)
                 {
-                    throw new Exception("Unable to start Revit transaction");
+                    throw new Exception("Unable to commit Revit transaction");
                 }
 
                 return new Tuple<bool, bool>(swapped, deleted);
@@ -55,13 +55,13 @@ namespace Mitero.LANROVIA.RevitTools.Service.LinestyleCleanupDomain
             return from GraphicsStyle gs in new FilteredElementCollector(revitDoc).OfClass(typeof(GraphicsStyle))
                 where gs.GraphicsStyleCategory != null && gs.GraphicsStyleCategory.Parent != null &&
                       gs.GraphicsStyleCategory.Parent.Id == linesCategoryId
-                select new LineStyleData(RevitDoc, gs);
+                select new LineStyleData(revitDoc, gs);
         }
 
         public IEnumerable<string> GetLineStandardsFromSettings()
         {
             string[] standards = null;
-            var coreAssembly = System.Reflection.Assembly.Load("Mitero.LANROVIA.RevitTools.Service");
+            var coreAssembly = typeof(LinestyleUtilities).Assembly;
             var resourceName = coreAssembly.GetManifestResourceNames()
                 .Single(str => str.EndsWith("PopulousLineStandards.txt"));
             using (Stream stream = coreAssembly.GetManifestResourceStream(resourceName))
