@@ -19,5 +19,7 @@ namespace Mitero.Library
         public string Message { get; set; }
 
         public LogLevel MessageLevel { get; set; }
+
+        public string FileName { get; set; }
     }
 }

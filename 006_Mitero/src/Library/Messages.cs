@@ -21,5 +21,10 @@ namespace Mitero.Library
         {
             return MessageBox.Show(owner, message, Locale._T("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
+    
+        public static DialogResult ShowClose(string title, string message, IWin32Window owner)
+        {
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        }
     }
 }

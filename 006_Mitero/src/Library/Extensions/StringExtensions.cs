@@ -129,5 +129,10 @@ namespace Mitero.Library.Extensions
             var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
             return attribute == null ? value.ToString() : attribute.Description;
         }
+    
+        public static string AddSpace(this string value)
+        {
+            return value + " ";
+        }
     }
 }

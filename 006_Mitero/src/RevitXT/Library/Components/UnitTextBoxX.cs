@@ -121,7 +121,7 @@ namespace Mitero.RevitXT.Library.Components
 
                 if (s.IsEmpty())
                 {
-                    Messages.ShowClose(Locale._T("Enter a value."), Locale._T("Enter a numeric value or value with units."), null);
+                    Mitero.Library.Messages.ShowClose(Locale._T("Enter a value."), Locale._T("Enter a numeric value or value with units."), null);
                     e.Cancel = true;
                     Text = _oldValue;
                 }

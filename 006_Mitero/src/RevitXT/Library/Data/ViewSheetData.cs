@@ -226,7 +226,7 @@ namespace Mitero.RevitXT.Library.Data
 
                 Discipline = GetDiscipline();
 
-                AssemblyName = ViewObj.ParseParameter(BuiltInParameter.VIEW_ASSOCIATED_ASSEMBLY_INSTANCE_NAME, string.Empty);
+                AssemblyName = ViewObj.ParseParameter(BuiltInParameter.VIEW_ASSOCIATED_ASSEMBLY_INSTANCE_NAME, string.Empty)?.ToString();
                 AssociatedAssemblyId = ViewObj.AssociatedAssemblyInstanceId;
                 IsAssembly = AssemblyName.Length > 0 || (AssociatedAssemblyId != null && AssociatedAssemblyId != ElementId.InvalidElementId);
             }
