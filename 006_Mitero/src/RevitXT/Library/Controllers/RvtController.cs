@@ -1,8 +1,8 @@
 /*
  * The base of the tools' controllers: it holds the Revit context of the running command (the
  * application, the active document, its view and selection, Revit's window as dialog owner) and
- * the log of messages for the user. A tool overrides the steps it needs; Cleanup saves the
- * tool's settings.
+ * the log of messages for the user. A tool overrides the steps it needs; its form saves the
+ * tool's settings itself.
  */
 using System;
 using System.Collections.Generic;
@@ -89,7 +89,6 @@ namespace Mitero.RevitXT.Library.Controllers
 
         public virtual void Cleanup()
         {
-            SaveSettings();
         }
 
         public void Dispose()
