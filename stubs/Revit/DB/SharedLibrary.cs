@@ -377,6 +377,13 @@ namespace Autodesk.Revit.DB.Structure
     public partial class Rebar
     {
         private readonly HashSet<ElementId> _unobscured = new HashSet<ElementId>();
+        private readonly HashSet<ElementId> _solid = new HashSet<ElementId>();
+        public bool IsSolidInView(View3D view) { return _solid.Contains(view.Id); }
+        public void SetSolidInView(View3D view, bool solid)
+        {
+            Document.RequireTransaction();
+            if (solid) _solid.Add(view.Id); else _solid.Remove(view.Id);
+        }
         public bool IsUnobscuredInView(View view) { return _unobscured.Contains(view.Id); }
         public void SetUnobscuredInView(View view, bool unobscured)
         {

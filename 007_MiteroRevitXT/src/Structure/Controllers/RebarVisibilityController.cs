@@ -1,7 +1,8 @@
 /*
  * Gathers the reinforcement to act on as soon as it is built: the constructor calls ReadData,
  * which adds one model per bar and per fabric sheet. Execute then sets each bar's unobscured flag
- * in the active view when Method is MakeObscured or MakeUnobscured. Dialog settings go to and from
+ * in the active view when Method is MakeObscured or MakeUnobscured, and its solid display in a 3D
+ * view when Method is MakeSolid or MakeWireframe. Dialog settings go to and from
  * the application settings as UiModel JSON. LoadSettings, or an assignment to UiModel, must come
  * before SaveSettings, because UiModel is null until then.
  */
@@ -94,6 +95,17 @@ internal class RebarVisibilityController : RvtController
                 // Do not assign if same value
                 if (model.RvtRebar.IsUnobscuredInView(this.ActiveView) != unobscured)
                     model.RvtRebar.SetUnobscuredInView(this.ActiveView, unobscured);
+            }
+        }
+        else if (this.ActiveView is View3D view3D)
+        {
+            // Solid or wireframe display exists only in 3D views.
+            var solid = this.Method == VisibilityMethod.MakeSolid;
+
+            foreach (var model in this.ModelElements)
+            {
+                if (model.IsRebar && model.RvtRebar.IsSolidInView(view3D) != solid)
+                    model.RvtRebar.SetSolidInView(view3D, solid);
             }
         }
     }
