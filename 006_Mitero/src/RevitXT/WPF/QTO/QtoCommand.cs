@@ -8,8 +8,6 @@ using Mitero.Library;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.WPF.QTO.Controllers;
-using Mitero.RevitXT.WPF.Schedule.Controllers;
-using Mitero.RevitXT.WPF.Schedule.ExportForm;
 
 namespace Mitero.RevitXT.WPF.QTO
 {

@@ -49,7 +49,7 @@ public partial class QtoForm : Form
             for (int i = 0, count = Controller.ModelElements.Count; i < count; i++)
             {
                 var model = Controller.ModelElements[i];
-                _helper.AddNewNode(model.Name, model);
+                _helper.AddNewNode(model.Name, model, false, false);
             }
 
             _helper.SortAndUpdateCount();

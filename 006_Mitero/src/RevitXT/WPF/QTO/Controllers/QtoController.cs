@@ -12,6 +12,7 @@ using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.WPF.QTO.Models;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
+using Material = Autodesk.Revit.DB.Material;
 
 namespace Mitero.RevitXT.WPF.QTO.Controllers
 {

@@ -11,6 +11,8 @@ using Mitero.Library.Extensions;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 using Newtonsoft.Json;
+using Material = Autodesk.Revit.DB.Material;
+using Math = System.Math;
 using System;
 using System.Collections.Generic;
 using System.Linq;

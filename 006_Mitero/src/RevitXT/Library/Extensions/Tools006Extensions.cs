@@ -1,0 +1,26 @@
+/*
+ * Helpers that the 006 tools call on numbers and elements.
+ */
+using Autodesk.Revit.DB;
+
+namespace Mitero.RevitXT.Library
+{
+    public static class Tools006Extensions
+    {
+        /// <summary>
+        /// Feet to metres; apply twice for areas and three times for volumes.
+        /// </summary>
+        public static double F2M(this double feet)
+        {
+            return feet * 0.3048;
+        }
+
+        /// <summary>
+        /// The element as the user knows it: category, name and id.
+        /// </summary>
+        public static string GetElementDescription(this Element element)
+        {
+            return string.Format("{0}: {1} [{2}]", element.Category == null ? string.Empty : element.Category.Name, element.Name, element.Id);
+        }
+    }
+}
