@@ -1,7 +1,9 @@
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.WPF.QTO.Controllers;
+using Mitero.RevitXT.WPF.Tools.TextMasker;
 using Xunit;
 
 namespace Mitero.RevitXT.Tests
@@ -34,6 +36,30 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal(9.29 + 18.58, concrete.Area, 2);
             Assert.Equal(1.42 + 2.83, concrete.Volume, 2);
             Assert.Equal("Generic Model: Box [12]", controller.ModelElements.Single(m => m.MaterialId == null).Name);
+        }
+    
+        [Fact]
+        public void TextMaskerPutsALinkedMaskingRegionUnderEachTextOfThePlan()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": -2000064, \"class\": \"GraphicsStyle\", \"category\": \"OST_Lines\", \"name\": \"<Invisible lines>\" }," +
+                "{ \"id\": 3, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 1\", \"ViewType\": \"FloorPlan\", \"bbox\": { \"min\": [-100,-100,0], \"max\": [100,100,0] } }," +
+                "{ \"id\": 20, \"class\": \"TextNote\", \"category\": \"OST_TextNotes\", \"name\": \"T\", \"OwnerViewId\": 3, \"LeaderCount\": 1, \"location\": [5,5,0], \"bbox\": { \"min\": [4,4.5,0], \"max\": [6,5.5,0] } }");
+            doc.ActiveView = (View)doc.GetElement(new ElementId(3));
+            var command = new TextMaskerCommand();
+            typeof(TextMaskerCommand).GetField("_uiApp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(command, App(doc));
+
+            command.MaskTextAll();
+
+            var text = (TextNote)doc.GetElement(new ElementId(20));
+            var mask = new FilteredElementCollector(doc).OfClass(typeof(FilledRegion)).Cast<FilledRegion>().Single();
+            Assert.True(mask.IsMasking);
+            Assert.Equal(0, text.LeaderCount);
+            Assert.Equal(new ElementId(-2000064), mask.LineStyleId);
+            Assert.True(mask.get_BoundingBox(null).Min.IsAlmostEqualTo(new XYZ(4, 4.5, 0), 1e-9) && mask.get_BoundingBox(null).Max.IsAlmostEqualTo(new XYZ(6, 5.5, 0), 1e-9));
+            var guid = new System.Guid("{0C87A1EE-A980-4EF7-B8EF-1EDE674B0E74}");
+            Assert.Equal(text.UniqueId + "|" + mask.UniqueId, ExtensibleStorageUtils.GetDataFromElement(guid, "TextMasker", mask));
+            Assert.Equal(text.UniqueId + "|" + mask.UniqueId, ExtensibleStorageUtils.GetDataFromElement(guid, "TextMasker", text));
         }
     }
 }
