@@ -2,6 +2,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Mitero.RevitXT.Library;
+using Mitero.RevitXT.WPF.ActivateView.Controllers;
 using Mitero.RevitXT.WPF.QTO.Controllers;
 using Mitero.RevitXT.WPF.Tools.TextMasker;
 using Xunit;
@@ -15,6 +16,22 @@ namespace Mitero.RevitXT.Tests
             var uiapp = new UIApplication(doc.Application) { ActiveUIDocument = new UIDocument(doc) };
             uiapp.ActiveUIDocument.Selection.SetElementIds(selected.Select(id => new ElementId(id)).ToList());
             return uiapp;
+        }
+
+        [Theory]
+        [InlineData("Mitero.RevitXT.WPF.QTO.QtoCommand")]
+        [InlineData("Mitero.RevitXT.WPF.Tools.TextMasker.TextMaskerCommand")]
+        [InlineData("Mitero.RevitXT.WPF.ActivateView.ActivateViewCommand")]
+        public void TheCommandStartedThroughTheHostAnswersTheLicenceRefusal(string command)
+        {
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".json");
+            System.IO.File.WriteAllText(file, "{ \"title\": \"T\", \"elements\": [] }");
+            var output = new System.IO.StringWriter();
+            var console = System.Console.Out;
+            System.Console.SetOut(output);
+            try { RevitHost.Program.Main(new[] { "--model", file, "--run", command }); }
+            finally { System.Console.SetOut(console); }
+            Assert.Contains("Message: No license for Mitero Toolkit for Revit. Please contact your dealer.", output.ToString());
         }
 
         [Fact]
@@ -60,6 +77,27 @@ namespace Mitero.RevitXT.Tests
             var guid = new System.Guid("{0C87A1EE-A980-4EF7-B8EF-1EDE674B0E74}");
             Assert.Equal(text.UniqueId + "|" + mask.UniqueId, ExtensibleStorageUtils.GetDataFromElement(guid, "TextMasker", mask));
             Assert.Equal(text.UniqueId + "|" + mask.UniqueId, ExtensibleStorageUtils.GetDataFromElement(guid, "TextMasker", text));
+        }
+    
+        [Fact]
+        public void ActivateViewListsTheViewsByTypeFiltersThemAndActivatesTheChosenOne()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 3, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 1\", \"ViewType\": \"FloorPlan\" }," +
+                "{ \"id\": 4, \"class\": \"ViewSection\", \"category\": \"OST_Views\", \"name\": \"Site Plan\", \"ViewType\": \"Section\" }," +
+                "{ \"id\": 5, \"class\": \"ViewSchedule\", \"category\": \"OST_Views\", \"name\": \"Doors\", \"ViewType\": \"Schedule\" }," +
+                "{ \"id\": 6, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"<Hidden>\", \"ViewType\": \"FloorPlan\" }," +
+                "{ \"id\": 7, \"class\": \"View3D\", \"category\": \"OST_Views\", \"name\": \"{3D}\", \"ViewType\": \"ThreeD\" }");
+            doc.ActiveView = (View)doc.GetElement(new ElementId(3));
+
+            var controller = new ActivateViewController(App(doc));
+            Assert.Equal(new[] { "Floor Plan: Level 1", "Section: Site Plan", "Three D: {3D}" }, controller.ModelElements.Select(m => m.Description));
+            controller.FilterData("plan");
+            Assert.Equal(new long[] { 3, 4 }, controller.FilteredElements.Select(m => m.Id.Value));
+
+            controller.SelectedView = controller.FilteredElements[1].ViewObj;
+            controller.Execute();
+            Assert.Equal(4, doc.ActiveView.Id.Value);
         }
     }
 }

@@ -1,6 +1,7 @@
 /*
  * Helpers that the 006 tools call on numbers and elements.
  */
+using System;
 using Autodesk.Revit.DB;
 
 namespace Mitero.RevitXT.Library
@@ -13,6 +14,14 @@ namespace Mitero.RevitXT.Library
         public static double F2M(this double feet)
         {
             return feet * 0.3048;
+        }
+
+        /// <summary>
+        /// Whether the text holds the part, ignoring case.
+        /// </summary>
+        public static bool ContainsIgnoreCase(this string value, string part)
+        {
+            return value != null && value.IndexOf(part, StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         /// <summary>

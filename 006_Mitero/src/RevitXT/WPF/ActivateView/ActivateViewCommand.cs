@@ -45,13 +45,8 @@ namespace Mitero.RevitXT.WPF.ActivateView
             {
                 var controller = new ActivateViewController(uiApp);
 
-                var form = new ActivateViewForm
-                {
-                    Controller = controller
-                };
-                form.ShowDialog(handler);
                 // Closing with Close or Escape gives Cancel, so the active view is left unchanged.
-                if (form.DialogResult == System.Windows.Forms.DialogResult.OK)
+                if (ShowForm(controller, handler) == System.Windows.Forms.DialogResult.OK)
                 {
                     controller.Execute();
                 }
@@ -64,6 +59,20 @@ namespace Mitero.RevitXT.WPF.ActivateView
             }
 
             return Result.Succeeded;
+        }
+
+        /// <summary>
+        /// Apart from Execute, as the form's WPF preview host does not load under Mono and would
+        /// fail Execute before its licence check.
+        /// </summary>
+        private static System.Windows.Forms.DialogResult ShowForm(ActivateViewController controller, WindowHandle handler)
+        {
+            var form = new ActivateViewForm
+            {
+                Controller = controller
+            };
+            form.ShowDialog(handler);
+            return form.DialogResult;
         }
     }
 }
