@@ -4,6 +4,7 @@ using Autodesk.Revit.UI;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.WPF.ActivateView.Controllers;
 using Mitero.RevitXT.WPF.QTO.Controllers;
+using Mitero.RevitXT.WPF.QrCodeTool.Controllers;
 using Mitero.RevitXT.WPF.Tools.TextMasker;
 using Xunit;
 
@@ -22,6 +23,7 @@ namespace Mitero.RevitXT.Tests
         [InlineData("Mitero.RevitXT.WPF.QTO.QtoCommand")]
         [InlineData("Mitero.RevitXT.WPF.Tools.TextMasker.TextMaskerCommand")]
         [InlineData("Mitero.RevitXT.WPF.ActivateView.ActivateViewCommand")]
+        [InlineData("Mitero.RevitXT.WPF.QrCodeTool.QrCodeCommand")]
         public void TheCommandStartedThroughTheHostAnswersTheLicenceRefusal(string command)
         {
             var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".json");
@@ -98,6 +100,17 @@ namespace Mitero.RevitXT.Tests
             controller.SelectedView = controller.FilteredElements[1].ViewObj;
             controller.Execute();
             Assert.Equal(4, doc.ActiveView.Id.Value);
+        }
+    
+        [Fact]
+        public void QrCodeTakesTheSelectedSheetsOnly()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 30, \"class\": \"ViewSheet\", \"category\": \"OST_Sheets\", \"name\": \"Plan\", \"SheetNumber\": \"A101\" }," +
+                "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\" }");
+
+            Assert.Equal(new long[] { 30 }, new QrCodeController(App(doc, 10, 30)).ModelElements.Select(m => m.RvtElement.Id.Value));
+            Assert.False(new QrCodeController(App(doc, 10)).IsInitialized);
         }
     }
 }
