@@ -3,6 +3,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.WPF.ActivateView.Controllers;
+using Mitero.RevitXT.WPF.CopyLegend.Controllers;
 using Mitero.RevitXT.WPF.QTO.Controllers;
 using Mitero.RevitXT.WPF.QrCodeTool.Controllers;
 using Mitero.RevitXT.WPF.Tools.TextMasker;
@@ -24,6 +25,7 @@ namespace Mitero.RevitXT.Tests
         [InlineData("Mitero.RevitXT.WPF.Tools.TextMasker.TextMaskerCommand")]
         [InlineData("Mitero.RevitXT.WPF.ActivateView.ActivateViewCommand")]
         [InlineData("Mitero.RevitXT.WPF.QrCodeTool.QrCodeCommand")]
+        [InlineData("Mitero.RevitXT.WPF.CopyLegend.CopyLegendCommand")]
         public void TheCommandStartedThroughTheHostAnswersTheLicenceRefusal(string command)
         {
             var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".json");
@@ -111,6 +113,20 @@ namespace Mitero.RevitXT.Tests
 
             Assert.Equal(new long[] { 30 }, new QrCodeController(App(doc, 10, 30)).ModelElements.Select(m => m.RvtElement.Id.Value));
             Assert.False(new QrCodeController(App(doc, 10)).IsInitialized);
+        }
+    
+        [Fact]
+        public void CopyLegendIsValidForALegendSelectedOnASheetOnly()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 30, \"class\": \"ViewSheet\", \"category\": \"OST_Sheets\", \"name\": \"Plan\" }," +
+                "{ \"id\": 3, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 1\", \"ViewType\": \"FloorPlan\" }," +
+                "{ \"id\": 4, \"class\": \"View\", \"category\": \"OST_Views\", \"name\": \"Key\", \"ViewType\": \"Legend\" }," +
+                "{ \"id\": 31, \"class\": \"Viewport\", \"category\": \"OST_Viewports\", \"name\": \"Level 1\", \"OwnerViewId\": 30, \"ViewId\": 3 }," +
+                "{ \"id\": 32, \"class\": \"Viewport\", \"category\": \"OST_Viewports\", \"name\": \"Key\", \"OwnerViewId\": 30, \"ViewId\": 4 }");
+
+            Assert.True(new CopyLegendController(App(doc, 32)).IsValid);
+            Assert.False(new CopyLegendController(App(doc, 31)).IsValid);
         }
     }
 }
