@@ -1,6 +1,6 @@
 /*
- * Stand-in for the Revit API: the members that the 006 tools (QTO, TextMasker, ActivateView,
- * SelectBySystem) call. The model file gives no geometry, so an element's material quantities are
+ * Stand-in for the Revit API: the members that the 006 tools (QTO, TextMasker) call. The
+ * model file gives no geometry, so an element's material quantities are
  * its computed area and volume when one of its (or its type's) material parameters names the
  * material. Rotating an element turns its location, its bounding box (the box around the turned
  * corners), a text's base direction and a filled region's boundary.
