@@ -346,7 +346,7 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.DB.Electrical
 {
-    public partial class ElectricalSystem : Autodesk.Revit.DB.Element { }
+    public partial class ElectricalSystem : Autodesk.Revit.DB.MEPSystem { }
 }
 
 namespace Autodesk.Revit.DB
