@@ -1,7 +1,10 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Mitero.RevitXT.BELNETRO;
+using Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers;
 using Xunit;
 
 namespace Mitero.RevitXT.Tests
@@ -36,6 +39,40 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal(22, door.Symbol.Id.Value);
             Assert.Equal(Result.Succeeded, new NextTypeCommand().Execute(data, ref message, null));
             Assert.Equal(21, door.Symbol.Id.Value);
+        }
+
+        [Fact]
+        public void RemoveParametersClearsTheVendorParametersOfTheDoorFamiliesAndGivesThemTheSolutionsData()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".json");
+            System.IO.File.WriteAllText(file, "{ \"title\": \"Door\", \"family\": true, \"elements\": [] }");
+            var family = ModelFile.Open(new Autodesk.Revit.ApplicationServices.Application(), file);
+            var fm = family.FamilyManager;
+            using (var t = new Transaction(family, "make"))
+            {
+                t.Start();
+                fm.NewType("900x2100");
+                foreach (var name in new[] { "QR code", "Region Europe", "Region Asia", "Hardware Set" })
+                    fm.AddParameter(name, GroupTypeId.IdentityData, SpecTypeId.String.Text, false);
+                fm.AddParameter("Custom Width", GroupTypeId.Geometry, SpecTypeId.Length, false);
+                fm.Set(fm.get_Parameter("Custom Width"), 3.0);
+                t.Commit();
+            }
+            var doc = SharedLibraryTests.Model("{ \"id\": 20, \"class\": \"Family\", \"category\": \"OST_Doors\", \"name\": \"Door\" }");
+            doc.LoadFamily(family, null);
+
+            var controller = new RemoveParametersController(UiApp(doc));
+            controller.UiModel.RemoveParameters = true;
+            controller.UiModel.SolutionTag = "NO01";
+            controller.Execute();
+
+            var names = fm.GetParameters().Select(p => p.Definition.Name).ToList();
+            Assert.DoesNotContain("QR code", names);
+            Assert.DoesNotContain("Region Asia", names);
+            Assert.DoesNotContain("Hardware Set", names);
+            Assert.DoesNotContain("Custom Width", names);
+            Assert.Equal(3.0, fm.CurrentType.AsDouble(fm.get_Parameter("Frame Width")));
+            Assert.Equal("Norway", fm.CurrentType.AsString(fm.get_Parameter("Region Europe")));
         }
     }
 }

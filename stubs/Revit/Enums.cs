@@ -361,6 +361,12 @@ namespace Autodesk.Revit.DB
         WINDOW_TYPE_ID = -1000091
     }
 
+    public enum BuiltInParameterGroup
+    {
+        PG_DATA,
+        PG_IDENTITY_DATA
+    }
+
     public enum StorageType
     {
         None,

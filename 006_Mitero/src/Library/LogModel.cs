@@ -1,6 +1,6 @@
 /*
- * One entry of a tool's log: its text and its level. LogForm shows a list of them, grouped by
- * level.
+ * One entry of a tool's log: its text, its level and the file it is about. LogForm shows a list of
+ * them, grouped by level.
  */
 namespace Mitero.Library
 {
@@ -19,5 +19,7 @@ namespace Mitero.Library
         public string Message { get; set; }
 
         public LogLevel MessageLevel { get; set; }
+
+        public string FileName { get; set; }
     }
 }

@@ -425,6 +425,11 @@ namespace Mitero.RevitXT.Library
             return elems;
         }
 
+        public static List<Element> GetFamilies(Document doc, BuiltInCategory bic)
+        {
+            return GetFamilies(doc, new[] { bic });
+        }
+
         public static List<Element> GetFamilies(Document doc, BuiltInCategory[] bics)
         {
             List<Element> elems = new List<Element>();
@@ -437,7 +442,7 @@ namespace Mitero.RevitXT.Library
 
             var filter = new FilteredElementCollector(doc);
 
-            FilteredElementIterator iterator = filter.OfClass(typeof(Family)).GetElementIterator();
+            FilteredElementIterator iterator = filter.OfClass(typeof(Autodesk.Revit.DB.Family)).GetElementIterator();
             while (iterator.MoveNext())
             {
                 var elem = iterator.Current as Autodesk.Revit.DB.Family;

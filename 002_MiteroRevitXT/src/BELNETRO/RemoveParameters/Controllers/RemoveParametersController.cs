@@ -87,7 +87,7 @@ namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers
             var families = Library.Selection.GetFamilies(Doc, BuiltInCategory.OST_Doors);
             foreach (var item in families)
             {
-                var fam = item as Family;
+                var fam = item as Autodesk.Revit.DB.Family;
                 if (fam != null)
                 {
                     var doc = Doc.EditFamily(fam);
@@ -110,7 +110,7 @@ namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers
                             var nestedFamilies = Library.Selection.GetFamilies(doc, BuiltInCategory.OST_SpecialityEquipment);
                             foreach (var item2 in nestedFamilies)
                             {
-                                var fam2 = item2 as Family;
+                                var fam2 = item2 as Autodesk.Revit.DB.Family;
                                 if (fam2 != null)
                                 {
                                     var doc2 = doc.EditFamily(fam2);
@@ -350,7 +350,7 @@ namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers
                 var par = _parameters.Where(p => p.ParameterName.IsEqualTo(paramName)).FirstOrDefault();
                 if (par == null)
                 {
-                    par = ParameterUtils.ImportSharedParameter(doc, _shared, paramName, group, false, ref _logs);
+                    par = Library.ParameterUtils.ImportSharedParameter(doc, _shared, paramName, Autodesk.Revit.DB.ParameterUtils.GetParameterGroupTypeId(group), false, ref _logs);
                 }
                 if (par == null)
                 {
@@ -504,7 +504,7 @@ namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers
                 {
                     if (par.IsShared)
                     {
-                        np = ParameterUtils.MakeShared(doc, par, newName, ref _logs, ref _sharedParams, ref _defaultGroup);
+                        np = Library.ParameterUtils.MakeShared(doc, par, newName, ref _logs, ref _sharedParams, ref _defaultGroup);
                     }
                     else
                     {

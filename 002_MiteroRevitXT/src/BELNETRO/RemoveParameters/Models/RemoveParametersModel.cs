@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Mitero.Library;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
-using Mitero.RevitXT.Library.Enums;
 
 namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Models
 {

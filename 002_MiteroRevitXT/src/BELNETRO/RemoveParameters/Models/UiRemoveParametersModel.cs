@@ -6,7 +6,6 @@ using Autodesk.Revit.UI;
 using Mitero.Library;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Library;
-using Mitero.RevitXT.Library.Enums;
 using Mitero.RevitXT.Library.Extensions;
 
 namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Models

@@ -9,9 +9,7 @@ namespace Mitero.RevitXT.Library.Data
     using Extensions;
 
     using Mitero.Library.Extensions;
-    using Mitero.Library.Windows.Controls;
 
-    using MultiParameter;
 
     using Autodesk.Revit.DB;
 

@@ -158,9 +158,9 @@ internal static class ApiExtensions {
                 return Enum.GetName(typeof(BuiltInCategory), builtInCat);
             return Category.GetCategory(doc, builtInCat)?.Name;
         }
-        if (ParameterUtils.IsBuiltInGroup(forgeTypeId))
+        if (Autodesk.Revit.DB.ParameterUtils.IsBuiltInGroup(forgeTypeId))
             return LabelUtils.GetLabelForGroup(forgeTypeId);
-        if (ParameterUtils.IsBuiltInParameter(forgeTypeId))
+        if (Autodesk.Revit.DB.ParameterUtils.IsBuiltInParameter(forgeTypeId))
             return LabelUtils.GetLabelForBuiltInParameter(forgeTypeId);
         return "UNKNOWN".Translate();
     }

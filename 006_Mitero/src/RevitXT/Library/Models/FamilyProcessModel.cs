@@ -130,7 +130,7 @@ namespace Mitero.RevitXT.Library.Models
         {
             // Returns the first built-in group whose GetHashCode equals the stored number, or an
             // empty ForgeTypeId when none matches.
-            var types = ParameterUtils.GetAllBuiltInGroups();
+            var types = Autodesk.Revit.DB.ParameterUtils.GetAllBuiltInGroups();
             foreach (ForgeTypeId type in types)
             {
                 if (type.GetHashCode() == ParameterDefinitionGroup)
