@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -73,6 +74,26 @@ namespace Mitero.RevitXT.Tests
             Assert.DoesNotContain("Custom Width", names);
             Assert.Equal(3.0, fm.CurrentType.AsDouble(fm.get_Parameter("Frame Width")));
             Assert.Equal("Norway", fm.CurrentType.AsString(fm.get_Parameter("Region Europe")));
+        }
+
+        [Fact]
+        public void ActivateGrowlRegistersTheProductAndItsNotificationWithTheGrowlServerOnThisMachine()
+        {
+            var doc = SharedLibraryTests.Model(Doors);
+            string message = null;
+            Session.Growl = null;
+            Session.GrowlApplication = null;
+            Session.NotificationType = null;
+            using (var server = new GrowlListener.Listener())
+            {
+                Assert.Equal(Result.Succeeded, new ActivateGrowlCommand().Execute(new ExternalCommandData(UiApp(doc)), ref message, null));
+                Assert.True(server.WaitFor(1, TimeSpan.FromSeconds(10)));
+                var request = server.Received.Single();
+                Assert.StartsWith("GNTP/1.0 REGISTER NONE", request);
+                Assert.Contains("Application-Name: Mitero Toolkit for Revit", request);
+                Assert.Contains("Notification-Name: SAMPLE_REVIT_NOTIFICATION", request);
+                Assert.Equal("SAMPLE_REVIT_NOTIFICATION", Session.NotificationType.Name);
+            }
         }
     }
 }

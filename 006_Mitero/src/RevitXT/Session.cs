@@ -1,5 +1,6 @@
 /*
- * Declares a static Reset method whose body does nothing.
+ * Declares a static Reset method whose body does nothing, and keeps the Growl connection that
+ * ActivateGrowlCommand sets up: the connector, the application it registered and its notification type.
  */
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Plumbing;
@@ -10,6 +11,12 @@ namespace Mitero.RevitXT
 {
 	internal class Session
 	{
+		internal static global::Growl.Connector.GrowlConnector Growl { get; set; }
+
+		internal static global::Growl.Connector.Application GrowlApplication { get; set; }
+
+		internal static global::Growl.Connector.NotificationType NotificationType { get; set; }
+
 		internal static void Reset()
 		{
 		}
