@@ -5,6 +5,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Mitero.RevitXT.BELNETRO;
+using Mitero.RevitXT.BELNETRO.FamilyReport.Controllers;
 using Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers;
 using Xunit;
 
@@ -17,7 +18,7 @@ namespace Mitero.RevitXT.Tests
             "{ \"id\": 20, \"class\": \"Family\", \"category\": \"OST_Doors\", \"name\": \"Door\" }," +
             "{ \"id\": 21, \"class\": \"FamilySymbol\", \"category\": \"OST_Doors\", \"name\": \"D80\", \"FamilyId\": 20 }," +
             "{ \"id\": 22, \"class\": \"FamilySymbol\", \"category\": \"OST_Doors\", \"name\": \"D90\", \"FamilyId\": 20 }," +
-            "{ \"id\": 30, \"class\": \"FamilyInstance\", \"category\": \"OST_Doors\", \"name\": \"D80\", \"type\": 21, \"level\": 1, \"location\": [0,0,0] }";
+            "{ \"id\": 30, \"class\": \"FamilyInstance\", \"category\": \"OST_Doors\", \"name\": \"D80\", \"type\": 21, \"level\": 1, \"location\": [0,0,0], \"parameters\": { \"Comments\": \"north\" } }";
 
         private static UIApplication UiApp(Document doc, params long[] selected)
         {
@@ -94,6 +95,19 @@ namespace Mitero.RevitXT.Tests
                 Assert.Contains("Notification-Name: SAMPLE_REVIT_NOTIFICATION", request);
                 Assert.Equal("SAMPLE_REVIT_NOTIFICATION", Session.NotificationType.Name);
             }
+        }
+
+        [Fact]
+        public void FamilyReportListsTheFamiliesOfTheCategoryWithTheirTypesAndParameters()
+        {
+            var doc = SharedLibraryTests.Model(Doors);
+            var controller = new FamilyReportController(UiApp(doc));
+            controller.SelectedCategory = Category.GetCategory(doc, BuiltInCategory.OST_Doors);
+            controller.Execute();
+
+            Assert.Equal("Door", controller.ModelElements.Single().Name);
+            Assert.Equal(new[] { "D80", "D90" }, controller.AllTypes);
+            Assert.Contains(controller.AllParameters, p => p.EndsWith(": Comments"));
         }
     }
 }

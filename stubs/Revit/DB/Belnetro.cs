@@ -1,6 +1,7 @@
 /*
  * Stand-in for the Revit API: the members that the BELNETRO tools (002) call beyond the rest of
- * the stand-in (the old parameter groups and the options a family is saved with).
+ * the stand-in (the old parameter groups, the options a family is saved with, family parameter
+ * renames, and opening a model file as the active document).
  */
 using System;
 using System.Collections.Generic;
@@ -57,6 +58,19 @@ namespace Autodesk.Revit.DB
                 if (t.Values.TryGetValue(p.Definition.Name, out v)) { t.Values.Remove(p.Definition.Name); t.Values[name] = v; }
             }
             p.Definition.Name = name;
+        }
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    public partial class UIApplication
+    {
+        /// <summary>Opens a model file (see ModelFile) and makes it the active document.</summary>
+        public UIDocument OpenAndActivateDocument(string path)
+        {
+            ActiveUIDocument = new UIDocument(Application.OpenDocumentFile(path));
+            return ActiveUIDocument;
         }
     }
 }

@@ -2,6 +2,7 @@ using Mitero.Library;
 using Mitero.Library.Extensions;
 using Mitero.Library.Utilities;
 using Mitero.RevitXT.BELNETRO.FamilyReport.Controllers;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Data;
 using System;
 using System.IO;

@@ -21,5 +21,13 @@ namespace Mitero.RevitXT.BELNETRO.Properties
             get { return (string)this["UiRemoveParametersModel"]; }
             set { this["UiRemoveParametersModel"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiFamillyReportModel
+        {
+            get { return (string)this["UiFamillyReportModel"]; }
+            set { this["UiFamillyReportModel"] = value; }
+        }
     }
 }

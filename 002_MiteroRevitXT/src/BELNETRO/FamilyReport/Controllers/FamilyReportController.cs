@@ -8,8 +8,6 @@ using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Controllers;
 using Mitero.RevitXT.Library.Data;
 using Mitero.RevitXT.Library.Extensions;
-using Mitero.RevitXT.Library.UserControls;
-using Mitero.RevitXT.Library.Utils;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,7 +37,7 @@ namespace Mitero.RevitXT.BELNETRO.FamilyReport.Controllers
 
     public override void LoadSettings()
     {
-      var jsonString = Settings.Default.UiFamillyReportModel;
+      var jsonString = Properties.Settings.Default.UiFamillyReportModel;
       UiModel = UiFamillyReportModel.LoadJson(jsonString);
 
       var cat = Categories
@@ -60,8 +58,8 @@ namespace Mitero.RevitXT.BELNETRO.FamilyReport.Controllers
     {
       UiModel.SelectedCategoryId = SelectedCategory.GetHashCode();
       var jsonString = UiModel.GetJson();
-      Settings.Default.UiFamillyReportModel = jsonString;
-      Settings.Default.Save();
+      Properties.Settings.Default.UiFamillyReportModel = jsonString;
+      Properties.Settings.Default.Save();
     }
 
     public override void Execute()

@@ -1,5 +1,6 @@
 using Autodesk.Revit.DB;
 using Mitero.Library.Extensions;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 using Newtonsoft.Json;
 using System;
@@ -18,7 +19,7 @@ namespace Mitero.RevitXT.BELNETRO.FamilyReport.Models
         public const string FILE_NAME_PROPERTY = "FileName";
 
         public Element RvtElement { get; set; }
-        public Family RvtFamily { get; set; }
+        public Autodesk.Revit.DB.Family RvtFamily { get; set; }
 
         public string Name { get; set; }
         public string Category { get; set; }
@@ -148,7 +149,7 @@ namespace Mitero.RevitXT.BELNETRO.FamilyReport.Models
 
             if (level < 2)
             {
-                foreach (Family family in RevitSelection.GetFamilies(doc))
+                foreach (Autodesk.Revit.DB.Family family in RevitSelection.GetFamilies(doc))
                 {
                     if (family.IsEditable)
                     {

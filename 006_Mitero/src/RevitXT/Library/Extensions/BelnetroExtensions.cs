@@ -1,0 +1,39 @@
+/*
+ * Helpers that the BELNETRO tools (002) call: translation of a text, the text of a combo box,
+ * the read-only check of a file before it is written, and Revit's yes/no integers as booleans.
+ */
+using System.IO;
+using System.Windows.Forms;
+using Mitero.Library;
+
+namespace Mitero.RevitXT.Library
+{
+    internal static class BelnetroExtensions
+    {
+        public static string _T(this string text)
+        {
+            return Locale._T(text);
+        }
+
+        /// <summary>Selects the item shown as the text, or shows the text when no item is.</summary>
+        public static void SetComboText(this ComboBox combo, string text)
+        {
+            var index = combo.FindStringExact(text);
+            if (index >= 0) combo.SelectedIndex = index;
+            else combo.Text = text;
+        }
+
+        /// <summary>True, after telling the user, when the file exists and is read-only.</summary>
+        public static bool IsFileReadOnlyMsg(this string path)
+        {
+            if (!System.IO.File.Exists(path) || !new FileInfo(path).IsReadOnly) return false;
+            Mitero.Library.Messages.ShowWarning(Locale._T("The file is read-only:") + " " + path, null);
+            return true;
+        }
+
+        public static bool ToBool(this int value)
+        {
+            return value != 0;
+        }
+    }
+}
