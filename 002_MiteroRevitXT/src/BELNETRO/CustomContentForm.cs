@@ -15,10 +15,8 @@ using System.Drawing;
 using DevComponents.Snippets;
 using Mitero.Library;
 using Mitero.Library.Extensions;
-using Mitero.Library.RevitDB.Transactions;
 using Mitero.RevitXT.BELNETRO.Properties;
 using Autodesk.Revit.DB.Events;
-using Mitero.RevitXT.Library.Localization;
 
 namespace Mitero.RevitXT.BELNETRO
 {

@@ -1,5 +1,6 @@
 /*
- * The BELNETRO tools' user settings: each tool keeps its last dialog state as a JSON string.
+ * The BELNETRO tools' user settings: each tool keeps its last dialog state as a JSON string; the
+ * content menu shortens its file names to ShortenFileName characters.
  */
 using System.Configuration;
 
@@ -28,6 +29,14 @@ namespace Mitero.RevitXT.BELNETRO.Properties
         {
             get { return (string)this["UiFamillyReportModel"]; }
             set { this["UiFamillyReportModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("8")]
+        public int ShortenFileName
+        {
+            get { return (int)this["ShortenFileName"]; }
+            set { this["ShortenFileName"] = value; }
         }
     }
 }

@@ -1,6 +1,7 @@
 /*
- * Helpers that the BELNETRO tools (002) call: translation of a text, the text of a combo box,
- * the read-only check of a file before it is written, and Revit's yes/no integers as booleans.
+ * Helpers that the BELNETRO tools (002) call: translation of a text, a text shortened for a
+ * menu item, the text of a combo box, the read-only check of a file before it is written, and
+ * Revit's yes/no integers as booleans.
  */
 using System.IO;
 using System.Windows.Forms;
@@ -13,6 +14,12 @@ namespace Mitero.RevitXT.Library
         public static string _T(this string text)
         {
             return Locale._T(text);
+        }
+
+        /// <summary>The first length characters and "..." when the text is longer (length 0: all of it).</summary>
+        public static string Shorten(this string text, int length)
+        {
+            return length <= 0 || text.Length <= length ? text : text.Substring(0, length) + "...";
         }
 
         /// <summary>Selects the item shown as the text, or shows the text when no item is.</summary>
