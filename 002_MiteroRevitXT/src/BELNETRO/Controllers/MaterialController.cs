@@ -33,7 +33,7 @@ namespace Mitero.RevitXT.BELNETRO.Controllers {
                 this.Materials = new List<MaterialsModel>();
                 var materials = Selection.GetFromModel(this.Doc, BuiltInCategory.OST_Materials);
                 materials.ToList().ForEach(m => {
-                    if (m is Material mat) {
+                    if (m is Autodesk.Revit.DB.Material mat) {
                         this.Materials.Add(new MaterialsModel(mat));
                     }
                 });
