@@ -6,7 +6,8 @@
  *       "type": 2, "level": 1, "location": [x,y,z] or {"start": [..], "end": [..]},
  *       "bbox": {"min": [..], "max": [..]},
  *       "parameters": { "Comments": "text", "ALL_MODEL_MARK": "W1",
- *                       "Length": {"value": 10.0, "spec": "Length", "readonly": true} },
+ *                       "Length": {"value": 10.0, "spec": "Length", "readonly": true},
+ *                       "Material": {"value": 7, "spec": "Reference.Material"} },
  *       "<Property>": value } ] }
  * Any other key sets the element's property of that name (e.g. "Elevation", "ViewType",
  * "SheetNumber", "Text", "OwnerViewId", "HostId", "FamilyId", "ViewId").
@@ -58,7 +59,7 @@ namespace Autodesk.Revit.DB
         {
             var spec = value.Type == JTokenType.Object ? (string)value["spec"] : null;
             var raw = value.Type == JTokenType.Object ? value["value"] : value;
-            ForgeTypeId dataType = spec != null ? (ForgeTypeId)typeof(SpecTypeId).GetProperty(spec).GetValue(null)
+            ForgeTypeId dataType = spec != null ? SpecOf(spec)
                 : raw.Type == JTokenType.Integer ? SpecTypeId.Int.Integer
                 : raw.Type == JTokenType.Boolean ? SpecTypeId.Boolean.YesNo
                 : raw.Type == JTokenType.Float ? SpecTypeId.Number : SpecTypeId.String.Text;
@@ -69,6 +70,17 @@ namespace Autodesk.Revit.DB
             else definition = new InternalDefinition(name, dataType);
             var parameter = element.AddParameter(definition, raw.Type == JTokenType.Null ? null : ((JValue)raw).Value);
             parameter.IsReadOnly = value.Type == JTokenType.Object && ((bool?)value["readonly"] ?? false);
+        }
+
+        /// <summary>
+        /// A SpecTypeId by its name, nested ones with a dot (Length, Reference.Material).
+        /// </summary>
+        private static ForgeTypeId SpecOf(string name)
+        {
+            var type = typeof(SpecTypeId);
+            var parts = name.Split('.');
+            if (parts.Length == 2) type = type.GetNestedType(parts[0]);
+            return (ForgeTypeId)type.GetProperty(parts[parts.Length - 1]).GetValue(null);
         }
 
         private static void SetProperty(Element element, string name, JToken value)
