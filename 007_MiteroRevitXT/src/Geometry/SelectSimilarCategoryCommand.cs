@@ -15,7 +15,7 @@ namespace Mitero.RevitXT.Geometry
 	[System.Reflection.Obfuscation(Feature = "renaming", ApplyToMembers = false)]
 	[Transaction(TransactionMode.Manual)]
 	[Regeneration(RegenerationOption.Manual)]
-	public class SelectSimilarCategoryCommand : IExternalCommand
+	public class SelectSimilarCategoryCommand : Autodesk.Revit.UI.IExternalCommand
 	{
 		/// <summary>
 		/// This is the main method. Revit calls the

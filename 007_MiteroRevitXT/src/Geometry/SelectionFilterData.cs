@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB;
 
 using Mitero.Library;
-using Mitero.Library.Controls;
 using Mitero.RevitXT.Library;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Library.Extensions;
@@ -170,7 +169,7 @@ namespace Mitero.RevitXT.Geometry
 
                 if (element.Category != null && element.Category.Id.IntegerValueEx() == BuiltInCategory.OST_Viewports.GetHashCodeEx())
                 {
-                    if (Startup._thisApp != null && Startup._thisApp.GetApplicationLanguage() == "French")
+                    if (WPF.Startup._thisApp != null && WPF.Startup._thisApp.GetApplicationLanguage() == "French")
                     {
                         CategoryProperty = "Fenêtres de présentations";
                     }
@@ -232,7 +231,7 @@ namespace Mitero.RevitXT.Geometry
             }
             catch (Exception ex)
             {
-                Messages.ShowWarning($"{DescriptionProperty}: {ex.Message}");
+                Mitero.Library.Messages.ShowWarning($"{DescriptionProperty}: {ex.Message}", null);
             }
         }
 

@@ -372,7 +372,7 @@ namespace Mitero.RevitXT.WPF.Clash.Controllers
 
         private static void ZoomSelection(UIDocument uidoc, ICollection<ElementId> elems)
         {
-            BoundingBoxXYZ bb = Geometry.GetBoundingBox(uidoc.Document, uidoc.Selection);
+            BoundingBoxXYZ bb = Library.Geometry.GetBoundingBox(uidoc.Document, uidoc.Selection);
 
             UIView ui_view = ViewExtensions.GetActiveUiView(uidoc);
             if (ui_view != null && bb != null)

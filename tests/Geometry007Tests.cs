@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Mitero.Library.Popups;
+using Mitero.RevitXT.Geometry.Controllers;
+using Mitero.RevitXT.Library.Controllers;
+using Xunit;
+
+namespace Mitero.RevitXT.Tests
+{
+    public class Geometry007Tests
+    {
+        private const string Doors =
+            "{ \"id\": 1, \"class\": \"Level\", \"category\": \"OST_Levels\", \"name\": \"Level 1\" }," +
+            "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"level\": 1, \"location\": { \"start\": [0,0,0], \"end\": [10,0,0] } }," +
+            "{ \"id\": 20, \"class\": \"Family\", \"name\": \"Door\" }," +
+            "{ \"id\": 21, \"class\": \"FamilySymbol\", \"category\": \"OST_Doors\", \"name\": \"D80\", \"FamilyId\": 20 }," +
+            "{ \"id\": 22, \"class\": \"FamilySymbol\", \"category\": \"OST_Doors\", \"name\": \"D90\", \"FamilyId\": 20 }," +
+            "{ \"id\": 23, \"class\": \"Family\", \"name\": \"Slider\" }," +
+            "{ \"id\": 24, \"class\": \"FamilySymbol\", \"category\": \"OST_Doors\", \"name\": \"S1\", \"FamilyId\": 23 }," +
+            "{ \"id\": 30, \"class\": \"FamilyInstance\", \"category\": \"OST_Doors\", \"name\": \"D80\", \"type\": 21, \"level\": 1, \"location\": [0,0,0] }," +
+            "{ \"id\": 31, \"class\": \"FamilyInstance\", \"category\": \"OST_Doors\", \"name\": \"D90\", \"type\": 22, \"level\": 1, \"location\": [2,0,0] }," +
+            "{ \"id\": 32, \"class\": \"FamilyInstance\", \"category\": \"OST_Doors\", \"name\": \"S1\", \"type\": 24, \"level\": 1, \"location\": [4,0,0] }," +
+            "{ \"id\": 33, \"class\": \"FamilyInstance\", \"category\": \"OST_Doors\", \"name\": \"D80\", \"type\": 21, \"level\": 1, \"location\": [6,0,0] }";
+
+        // Runs the controller on door 30 and answers its popup with "Project".
+        private static long[] SelectSimilar(Func<UIApplication, RvtController> controller)
+        {
+            var doc = SharedLibraryTests.Model(Doors);
+            var uiapp = new UIApplication(doc.Application) { ActiveUIDocument = new UIDocument(doc) };
+            uiapp.ActiveUIDocument.Selection.SetElementIds(new[] { new ElementId(30) });
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var popup = Application.OpenForms.OfType<ProjectOrView>().FirstOrDefault();
+                    if (popup != null) { timer.Stop(); ((Button)popup.Controls["Project"]).PerformClick(); }
+                };
+                timer.Start();
+                controller(uiapp).Execute();
+            }
+            return uiapp.ActiveUIDocument.Selection.GetElementIds().Select(id => id.Value).OrderBy(v => v).ToArray();
+        }
+
+        [Fact]
+        public void SelectSimilarCategorySelectsEveryDoorInTheProject()
+        {
+            Assert.Equal(new long[] { 30, 31, 32, 33 }, SelectSimilar(uiapp => new SelectSimilarCategory(uiapp)));
+        }
+
+        [Fact]
+        public void SelectSimilarFamilySelectsTheDoorsOfTheSameFamily()
+        {
+            Assert.Equal(new long[] { 30, 31, 33 }, SelectSimilar(uiapp => new SelectSimilarFamilyController(uiapp)));
+        }
+
+        [Fact]
+        public void SelectSimilarTypeSelectsTheDoorsOfTheSameType()
+        {
+            Assert.Equal(new long[] { 30, 33 }, SelectSimilar(uiapp => new SelectSimilarType(uiapp)));
+        }
+    }
+}
