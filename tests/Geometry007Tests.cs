@@ -61,5 +61,21 @@ namespace Mitero.RevitXT.Tests
         {
             Assert.Equal(new long[] { 30, 33 }, SelectSimilar(uiapp => new SelectSimilarType(uiapp)));
         }
+
+        [Fact]
+        public void SelectHostAndHostedAddsTheDoorsThatTheSelectedWallHosts()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W1\", \"bbox\": { \"min\": [0,-0.3,0], \"max\": [10,0.3,10] } }," +
+                "{ \"id\": 11, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W2\", \"bbox\": { \"min\": [0,19.7,0], \"max\": [10,20.3,10] } }," +
+                "{ \"id\": 30, \"class\": \"FamilyInstance\", \"category\": \"OST_Doors\", \"name\": \"D1\", \"HostId\": 10, \"bbox\": { \"min\": [2,-0.3,0], \"max\": [3,0.3,7] } }," +
+                "{ \"id\": 31, \"class\": \"FamilyInstance\", \"category\": \"OST_Doors\", \"name\": \"D2\", \"HostId\": 11, \"bbox\": { \"min\": [2,19.7,0], \"max\": [3,20.3,7] } }");
+            var uiapp = new UIApplication(doc.Application) { ActiveUIDocument = new UIDocument(doc) };
+            uiapp.ActiveUIDocument.Selection.SetElementIds(new[] { new ElementId(10) });
+
+            new SelectHostAndHostedController(uiapp).Execute();
+
+            Assert.Equal(new long[] { 10, 30 }, uiapp.ActiveUIDocument.Selection.GetElementIds().Select(id => id.Value).OrderBy(v => v));
+        }
     }
 }
