@@ -218,7 +218,7 @@ namespace Mitero.RevitXT.Tests
 
             var grid = form.Controls.OfType<RadGridView>().Single();
             Assert.Equal(logs, grid.Rows.Select(r => r.DataBoundItem));
-            Assert.Equal(new[] { "Message", "MessageLevel", "FileName" }, grid.Columns.Select(c => c.FieldName));
+            Assert.Equal(new[] { "Message", "MessageLevel", "FileName", "FailingElementId" }, grid.Columns.Select(c => c.FieldName));
             Assert.Equal(2, form.Controls.OfType<Button>().Count());
             form.Close();
         }

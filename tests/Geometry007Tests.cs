@@ -77,5 +77,23 @@ namespace Mitero.RevitXT.Tests
 
             Assert.Equal(new long[] { 10, 30 }, uiapp.ActiveUIDocument.Selection.GetElementIds().Select(id => id.Value).OrderBy(v => v));
         }
+
+        [Fact]
+        public void MultiCutCutsTheSelectedColumnsWithThePanelsAndLogsTheOtherElements()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\" }," +
+                "{ \"id\": 40, \"class\": \"FamilyInstance\", \"category\": \"OST_StructuralColumns\", \"name\": \"C\" }," +
+                "{ \"id\": 50, \"class\": \"FamilyInstance\", \"category\": \"OST_CurtainWallPanels\", \"name\": \"P\" }");
+            var uiapp = new UIApplication(doc.Application) { ActiveUIDocument = new UIDocument(doc) };
+            uiapp.ActiveUIDocument.Selection.SetElementIds(new[] { new ElementId(10), new ElementId(40), new ElementId(50) });
+
+            var controller = new MultiCutController(uiapp);
+            controller.ReadData();
+            controller.Execute();
+
+            Assert.True(InstanceVoidCutUtils.InstanceVoidCutExists(doc.GetElement(new ElementId(40)), doc.GetElement(new ElementId(50))));
+            Assert.Equal(10, Assert.Single(controller.Logs).FailingElementId.Value);
+        }
     }
 }

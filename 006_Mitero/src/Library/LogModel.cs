@@ -21,5 +21,7 @@ namespace Mitero.Library
         public LogLevel MessageLevel { get; set; }
 
         public string FileName { get; set; }
+
+        public Autodesk.Revit.DB.ElementId FailingElementId { get; set; }
     }
 }
