@@ -7,7 +7,6 @@ using Autodesk.Revit.UI.Selection;
 using Mitero.Library;
 using Mitero.RevitXT.Library;
 using Document = Autodesk.Revit.DB.Document;
-using Msg = Mitero.RevitXT.Library.Messages;
 
 namespace Mitero.RevitXT.Geometry
 {
@@ -34,7 +33,7 @@ namespace Mitero.RevitXT.Geometry
             {
                 // Pick
                 var reference = uiApp.ActiveUIDocument.Selection.PickObject( ObjectType.Element, "Pick duct" );
-                var duct = Selection.GetById(doc, reference.ElementId) as Duct;
+                var duct = Library.Selection.GetById(doc, reference.ElementId) as Duct;
 
                 if ( duct != null ) 
                 {    
