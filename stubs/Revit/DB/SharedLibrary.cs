@@ -202,7 +202,7 @@ namespace Autodesk.Revit.UI
 {
     public partial class UIApplication
     {
-        public System.Drawing.Rectangle DrawingAreaExtents { get { return new System.Drawing.Rectangle(0, 0, 1600, 900); } }
+        public Autodesk.Revit.DB.Rectangle DrawingAreaExtents { get { return new Autodesk.Revit.DB.Rectangle(0, 0, 1600, 900); } }
     }
 
     public partial class TaskDialog
