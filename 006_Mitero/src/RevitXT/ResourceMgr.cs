@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Mitero.RevitXT.WPF;
 namespace Mitero.RevitXT
 {
-    internal class ResourceMgr
+    public partial class ResourceMgr
     {
         internal static Guid GetGuid() => new Guid(RTF_GUID);
         internal static void SaveProperties() => WPF.Properties.Settings.Default.Save();
@@ -18,7 +18,6 @@ namespace Mitero.RevitXT
 
         public static bool BQReportSpace { get => WPF.Properties.Settings.Default.BQReportSpace; set => WPF.Properties.Settings.Default.BQReportSpace = value; }
 
-        public static bool BQRevisionCloudViewData { get; set; }
 
         public static string FormLayoutSettings { get => WPF.Properties.Settings.Default.FormLayoutSettings; set => WPF.Properties.Settings.Default.FormLayoutSettings = value; }
 
@@ -30,7 +29,6 @@ namespace Mitero.RevitXT
 
         public static bool BQIncludeRevitSchedules { get => WPF.Properties.Settings.Default.BQIncludeRevitSchedules; set => WPF.Properties.Settings.Default.BQIncludeRevitSchedules = value; }
 
-        public static bool BQViewProperties { get; set; }
 
         internal const string R2S_GUID = "0AD8080D-6C13-4D40-8855-B37447A1BEF4";
         internal const string R2S_NAME = "R2SDATA";

@@ -21,5 +21,21 @@ namespace Mitero.RevitXT.Properties
             get { return (string)this["UiRebarVisibilityModel"]; }
             set { this["UiRebarVisibilityModel"] = value; }
         }
+    
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool BQRevisionCloudViewData
+        {
+            get { return (bool)this["BQRevisionCloudViewData"]; }
+            set { this["BQRevisionCloudViewData"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool BQViewProperties
+        {
+            get { return (bool)this["BQViewProperties"]; }
+            set { this["BQViewProperties"] = value; }
+        }
     }
 }
