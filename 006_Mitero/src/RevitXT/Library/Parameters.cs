@@ -3,7 +3,7 @@
  */
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using Mitero.Library.Extensions;
+using Mitero.RevitXT.Library.Extensions;
 
 namespace Mitero.RevitXT.Library
 {
@@ -18,24 +18,14 @@ namespace Mitero.RevitXT.Library
         }
 
         /// <summary>
-        /// Sets the value from text: a text parameter takes it as it is, a number is read in the
-        /// parameter's display unit, an element id as its number.
+        /// Sets the value from text through ParameterExtension.SetParameterValue, with the
+        /// regional decimal separator.
         /// </summary>
         public static bool SetParameterValue(Parameter param, string value)
         {
-            switch (param.StorageType)
-            {
-                case StorageType.String:
-                    return param.Set(value);
-                case StorageType.Integer:
-                    return param.Set(value.ToInt());
-                case StorageType.ElementId:
-                    return param.Set(new ElementId(value.ToLongEx(-1)));
-                default:
-                    return param.SetValueString(value);
-            }
+            return param.SetParameterValue(value, Mitero.Library.RegionalSettings.DecimalSeparator());
         }
-    
+
         /// <summary>
         /// The element's parameter that the add-in's parameter names: a built-in one by its
         /// built-in id, any other by its name.

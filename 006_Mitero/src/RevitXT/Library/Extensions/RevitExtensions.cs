@@ -31,8 +31,7 @@ namespace Mitero.RevitXT.Library
         public static List<Element> ElementsWithMaterial(this Document doc)
         {
             return new FilteredElementCollector(doc).WhereElementIsNotElementType().ToElements()
-                .SelectMany(e => e.GetOrderedParameters().Where(p => p.StorageType == StorageType.ElementId).Select(p => doc.GetElement(p.AsElementId())))
-                .OfType<Autodesk.Revit.DB.Material>().Distinct().Cast<Element>().ToList();
+                .SelectMany(e => e.GetMaterials()).Distinct().Cast<Element>().ToList();
         }
 
         public static BuiltInCategory ToBuiltinCategory(this Category category)
