@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Mitero.RevitXT.Library
 {
+    using View = Autodesk.Revit.DB.View;
     public static class ViewsExtensionMethods
     {
         public static Dictionary<string, View> GetViews(this Document doc, ViewType type)

@@ -19,6 +19,7 @@ using Mitero.Library.Extensions;
 
 namespace Mitero.RevitXT.Library
 {
+    using View = Autodesk.Revit.DB.View;
     public static class Family
     {
         /// <summary>

@@ -8,6 +8,7 @@ using Parameter = Autodesk.Revit.DB.Parameter;
 
 namespace Mitero.RevitXT.Library
 {
+    using View = Autodesk.Revit.DB.View;
     /// <summary>
     /// Helper methods for reading, renaming and deleting Revit materials
     /// </summary>

@@ -12,6 +12,7 @@ using Transform = Autodesk.Revit.DB.Transform;
 
 namespace Mitero.RevitXT.Library
 {
+    using View = Autodesk.Revit.DB.View;
     // This is a class that we'll find useful for selecting
     // elements of certain types.
 

@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace Mitero.RevitXT.Library
 {
+    using View = Autodesk.Revit.DB.View;
     public class Views
     {
         public static ViewPlan GetAreaView(Document doc, double elevation)

@@ -15,6 +15,7 @@ using System.Linq;
 
 namespace Mitero.RevitXT.BELNETRO.FamilyReport.Controllers
 {
+    using View = Autodesk.Revit.DB.View;
   internal class FamilyReportController : RvtController
   {
     public List<FamilyReportModel> ModelElements { get; set; } 

@@ -15,6 +15,7 @@ using System.Linq;
 
 namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers
 {
+    using View = Autodesk.Revit.DB.View;
     internal class RemoveParametersController : RvtController
     {
         private string _defaultGroup = string.Empty;

@@ -20,6 +20,7 @@ using Mitero.RevitXT.Library.Components;
 
 namespace Mitero.RevitXT.Library.Data
 {
+    using View = Autodesk.Revit.DB.View;
     /// <summary>
     /// LocalizedDisplayName gives the grid column titles. Properties marked Browsable(false) stay
     /// hidden from the grid, and those marked ReadOnly(true) are shown but cannot be edited.

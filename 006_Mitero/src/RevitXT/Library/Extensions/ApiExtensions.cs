@@ -5,6 +5,7 @@ using Mitero.Library.Extensions;
 using Autodesk.Revit.UI;
 
 namespace Mitero.RevitXT.Library.Extensions;
+using View = Autodesk.Revit.DB.View;
 
 internal static class ApiExtensions {
     public static ElementType GetObjectType(this Element element) {

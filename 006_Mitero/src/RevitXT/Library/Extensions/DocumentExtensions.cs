@@ -18,6 +18,7 @@ using View = Autodesk.Revit.DB.View;
 
 namespace Mitero.RevitXT.Library.Extensions
 {
+    using View = Autodesk.Revit.DB.View;
     public static class DocumentExtensions
     {
 

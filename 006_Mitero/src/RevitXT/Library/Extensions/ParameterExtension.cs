@@ -7,6 +7,7 @@ using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.DB.Mechanical;
 
 namespace Mitero.RevitXT.Library.Extensions {
+    using View = Autodesk.Revit.DB.View;
 
     /// <summary>
     /// Class with extension methods for Parameter class.

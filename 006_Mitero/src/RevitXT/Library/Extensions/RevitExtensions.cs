@@ -8,6 +8,7 @@ using Mitero.RevitXT.Library;
 
 namespace Mitero.RevitXT.Library
 {
+    using View = Autodesk.Revit.DB.View;
     public static class RevitExtensions
     {
         public static List<T> GetByClass<T>(this Document doc) where T : Element

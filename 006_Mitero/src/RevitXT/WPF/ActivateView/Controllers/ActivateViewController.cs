@@ -17,6 +17,7 @@ using Mitero.RevitXT.WPF.ActivateView.Models;
 // ReSharper disable once CheckNamespace
 namespace Mitero.RevitXT.WPF.ActivateView.Controllers
 {
+    using View = Autodesk.Revit.DB.View;
     internal class ActivateViewController : RvtController
     {
         /// <summary>

@@ -13,6 +13,7 @@ using System.IO;
 // ReSharper disable once CheckNamespace
 namespace Mitero.RevitXT.WPF.ActivateView.Models
 {
+    using View = Autodesk.Revit.DB.View;
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
     [JsonObject(MemberSerialization.OptIn)]
     internal class ActivateViewModel

@@ -17,6 +17,7 @@ using View = Autodesk.Revit.DB.View;
 
 namespace Mitero.RevitXT.WPF.Clash.Controllers
 {
+    using View = Autodesk.Revit.DB.View;
     /// <summary>
     /// Handle the external event of the IsolateElement request
     /// </summary>
