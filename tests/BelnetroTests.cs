@@ -109,5 +109,19 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal(new[] { "D80", "D90" }, controller.AllTypes);
             Assert.Contains(controller.AllParameters, p => p.EndsWith(": Comments"));
         }
+            [Fact]
+        public void CalculatedParameterRuleWritesItsFormulaIntoTheDoorsOfTheModel()
+        {
+            var doc = SharedLibraryTests.Model(Doors);
+            var controller = new Mitero.RevitXT.BELNETRO.Controllers.CalculatedParameterDefinitionController(UiApp(doc));
+            controller.InitializeLogs();
+            controller.Execute(new Mitero.RevitXT.BELNETRO.Models.UiCalculatedParameterDefinitionModel
+            {
+                Name = "Comment", Parameter = "Comments", SelectionOption = Mitero.RevitXT.BELNETRO.Models.PropertySelectT.Model,
+                CategoryIndex = (long)BuiltInCategory.OST_Doors, Formula = "if([Comments] = 'north', 'N', 'S')"
+            });
+
+            Assert.Equal("N", doc.GetElement(new ElementId(30)).LookupParameter("Comments").AsString());
+        }
     }
 }

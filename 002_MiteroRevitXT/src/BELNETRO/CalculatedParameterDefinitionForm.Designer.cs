@@ -268,7 +268,7 @@ namespace Mitero.RevitXT.BELNETRO
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.GroupBox groupBox1;
-        private Library.Components.TreeViewToolbar2 tree;
+        private Mitero.Library.Components.TreeViewToolbar2 tree;
         private System.Windows.Forms.Button btnDuplicate;
         private System.Windows.Forms.Button btnDelete;
         private Forms.UiCalculatedParameterDefinitionControl definition;

@@ -122,7 +122,7 @@ namespace Mitero.RevitXT.BELNETRO
                 return;
             }
 
-            if (Message.ShowYesNo(Locale._T("Delete selected"), Locale._T("Do you really want to delete selected rules?")) == DialogResult.OK)
+            if (Message.ShowYesNo(Locale._T("Delete selected"), Locale._T("Do you really want to delete selected rules?")) == DialogResult.Yes)
             {
                 for (var i = tree.TreeView.SelectedNodes.Count - 1; i >= 0; i--)
                 {
@@ -229,7 +229,7 @@ namespace Mitero.RevitXT.BELNETRO
                 for (int i = 0, count = Controller.UiModels.Count; i < count; i++)
                 {
                     var definition = Controller.UiModels[i];
-                    _helper.AddNewNode(definition.Name, definition, allowDragDrop: true);
+                    _helper.AddNewNode(definition.Name, definition, false, false);
                 }
 
                 tree.TreeView.EndUpdate();

@@ -7,7 +7,6 @@ using Mitero.Library.Extensions;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Data;
 using Mitero.RevitXT.Library.Extensions;
-using Mitero.RevitXT.Library.Globals;
 using Mitero.RevitXT.Library.Models;
 using System;
 using System.Collections.Generic;
@@ -20,6 +19,9 @@ using System.Windows.Forms;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using static Mitero.RevitXT.Library.Data.ParameterData;
+using InputBox = Mitero.Library.InputBox;
+using Messages = Mitero.Library.Messages;
+using ParameterUtils = Mitero.RevitXT.Library.ParameterUtils;
 
 namespace Mitero.RevitXT.BELNETRO
 {
@@ -172,7 +174,7 @@ namespace Mitero.RevitXT.BELNETRO
             }
             else
             {
-                if (Messages.ShowYesNo("Confirmation".Translate(), string.Format("You are about to delete {0} parameters. Would you like to proceed?".Translate(), selected_params.Count)) == DialogResult.OK)
+                if (Messages.ShowYesNo("Confirmation".Translate(), string.Format("You are about to delete {0} parameters. Would you like to proceed?".Translate(), selected_params.Count)) == DialogResult.Yes)
                 {
                     foreach (ParameterData pd in selected_params)
                     {

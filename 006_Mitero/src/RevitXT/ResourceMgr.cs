@@ -37,6 +37,11 @@ namespace Mitero.RevitXT
         public static string UiImportDocumentModel { get => WPF.Properties.Settings.Default.UiImportDocumentModel; set => WPF.Properties.Settings.Default.UiImportDocumentModel = value; }
 
 		public const string S_VENDOR = "Mitero";
+        // The calculated parameter rules' special targets (BELNETRO CalculatedParameterModel).
+        public const string COLOR_PARMETER = "SetColor";
+        public const string FAMILY_AND_TYPE_PARAMETER = "SetFamilyAndType";
+        public const string CALC_PARAM_VISIBILITY = "SetVisibility";
+        public const string CALC_PARAM_DUPLICATE = "Duplicate";
         public static string UiModelessModel { get => WPF.Properties.Settings.Default.UiModelessModel; set => WPF.Properties.Settings.Default.UiModelessModel = value; }
         public static bool BQHostElement { get => WPF.Properties.Settings.Default.BQHostElement; set => WPF.Properties.Settings.Default.BQHostElement = value; }
 

@@ -125,7 +125,8 @@ namespace Autodesk.Revit.DB
 
         public bool Close() { return Close(false); }
         public bool Close(bool saveModified) { return true; }
-        public void Save() { }
+        public void Save() { if (!string.IsNullOrEmpty(PathName)) ModelFile.Save(this, PathName); }
+        public void Save(SaveOptions options) { Save(); }
         public void SaveAs(string path) { PathName = path; Title = System.IO.Path.GetFileNameWithoutExtension(path); ModelFile.Save(this, path); }
         public void SaveAs(string path, SaveAsOptions options) { SaveAs(path); }
 
@@ -197,9 +198,9 @@ namespace Autodesk.Revit.DB
     public partial class BindingMap
     {
         private readonly Dictionary<string, Binding> _bindings = new Dictionary<string, Binding>();
-        public bool Insert(Definition key, Binding binding) { if (_bindings.ContainsKey(key.Name)) return false; _bindings[key.Name] = binding; return true; }
+        public bool Insert(Definition key, Binding binding) { if (_bindings.ContainsKey(key.Name)) return false; _bindings[key.Name] = binding; _definitions[key.Name] = key; return true; }
         public bool Insert(Definition key, Binding binding, ForgeTypeId group) { return Insert(key, binding); }
-        public bool ReInsert(Definition key, Binding binding) { _bindings[key.Name] = binding; return true; }
+        public bool ReInsert(Definition key, Binding binding) { _bindings[key.Name] = binding; _definitions[key.Name] = key; return true; }
         public bool ReInsert(Definition key, Binding binding, ForgeTypeId group) { return ReInsert(key, binding); }
         public bool Contains(Definition key) { return _bindings.ContainsKey(key.Name); }
         public bool Remove(Definition key) { return _bindings.Remove(key.Name); }

@@ -2,7 +2,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Mitero.Library;
 using Mitero.Library.Extensions;
-using Mitero.Library.Logger;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Controllers;
 using Mitero.RevitXT.Library.Data;

@@ -4,11 +4,9 @@ using Mitero.Library;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.BELNETRO.Models;
 using Mitero.RevitXT.BELNETRO.Properties;
-using Mitero.RevitXT.BELNETRO.Services;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Data;
 using Mitero.RevitXT.Library.Extensions;
-using Mitero.RevitXT.Library.Migrations;
 using Mitero.RevitXT.Library.Models;
 using System;
 using System.Collections.Generic;
@@ -17,6 +15,9 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Mitero.RevitXT.Library.Controllers;
 using Newtonsoft.Json;
+using Messages = Mitero.Library.Messages;
+using ParameterUtils = Mitero.RevitXT.Library.ParameterUtils;
+using Settings = Mitero.RevitXT.BELNETRO.Properties.Settings;
 
 namespace Mitero.RevitXT.BELNETRO.Controllers {
 
@@ -175,7 +176,7 @@ namespace Mitero.RevitXT.BELNETRO.Controllers {
                     }
 
                     using (var t = new MyTransaction(doc)) {
-                        t.Start($"{this.Msg.ProductName}: Change Family Category");
+                        t.Start($"{Msg.ProductName}: Change Family Category");
                         try {
                             /*  WORKAROUND: IF THE FAMILY DOESNT CONTAIN ANY TYPE, CREATE ONE THEN CONTINUE EVALUATION. */
                             if (familyMan.Types.Size == 0) {
@@ -228,7 +229,7 @@ namespace Mitero.RevitXT.BELNETRO.Controllers {
                                 if (data != null) {
                                     var prms = data.ExportList;
                                     var tmpLogs = new List<LogModel>();
-                                    ParameterUtils.ImportJsonDefinition(doc, doc.FamilyManager, prms, this._params, ref tmpLogs, ref this.SharedParams, ref this.DefaultGroup, importAssemblyCode: false);
+                                    ParameterUtils.ImportJsonDefinition(doc, doc.FamilyManager, prms, this._params, ref tmpLogs, ref this.SharedParams, ref this.DefaultGroup);
                                     this._params = ParameterData.GetListOfParameters(doc, false);
 
                                     //  Parameters listed in the json file for deletion.

@@ -5,24 +5,19 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.UI;
-using Mitero.Revit.Automation.Library;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net;
-using Mitero.Revit.CalculatedParameter;
-using Mitero.RevitXT.Library.Citadel;
 using System.Reflection;
 using Mitero.Library;
 using NCalc;
 using Mitero.Library.Extensions;
-using Application = Autodesk.Revit.DB.Application;
 using Math = System.Math;
 using Mitero.RevitXT.Library.Models;
-using Mitero.RevitXT.Library.Extensions.Analytics;
 using Document = Autodesk.Revit.DB.Document;
-using Mitero.RevitXT.Library.Extensions.Evaluation;
+using Messages = Mitero.Library.Messages;
 
 namespace Mitero.RevitXT.BELNETRO.Models
 {
@@ -322,7 +317,7 @@ namespace Mitero.RevitXT.BELNETRO.Models
 
                                             if (Levels == null)
                                             {
-                                                Levels = Mitero.RevitXT.Library.Document.GetLevels(doc).OrderBy(l => l.Elevation).ToList();
+                                                Levels = RevitExtensions.GetLevels(doc).OrderBy(l => l.Elevation).ToList();
                                             }
 
                                             var selectElements = new UIApplication(doc.Application).ActiveUIDocument.Selection.GetElements(doc);
@@ -1303,7 +1298,7 @@ namespace Mitero.RevitXT.BELNETRO.Models
 
                                                 if (Levels == null)
                                                 {
-                                                    Levels = Mitero.RevitXT.Library.Document.GetLevels(doc).OrderBy(l => l.Elevation).ToList();
+                                                    Levels = RevitExtensions.GetLevels(doc).OrderBy(l => l.Elevation).ToList();
                                                 }
 
                                                 Autodesk.Revit.DB.Level foundLevel = null;

@@ -32,11 +32,43 @@ namespace Mitero.RevitXT.BELNETRO.Properties
         }
 
         [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiUpdateCategoryModel
+        {
+            get { return (string)this["UiUpdateCategoryModel"]; }
+            set { this["UiUpdateCategoryModel"] = value; }
+        }
+
+        [UserScopedSetting]
         [DefaultSettingValue("8")]
         public int ShortenFileName
         {
             get { return (int)this["ShortenFileName"]; }
             set { this["ShortenFileName"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiCalculatedParameterDefinitionModel
+        {
+            get { return (string)this["UiCalculatedParameterDefinitionModel"]; }
+            set { this["UiCalculatedParameterDefinitionModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiCalculatedParameterSettingsModel
+        {
+            get { return (string)this["UiCalculatedParameterSettingsModel"]; }
+            set { this["UiCalculatedParameterSettingsModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool RunCalculatedParameterOnDocumentChanged
+        {
+            get { return (bool)this["RunCalculatedParameterOnDocumentChanged"]; }
+            set { this["RunCalculatedParameterOnDocumentChanged"] = value; }
         }
     }
 }

@@ -42,18 +42,37 @@ namespace Mitero.RevitXT.Library
         }
 
         /// <summary>
-        /// Makes the add-in's parameter a project parameter of its category, unless the project
-        /// has it already.
+        /// Makes the add-in's parameter an instance parameter of its category in the project,
+        /// unless the project has it already and overwrite is off.
         /// </summary>
-        public static void CreateInstanceParameter(UIApplication uiapp, Mitero_Parameter parameter, bool instance)
+        public static void CreateInstanceParameter(UIApplication uiapp, Mitero_Parameter parameter, bool overwrite)
+        {
+            CreateProjectParameter(uiapp, parameter, overwrite, true);
+        }
+
+        public static void CreateTypeParameter(UIApplication uiapp, Mitero_Parameter parameter, bool overwrite)
+        {
+            CreateProjectParameter(uiapp, parameter, overwrite, false);
+        }
+
+        private static void CreateProjectParameter(UIApplication uiapp, Mitero_Parameter parameter, bool overwrite, bool instance)
         {
             var doc = uiapp.ActiveUIDocument.Document;
             var categories = uiapp.Application.Create.NewCategorySet();
             categories.Insert(doc.Settings.Categories.get_Item(parameter.Category));
-            if (!doc.ParameterBindings.Contains(new ExternalDefinition(parameter.Name, parameter.Type, System.Guid.Empty)))
+            if (overwrite || !doc.ParameterBindings.Contains(new ExternalDefinition(parameter.Name, parameter.Type, System.Guid.Empty)))
             {
                 InternalLibrary.Parameters.RawCreateProjectParameter(uiapp, parameter.Name, parameter.Type, parameter.Visible, categories, parameter.Group, instance);
             }
+        }
+
+        /// <summary>
+        /// Lets the values of the shared parameter vary between group instances, or not.
+        /// </summary>
+        public static void SetInstanceParamVaryBetweenGroupsBehaviour(Document doc, System.Guid guid, bool allowVary)
+        {
+            var parameter = SharedParameterElement.Lookup(doc, guid);
+            if (parameter != null) parameter.GetDefinition().SetAllowVaryBetweenGroups(doc, allowVary);
         }
     }
 }
