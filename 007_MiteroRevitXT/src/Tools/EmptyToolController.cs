@@ -11,6 +11,7 @@ using System.Linq;
 
 #nullable disable
 namespace Mitero.RevitXT.Tools;
+using View = Autodesk.Revit.DB.View;
 
 internal class EmptyToolController : RvtController
 {

@@ -6,6 +6,7 @@ using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Analysis;
 using Autodesk.Revit.UI;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 
 namespace Mitero.RevitXT.View

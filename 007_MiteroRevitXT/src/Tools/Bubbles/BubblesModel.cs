@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Tools.Bubbles
 {
+    using View = Autodesk.Revit.DB.View;
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
     [JsonObject(MemberSerialization.OptIn)]
     internal class BubblesModel
