@@ -24,7 +24,7 @@ internal class PinSheetsForm : Form
   {
     WindowHandle.FixDisplayScaling((Form) this);
     this.InitializeComponent();
-    WindowHandle.ScaleByDpi((Control) this);
+    WindowHandle.ScaleByDpi(this);
     ControlLocalizator.Localize((Control) this);
     this.Text = Locale._T(this.Tag.ToString());
   }

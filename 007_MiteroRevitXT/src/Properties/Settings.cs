@@ -37,5 +37,38 @@ namespace Mitero.RevitXT.Properties
             get { return (bool)this["BQViewProperties"]; }
             set { this["BQViewProperties"] = value; }
         }
+    
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiToggleTranspatencyModel
+        {
+            get { return (string)this["UiToggleTranspatencyModel"]; }
+            set { this["UiToggleTranspatencyModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiPinSheetsModel
+        {
+            get { return (string)this["UiPinSheetsModel"]; }
+            set { this["UiPinSheetsModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string ViewDepthOverrideSettings
+        {
+            get { return (string)this["ViewDepthOverrideSettings"]; }
+            set { this["ViewDepthOverrideSettings"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public double BoundingBoxOffset
+        {
+            get { return (double)this["BoundingBoxOffset"]; }
+            set { this["BoundingBoxOffset"] = value; }
+        }
     }
 }

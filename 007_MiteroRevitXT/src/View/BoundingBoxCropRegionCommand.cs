@@ -10,6 +10,7 @@ using Mitero.RevitXT.Library.Extensions;
 
 namespace Mitero.RevitXT.View
 {
+	using Selection = Autodesk.Revit.UI.Selection.Selection;
 	[TransactionAttribute(TransactionMode.Manual)]
 	[RegenerationAttribute(RegenerationOption.Manual)]
 	internal class BoundingBoxCropRegionCommand : IExternalCommand

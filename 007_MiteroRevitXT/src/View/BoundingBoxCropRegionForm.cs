@@ -19,6 +19,7 @@ using Mitero.RevitXT.Library.Components;
 
 namespace Mitero.RevitXT.View
 {
+    using Settings = Mitero.RevitXT.Properties.Settings;
     public class BoundingBoxCropRegionForm : Form
     {
         UIApplication _uiapp;

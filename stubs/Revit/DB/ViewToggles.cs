@@ -27,4 +27,58 @@ namespace Autodesk.Revit.DB
         public void ShowBubbleInView(DatumEnds datumEnd, View view) { Document.RequireTransaction(); Bubbles.Add((view.Id, datumEnd)); }
         public void HideBubbleInView(DatumEnds datumEnd, View view) { Document.RequireTransaction(); Bubbles.Remove((view.Id, datumEnd)); }
     }
+
+    public partial class View
+    {
+        public bool CanUseTemporaryVisibilityModes() { return true; }
+        public bool IsInTemporaryViewMode(TemporaryViewMode mode) { return mode == TemporaryViewMode.TemporaryHideIsolate && IsolatedElements != null; }
+    }
+
+    public partial class OverrideGraphicSettings
+    {
+        public Color CutLineColor { get; private set; }
+        public Color CutForegroundPatternColor { get; private set; }
+        public int ProjectionLineWeight { get; private set; } = -1;
+        public int CutLineWeight { get; private set; } = -1;
+        public OverrideGraphicSettings SetCutLineColor(Color c) { CutLineColor = c; return this; }
+        public OverrideGraphicSettings SetCutForegroundPatternColor(Color c) { CutForegroundPatternColor = c; return this; }
+        public OverrideGraphicSettings SetProjectionLineWeight(int w) { ProjectionLineWeight = w; return this; }
+        public OverrideGraphicSettings SetCutLineWeight(int w) { CutLineWeight = w; return this; }
+    }
+
+    /// <summary>
+    /// An element of a category with no family; the stand-in keeps no shape.
+    /// </summary>
+    public partial class DirectShape : Element
+    {
+        public static DirectShape CreateElement(Document document, ElementId categoryId)
+        {
+            document.RequireTransaction();
+            return document.AddElement(new DirectShape { Category = Category.GetCategory(document, categoryId) });
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.Analysis
+{
+    public partial class SpatialFieldManager
+    {
+        public AnalysisResultSchema GetResultSchema(int resultIndex) { return Results[resultIndex]; }
+
+        public int AddSpatialFieldPrimitive(Face face, Transform trf)
+        {
+            Primitives[_nextPrimitive] = new SpatialFieldPrimitive { Reference = face.Reference };
+            return _nextPrimitive++;
+        }
+
+        /// <summary>
+        /// Redraws the results: nothing to draw in the stand-in.
+        /// </summary>
+        public void UpdateGraphics(Document document) { }
+    }
+
+    public partial class AnalysisDisplayColoredSurfaceSettings
+    {
+        public bool ShowContourLines { get; set; }
+    }
 }

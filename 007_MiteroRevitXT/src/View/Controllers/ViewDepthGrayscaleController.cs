@@ -18,6 +18,7 @@ using Mitero.RevitXT.Library.Data;
 
 namespace Mitero.RevitXT.View.Controllers
 {
+    using Math = System.Math;
     class ViewDepthGrayscaleController : RvtController
     {
         
@@ -143,7 +144,7 @@ namespace Mitero.RevitXT.View.Controllers
                         }
                         else
                         {
-                            newOverride.SetSurfaceTransparency((100.0 / nd.ToDouble() * (i.ToDouble() - 1)).ToInt());
+                            newOverride.SetSurfaceTransparency((100.0 / (double)nd * ((double)i - 1)).ToInt());
                         }
 
                         
@@ -221,17 +222,17 @@ namespace Mitero.RevitXT.View.Controllers
 
             if (this.OverrideSettings.Invert)
             {
-                red = Convert.ToByte(255 - Math.Floor(Convert.ToDecimal((255 - baseColor.R) / n * i)).ToInt());
-                green = Convert.ToByte(255 - Math.Floor(Convert.ToDecimal((255 - baseColor.G) / n * i)).ToInt());
-                blue = Convert.ToByte(255 - Math.Floor(Convert.ToDecimal((255 - baseColor.B) / n * i)).ToInt());
+                red = Convert.ToByte(255 - Math.Floor(Convert.ToDouble((255 - baseColor.R) / n * i)).ToInt());
+                green = Convert.ToByte(255 - Math.Floor(Convert.ToDouble((255 - baseColor.G) / n * i)).ToInt());
+                blue = Convert.ToByte(255 - Math.Floor(Convert.ToDouble((255 - baseColor.B) / n * i)).ToInt());
 
                 return new Color(red, green, blue);
             }
             else
             {
-                red = Convert.ToByte(baseColor.R + Math.Floor(Convert.ToDecimal((255 - baseColor.R) / n * (i - 1))).ToInt());
-                green = Convert.ToByte(baseColor.G + Math.Floor(Convert.ToDecimal((255 - baseColor.G) / n * (i - 1))).ToInt());
-                blue = Convert.ToByte(baseColor.B + Math.Floor(Convert.ToDecimal((255 - baseColor.B) / n * (i - 1))).ToInt());
+                red = Convert.ToByte(baseColor.R + Math.Floor(Convert.ToDouble((255 - baseColor.R) / n * (i - 1))).ToInt());
+                green = Convert.ToByte(baseColor.G + Math.Floor(Convert.ToDouble((255 - baseColor.G) / n * (i - 1))).ToInt());
+                blue = Convert.ToByte(baseColor.B + Math.Floor(Convert.ToDouble((255 - baseColor.B) / n * (i - 1))).ToInt());
 
 
                 return new Color(red, green, blue);

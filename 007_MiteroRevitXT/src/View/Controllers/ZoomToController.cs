@@ -17,6 +17,7 @@ using Mitero.RevitXT.Properties;
 
 namespace Mitero.RevitXT.View.Controllers
 {
+    using Math = System.Math;
     class ZoomToController : RvtController
     {
         private BuiltInCategory _bic;

@@ -5,6 +5,7 @@ using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.UI;
 
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 
 namespace Mitero.RevitXT.View.Models
