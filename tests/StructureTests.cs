@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Mitero.RevitXT.Tests
 {
+    using View = Autodesk.Revit.DB.View;
     public class StructureTests
     {
         [Fact]

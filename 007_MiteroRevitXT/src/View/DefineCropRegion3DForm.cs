@@ -71,8 +71,9 @@ namespace Mitero.RevitXT.View
         public void Execute()
         {
             View3D view = _views[cmbView.SelectedIndex];
-            double w = numWidth.DoubleValue;
-            double h = numHeight.DoubleValue;
+            // Without a UIApplication the boxes give project units: convert them to feet.
+            double w = _pud.ConvertLengthToAPI(numWidth.DoubleValue);
+            double h = _pud.ConvertLengthToAPI(numHeight.DoubleValue);
 
             BoundingBoxXYZ cbox = view.CropBox;
             XYZ pc = (cbox.Min + cbox.Max) / 2.0;
