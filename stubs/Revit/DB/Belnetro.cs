@@ -173,12 +173,6 @@ namespace Autodesk.Revit.DB
         public Reference GetReference() { return Reference; }
     }
 
-    public partial class OverrideGraphicSettings
-    {
-        public Color CutLineColor { get; private set; }
-        public OverrideGraphicSettings SetCutLineColor(Color c) { CutLineColor = c; return this; }
-    }
-
     public partial class SharedParameterElement
     {
         public static SharedParameterElement Lookup(Document document, Guid guid)

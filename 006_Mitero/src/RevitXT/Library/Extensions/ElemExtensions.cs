@@ -8,6 +8,8 @@ using Autodesk.Revit.UI;
 
 namespace Mitero.RevitXT.Library.Extensions
 {
+    using View = Autodesk.Revit.DB.View;
+
     public static class ElemExtensions
     {
         public static Category ToCategory(this BuiltInCategory bic, UIDocument uidoc)

@@ -6,13 +6,9 @@ namespace Mitero.RevitXT.Library.Extensions
 {
     using View = Autodesk.Revit.DB.View;
 
-    // Curve ends and view-aligned boxes for the crop region and bubble tools.
+    // View-aligned boxes for the crop region tools.
     public static class ViewTogglesExtensions
     {
-        public static XYZ GetStartPoint(this Curve curve) => curve.GetEndPoint(0);
-
-        public static XYZ GetLastPoint(this Curve curve) => curve.GetEndPoint(1);
-
         /// <summary>
         /// The smallest box along the view's right, up and view directions that holds the box.
         /// </summary>
