@@ -30,6 +30,9 @@ namespace Mitero.RevitXT
 
         internal const int REVIT_MODULE_ID = 2;
 
+        // The product's base module; 135 (BIMiTS-S) picks another family library folder.
+        internal const int BaseModuleID = REVIT_MODULE_ID;
+
         internal const string COMPANY_FOLDER = "MiteroLabs";
         internal static bool AllowNetworkLicense { get; set; }
 

@@ -15,6 +15,11 @@ namespace Mitero.RevitXT.Family
         private void btnOK_Click(object sender, EventArgs e)
         {
             string buildInCategories = "";
+            foreach (RadTreeNode node in treeControl.TreeView.CheckedNodes)
+            {
+                if (node.Value is Mitero.RevitXT.Library.Data.CategoryData data)
+                    buildInCategories += (int)data.CategoryObj + ";";
+            }
 
             Settings.Default.BuiltInCategoryFilter = buildInCategories;
             // Save persists the change beyond the current session.

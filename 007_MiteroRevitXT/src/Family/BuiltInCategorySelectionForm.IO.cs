@@ -1,4 +1,3 @@
-using Mitero.Library.WindowsAPI;
 using Mitero.RevitXT.Library;
 namespace Mitero.RevitXT.Family
 {

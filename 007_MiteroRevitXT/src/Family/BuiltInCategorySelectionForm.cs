@@ -7,16 +7,10 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
-using DocumentFormat.OpenXml.Drawing;
-using Mitero.RevitXT.App;
 using Mitero.RevitXT.Library.Data;
 using Mitero.Library;
-using Mitero.Library.Commands.ApplicationCmds;
 using Mitero.Library.Components;
-using Mitero.Library.DataTypes;
 using Mitero.Library.Extensions;
-using Mitero.Library.Global;
-using Mitero.Library.WindowsAPI;
 using Mitero.RevitXT.Properties;
 using Color = System.Drawing.Color;
 #endregion

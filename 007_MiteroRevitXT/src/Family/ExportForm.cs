@@ -19,6 +19,8 @@ using Mitero.RevitXT.Library.Extensions;
 
 namespace Mitero.RevitXT.Family
 {
+    using File = System.IO.File;
+
     public partial class ExportForm : W.Form
     {
         private Document _doc;
@@ -371,7 +373,7 @@ namespace Mitero.RevitXT.Family
                 Autodesk.Revit.DB.Family family = allEnum.Current as Autodesk.Revit.DB.Family;
 
                 // isEditable: "A Boolean value indicating whether this Family can be edited within the document." // example: Brick.rfa
-                if (family.IsExportable() && family.IsEditable)
+                if (Library.Family.IsExportable(family) && family.IsEditable)
                 {
                     AddTreeDataItem(family);
                 }

@@ -23,6 +23,7 @@ using Mitero.RevitXT.Library.Data;
 using Mitero.RevitXT.Library.Components;
 using Telerik.WinControls.UI;
 using Application = Mitero.RevitXT.Library.Application;
+using Family = Autodesk.Revit.DB.Family;
 using File = System.IO.File;
 using Form = System.Windows.Forms.Form;
 using Point = System.Drawing.Point;

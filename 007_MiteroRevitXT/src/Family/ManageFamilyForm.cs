@@ -24,6 +24,8 @@ using Autodesk.Revit.DB;
 
 namespace Mitero.RevitXT.Family
 {
+    using Cell = SourceGrid.Cells.Cell;
+
     public class ManageFamilyForm : System.Windows.Forms.Form
     {
         private Document _document;
@@ -234,7 +236,7 @@ namespace Mitero.RevitXT.Family
                 foreach (ElementId id in elem.PropValue.Keys)
                 {
                     Parameter par = elem.PropValue[id];
-                    int pg = (int)par.Definition.ParameterGroup;
+                    int pg = par.Definition.ParameterGroupEx().GetHashCode();
                     if (!propertyGroups.Contains(pg)) propertyGroups.Add(pg);
                     if (!paramNames.Contains(par.Definition.Name))
                     {
@@ -287,10 +289,10 @@ namespace Mitero.RevitXT.Family
                             {
                                 case StorageType.Double:
                                     Cell c = null;
-                                    if (_projectUnitData.ProjectUnitObj.GetFormatOptions(UnitType.UT_Length).
-                                        DisplayUnits == DisplayUnitType.DUT_FEET_FRACTIONAL_INCHES ||
-                                        _projectUnitData.ProjectUnitObj.GetFormatOptions(UnitType.UT_Length).
-                                            DisplayUnits == DisplayUnitType.DUT_FRACTIONAL_INCHES) 
+                                    if (_projectUnitData.ProjectUnitObj.GetFormatOptions(SpecTypeId.Length).
+                                        GetUnitTypeId() == UnitTypeId.FeetFractionalInches ||
+                                        _projectUnitData.ProjectUnitObj.GetFormatOptions(SpecTypeId.Length).
+                                            GetUnitTypeId() == UnitTypeId.FractionalInches) 
                                         c = new Cell(parame.Parameter.AsValueString(), typeof (string));
                                     else
                                     c = new Cell(parame.Parameter.AsDouble(), typeof(double));
@@ -319,7 +321,7 @@ namespace Mitero.RevitXT.Family
                                     Cell cMat = new Cell(string.Empty, typeof(string));
                                     isRO = true;
                                     hasValue = false;
-                                    if (parame.Parameter.Definition.ParameterType == ParameterType.Material && parame.Parameter != null)
+                                    if (parame.Parameter.Definition.IsMaterial() && parame.Parameter != null)
                                     {
                                         cMat = null;
                                         SourceGrid.Cells.Editors.ComboBox editorComboBox = new SourceGrid.Cells.Editors.ComboBox(typeof(string), _materialNames.ToArray(), true);
@@ -627,7 +629,7 @@ namespace Mitero.RevitXT.Family
             {
                 get
                 {
-                    return Autodesk.Revit.DB.LabelUtils.GetLabelFor(Parameter.Definition.ParameterGroup);
+                    return Parameter.Definition.ParameterGroupEx().GetLabelForEx();
                 }
             }
 
@@ -635,7 +637,7 @@ namespace Mitero.RevitXT.Family
             {
                 get
                 {
-                    return (int)(Parameter.Definition.ParameterGroup);
+                    return Parameter.Definition.ParameterGroupEx().GetHashCode();
                 }
             }
 

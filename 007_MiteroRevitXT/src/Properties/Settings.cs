@@ -37,5 +37,69 @@ namespace Mitero.RevitXT.Properties
             get { return (bool)this["BQViewProperties"]; }
             set { this["BQViewProperties"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string BuiltInCategoryFilter
+        {
+            get { return (string)this["BuiltInCategoryFilter"]; }
+            set { this["BuiltInCategoryFilter"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string PathList
+        {
+            get { return (string)this["PathList"]; }
+            set { this["PathList"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string LastSelectedPath
+        {
+            get { return (string)this["LastSelectedPath"]; }
+            set { this["LastSelectedPath"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool OpenFolderAfterExport
+        {
+            get { return (bool)this["OpenFolderAfterExport"]; }
+            set { this["OpenFolderAfterExport"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool ShowBackupFiles
+        {
+            get { return (bool)this["ShowBackupFiles"]; }
+            set { this["ShowBackupFiles"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool OverwriteParameters
+        {
+            get { return (bool)this["OverwriteParameters"]; }
+            set { this["OverwriteParameters"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("128")]
+        public int ThumbnailSize
+        {
+            get { return (int)this["ThumbnailSize"]; }
+            set { this["ThumbnailSize"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool CollapseImportFamilyTree
+        {
+            get { return (bool)this["CollapseImportFamilyTree"]; }
+            set { this["CollapseImportFamilyTree"] = value; }
+        }
     }
 }

@@ -131,7 +131,7 @@ namespace Autodesk.Revit.DB
 
         public ElementId GetDefaultElementTypeId(ElementTypeGroup group) { return ElementId.InvalidElementId; }
 
-        public Document EditFamily(Family family) { return family.FamilyDocument; }
+        public Document EditFamily(Family family) { return family.FamilyDocument ?? (family.FamilyDocument = new Document(Application, family.Name, true) { OwnerFamily = family }); }
 
         public bool LoadFamily(string path) { Family family; return LoadFamily(path, out family); }
         public bool LoadFamily(string path, out Family family) { return LoadFamily(path, null, out family); }

@@ -41,6 +41,14 @@ namespace Mitero.RevitXT.Library
             }
         }
 
+        /// <summary>
+        /// Revit's family library folder.
+        /// </summary>
+        internal static string DefaultFamilyPath
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Autodesk", "RVT " + Msg.appV, "Libraries") + Path.DirectorySeparatorChar; }
+        }
+
         internal static string LicenseFile()
         {
             return Msg.DefaultDataFolder() + "license.lic";

@@ -1,3 +1,4 @@
+using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Mitero.RevitXT.Family.Models;
 using Mitero.RevitXT.Library.Controllers;
@@ -16,6 +17,8 @@ namespace Mitero.RevitXT.Family.Controllers
         public InspectorController(UIApplication uiapp) : base(uiapp)
         {
             ModelElements = new List<InspectorModel>();
+            TreeViewDisplayMembers = InspectorModel.PARAMETER_NAME_PROPERTY + "," + InspectorModel.VALUE_PROPERTY;
+            TreeViewGroupingMembers = InspectorModel.ELEMENT_NAME_PROPERTY;
         }
 
         public override void LoadSettings()
@@ -30,8 +33,17 @@ namespace Mitero.RevitXT.Family.Controllers
         {
         }
 
+        // Every parameter of the selected elements
         public override void ReadData()
         {
+            ModelElements.Clear();
+            foreach (ElementId id in RvtSelection.GetElementIds())
+            {
+                Element element = Doc.GetElement(id);
+                foreach (Parameter parameter in element.Parameters)
+                    ModelElements.Add(new InspectorModel(element, parameter));
+            }
+            FilteredElements = ModelElements;
         }
 
         public override void SaveData()
