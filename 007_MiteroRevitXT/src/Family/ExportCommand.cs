@@ -40,6 +40,7 @@ namespace Mitero.RevitXT.Family
 
             using (MyTransaction transaction = new MyTransaction(doc))
             {
+                transaction.Start($"{Msg.ProductName}{": Export Families"}");
                 try
                 {
                     // Form
