@@ -104,7 +104,7 @@ namespace Mitero.RevitXT.Family
                 _path = lastSelectedPath;
 
             // Directory must end with backslash "\" //
-            _path = _path.EnsureEndsWith("\\");
+            _path = _path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
             this.txtPath.Text = _path;        // show path in combobox //
 
             folderbrowserDialog.SelectedPath = _path;
@@ -140,7 +140,7 @@ namespace Mitero.RevitXT.Family
                 if (!Mitero.RevitXT.Properties.Settings.Default.PathList.Contains(_path))
                     Mitero.RevitXT.Properties.Settings.Default.PathList += ";" + _path;
 
-                _path = _path.EnsureEndsWith("\\");
+                _path = _path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
                 txtPath.Text = _path;      // show path in combobox //
 
                 if (!txtPath.Items.Contains(_path))
@@ -156,7 +156,7 @@ namespace Mitero.RevitXT.Family
             if (_path != txtPath.Text)
             {
                 string lastPath = txtPath.Text;
-                lastPath = lastPath.EnsureEndsWith("\\");
+                lastPath = lastPath.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
 
                 try
                 {
@@ -439,7 +439,7 @@ namespace Mitero.RevitXT.Family
                     Mitero.RevitXT.Properties.Settings.Default.PathList += ";" + _path;
 
                 _path = txtPath.Text;
-                _path = _path.EnsureEndsWith("\\");
+                _path = _path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
             }
         }
 

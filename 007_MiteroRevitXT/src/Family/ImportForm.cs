@@ -132,7 +132,7 @@ public class ImportForm : Form
         else
             path = path0;
 
-        path = path.EnsureEndsWith("\\");
+        path = path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
 
         txtPath.Text = path;
         folderBrowserDialog.SelectedPath = path;
@@ -161,7 +161,7 @@ public class ImportForm : Form
             if (!Properties.Settings.Default.PathList.Contains(path))
                 Properties.Settings.Default.PathList += ";" + path;
 
-            path = path.EnsureEndsWith("\\");
+            path = path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
 
             txtPath.Text = path;
 
@@ -435,7 +435,7 @@ public class ImportForm : Form
             if (!Properties.Settings.Default.PathList.Contains(path))
                 Properties.Settings.Default.PathList += ";" + path;
             path = txtPath.Text;
-            path = path.EnsureEndsWith("\\");
+            path = path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
             FillTreeView();
         }
     }
