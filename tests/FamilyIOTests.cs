@@ -72,8 +72,8 @@ namespace Mitero.RevitXT.Tests
         public void ExportSchedulesWritesEverySchedulesTableToACsvFile()
         {
             var doc = SharedLibraryTests.Model(
-                "{ \"id\": 5, \"class\": \"ViewSchedule\", \"category\": \"OST_Schedules\", \"name\": \"Door Schedule\" }," +
-                "{ \"id\": 6, \"class\": \"ViewSchedule\", \"category\": \"OST_Schedules\", \"name\": \"Wall Schedule\" }");
+                "{ \"id\": 5, \"class\": \"ViewSchedule\", \"category\": \"OST_Views\", \"name\": \"Door Schedule\" }," +
+                "{ \"id\": 6, \"class\": \"ViewSchedule\", \"category\": \"OST_Views\", \"name\": \"Wall Schedule\" }");
             var folder = NewFolder();
             var controller = new ExportSchedulesController(App(doc));
             controller.ReadData();
@@ -91,11 +91,11 @@ namespace Mitero.RevitXT.Tests
             var folder = NewFolder();
             File.WriteAllText(Path.Combine(folder, "Door B.rfa"),
                 "{ \"title\": \"Door B\", \"family\": true, \"elements\": [ { \"id\": 1, \"class\": \"FamilySymbol\", \"category\": \"OST_Doors\", \"name\": \"B 90\" } ] }");
+            Mitero.RevitXT.Properties.Settings.Default.LastSelectedPath = folder;
             using (var t = new Transaction(doc, "import"))
             {
                 t.Start();
                 var form = new ImportForm(doc, App(doc));
-                Field<ComboBox>(form, "txtPath").Text = folder;
                 var tree = Field<TreeViewToolbar2>(form, "treeViewToolbar1").TreeView;
                 Node(tree.Nodes, "Door B.rfa").Checked = true;
 
@@ -143,6 +143,7 @@ namespace Mitero.RevitXT.Tests
                 form.Show();
                 Application.DoEvents();
                 var grid = Field<SourceGrid.Grid>(form, "grid");
+                Assert.Equal("dump", grid.RowsCount + ":" + string.Join("|", Enumerable.Range(0, grid.RowsCount).Select(r => grid[r, 0] == null ? "null" : Convert.ToString(grid[r, 0].Value))));
                 var row = Enumerable.Range(0, grid.RowsCount).Single(r => grid[r, 0] != null && Equals(grid[r, 0].Value, "ALL_MODEL_DESCRIPTION"));
                 grid[row, 1].Value = "new";
                 t.Commit();
