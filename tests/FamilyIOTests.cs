@@ -143,7 +143,10 @@ namespace Mitero.RevitXT.Tests
                 form.Show();
                 Application.DoEvents();
                 var grid = Field<SourceGrid.Grid>(form, "grid");
-                Assert.Equal("dump", grid.RowsCount + ":" + string.Join("|", Enumerable.Range(0, grid.RowsCount).Select(r => grid[r, 0] == null ? "null" : Convert.ToString(grid[r, 0].Value))));
+                // The user selects the type in the tree.
+                var tree = Field<TreeViewToolbar>(form, "treeObj").TreeView;
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                Click(form, "TreeView_SelectionChanged");
                 var row = Enumerable.Range(0, grid.RowsCount).Single(r => grid[r, 0] != null && Equals(grid[r, 0].Value, "ALL_MODEL_DESCRIPTION"));
                 grid[row, 1].Value = "new";
                 t.Commit();

@@ -417,10 +417,13 @@ namespace DevComponents.AdvTree
         }
 
         /// <summary>The item property, or comma-separated properties, shown in the item's cells.</summary>
-        public string DisplayMembers { get; set; }
+        public string DisplayMembers { get { return _displayMembers; } set { _displayMembers = value; RefreshItems(); } }
 
         /// <summary>Comma-separated properties whose values make the folders, outermost first.</summary>
-        public string GroupingMembers { get; set; }
+        public string GroupingMembers { get { return _groupingMembers; } set { _groupingMembers = value; RefreshItems(); } }
+
+        private string _displayMembers;
+        private string _groupingMembers;
 
         public void BeginInit()
         {
