@@ -155,5 +155,22 @@ namespace Mitero.RevitXT.Tests
 
             Assert.Equal("new", doc.GetElement(new ElementId(21)).get_Parameter(BuiltInParameter.ALL_MODEL_DESCRIPTION).AsString());
         }
+            [Fact]
+        public void CategorySelectionChecksTheFilteredCategoriesAndOkSavesTheCheckedOnes()
+        {
+            var doc = SharedLibraryTests.Model("{ \"id\": 1, \"class\": \"Level\", \"category\": \"OST_Levels\", \"name\": \"Level 1\" }");
+            Mitero.RevitXT.Properties.Settings.Default.BuiltInCategoryFilter = (int)BuiltInCategory.OST_Doors + ";";
+            var form = new BuiltInCategorySelectionForm(doc);
+            var tree = Field<TreeViewToolbar2>(form, "treeControl").TreeView;
+            var doors = Category.GetCategory(doc, BuiltInCategory.OST_Doors).Name;
+            var walls = Category.GetCategory(doc, BuiltInCategory.OST_Walls).Name;
+            Assert.Equal(new[] { doors }, tree.CheckedNodes.Select(n => n.Text));
+
+            Node(tree.Nodes, walls).Checked = true;
+            Click(form, "btnOK_Click");
+
+            Assert.Equal(new[] { (int)BuiltInCategory.OST_Doors, (int)BuiltInCategory.OST_Walls }.OrderBy(i => i),
+                Mitero.RevitXT.Properties.Settings.Default.BuiltInCategoryFilter.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).OrderBy(i => i));
+        }
     }
 }
