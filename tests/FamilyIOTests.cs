@@ -110,6 +110,39 @@ namespace Mitero.RevitXT.Tests
         }
 
         [Fact]
+        public void ImportLoadsOnlyTheTypesChosenFromAFamilysTypeCatalog()
+        {
+            var doc = SharedLibraryTests.Model("{ \"id\": 1, \"class\": \"Level\", \"category\": \"OST_Levels\", \"name\": \"Level 1\" }");
+            var folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "window.rfa"), "{ \"title\": \"window\", \"family\": true, \"elements\": [] }");
+            File.WriteAllText(Path.Combine(folder, "window.txt"), ",Width##length##millimeters\nW 60,600\nW 90,900\n");
+            Mitero.RevitXT.Properties.Settings.Default.LastSelectedPath = folder;
+            using (var t = new Transaction(doc, "import"))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                t.Start();
+                var form = new ImportForm(doc, App(doc));
+                Node(Field<TreeViewToolbar2>(form, "treeViewToolbar1").TreeView.Nodes, "window.rfa").Checked = true;
+                timer.Tick += (o, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<ImportSymbolForm>().FirstOrDefault();
+                    if (dialog == null) return;
+                    timer.Stop();
+                    var types = dialog.Controls.OfType<CheckedListBox>().Single();
+                    types.SetItemChecked(types.Items.IndexOf("window : W 90"), true);
+                    dialog.Controls.OfType<Button>().Single(b => b.Name == "btnOK").PerformClick();
+                };
+                timer.Start();
+                Click(form, "btnOK_Click");
+                t.Commit();
+                form.Dispose();
+            }
+
+            var family = (Autodesk.Revit.DB.Family)new FilteredElementCollector(doc).OfClass(typeof(Autodesk.Revit.DB.Family)).Single();
+            Assert.Equal(new[] { "W 90" }, family.GetFamilySymbolIds().Select(id => doc.GetElement(id).Name));
+        }
+
+        [Fact]
         public void InspectorShowsTheParametersOfTheSelectedElement()
         {
             var doc = SharedLibraryTests.Model(
