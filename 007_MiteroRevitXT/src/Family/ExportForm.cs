@@ -19,6 +19,8 @@ using Mitero.RevitXT.Library.Extensions;
 
 namespace Mitero.RevitXT.Family
 {
+    using File = System.IO.File;
+
     public partial class ExportForm : W.Form
     {
         private Document _doc;
@@ -102,7 +104,7 @@ namespace Mitero.RevitXT.Family
                 _path = lastSelectedPath;
 
             // Directory must end with backslash "\" //
-            _path = _path.EnsureEndsWith("\\");
+            _path = _path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
             this.txtPath.Text = _path;        // show path in combobox //
 
             folderbrowserDialog.SelectedPath = _path;
@@ -138,7 +140,7 @@ namespace Mitero.RevitXT.Family
                 if (!Mitero.RevitXT.Properties.Settings.Default.PathList.Contains(_path))
                     Mitero.RevitXT.Properties.Settings.Default.PathList += ";" + _path;
 
-                _path = _path.EnsureEndsWith("\\");
+                _path = _path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
                 txtPath.Text = _path;      // show path in combobox //
 
                 if (!txtPath.Items.Contains(_path))
@@ -154,7 +156,7 @@ namespace Mitero.RevitXT.Family
             if (_path != txtPath.Text)
             {
                 string lastPath = txtPath.Text;
-                lastPath = lastPath.EnsureEndsWith("\\");
+                lastPath = lastPath.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
 
                 try
                 {
@@ -371,7 +373,7 @@ namespace Mitero.RevitXT.Family
                 Autodesk.Revit.DB.Family family = allEnum.Current as Autodesk.Revit.DB.Family;
 
                 // isEditable: "A Boolean value indicating whether this Family can be edited within the document." // example: Brick.rfa
-                if (family.IsExportable() && family.IsEditable)
+                if (Library.Family.IsExportable(family) && family.IsEditable)
                 {
                     AddTreeDataItem(family);
                 }
@@ -437,7 +439,7 @@ namespace Mitero.RevitXT.Family
                     Mitero.RevitXT.Properties.Settings.Default.PathList += ";" + _path;
 
                 _path = txtPath.Text;
-                _path = _path.EnsureEndsWith("\\");
+                _path = _path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
             }
         }
 

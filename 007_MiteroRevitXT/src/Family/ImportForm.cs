@@ -23,6 +23,7 @@ using Mitero.RevitXT.Library.Data;
 using Mitero.RevitXT.Library.Components;
 using Telerik.WinControls.UI;
 using Application = Mitero.RevitXT.Library.Application;
+using Family = Autodesk.Revit.DB.Family;
 using File = System.IO.File;
 using Form = System.Windows.Forms.Form;
 using Point = System.Drawing.Point;
@@ -131,7 +132,7 @@ public class ImportForm : Form
         else
             path = path0;
 
-        path = path.EnsureEndsWith("\\");
+        path = path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
 
         txtPath.Text = path;
         folderBrowserDialog.SelectedPath = path;
@@ -160,7 +161,7 @@ public class ImportForm : Form
             if (!Properties.Settings.Default.PathList.Contains(path))
                 Properties.Settings.Default.PathList += ";" + path;
 
-            path = path.EnsureEndsWith("\\");
+            path = path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
 
             txtPath.Text = path;
 
@@ -434,7 +435,7 @@ public class ImportForm : Form
             if (!Properties.Settings.Default.PathList.Contains(path))
                 Properties.Settings.Default.PathList += ";" + path;
             path = txtPath.Text;
-            path = path.EnsureEndsWith("\\");
+            path = path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
             FillTreeView();
         }
     }

@@ -45,6 +45,13 @@ namespace Mitero.RevitXT.Properties
         {
             get { return (string)this["UiToggleTranspatencyModel"]; }
             set { this["UiToggleTranspatencyModel"] = value; }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string BuiltInCategoryFilter
+        {
+            get { return (string)this["BuiltInCategoryFilter"]; }
+            set { this["BuiltInCategoryFilter"] = value; }
         }
 
         [UserScopedSetting]
@@ -53,6 +60,10 @@ namespace Mitero.RevitXT.Properties
         {
             get { return (string)this["UiPinSheetsModel"]; }
             set { this["UiPinSheetsModel"] = value; }
+        public string PathList
+        {
+            get { return (string)this["PathList"]; }
+            set { this["PathList"] = value; }
         }
 
         [UserScopedSetting]
@@ -69,6 +80,50 @@ namespace Mitero.RevitXT.Properties
         {
             get { return (double)this["BoundingBoxOffset"]; }
             set { this["BoundingBoxOffset"] = value; }
+        public string LastSelectedPath
+        {
+            get { return (string)this["LastSelectedPath"]; }
+            set { this["LastSelectedPath"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool OpenFolderAfterExport
+        {
+            get { return (bool)this["OpenFolderAfterExport"]; }
+            set { this["OpenFolderAfterExport"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool ShowBackupFiles
+        {
+            get { return (bool)this["ShowBackupFiles"]; }
+            set { this["ShowBackupFiles"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool OverwriteParameters
+        {
+            get { return (bool)this["OverwriteParameters"]; }
+            set { this["OverwriteParameters"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("128")]
+        public int ThumbnailSize
+        {
+            get { return (int)this["ThumbnailSize"]; }
+            set { this["ThumbnailSize"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool CollapseImportFamilyTree
+        {
+            get { return (bool)this["CollapseImportFamilyTree"]; }
+            set { this["CollapseImportFamilyTree"] = value; }
         }
     }
 }
