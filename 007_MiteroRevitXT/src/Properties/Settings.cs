@@ -21,7 +21,7 @@ namespace Mitero.RevitXT.Properties
             get { return (string)this["UiRebarVisibilityModel"]; }
             set { this["UiRebarVisibilityModel"] = value; }
         }
-    
+
         [UserScopedSetting]
         [DefaultSettingValue("False")]
         public bool BQRevisionCloudViewData
@@ -37,7 +37,6 @@ namespace Mitero.RevitXT.Properties
             get { return (bool)this["BQViewProperties"]; }
             set { this["BQViewProperties"] = value; }
         }
-    
 
         [UserScopedSetting]
         [DefaultSettingValue("")]
@@ -45,13 +44,6 @@ namespace Mitero.RevitXT.Properties
         {
             get { return (string)this["UiToggleTranspatencyModel"]; }
             set { this["UiToggleTranspatencyModel"] = value; }
-
-        [UserScopedSetting]
-        [DefaultSettingValue("")]
-        public string BuiltInCategoryFilter
-        {
-            get { return (string)this["BuiltInCategoryFilter"]; }
-            set { this["BuiltInCategoryFilter"] = value; }
         }
 
         [UserScopedSetting]
@@ -60,10 +52,6 @@ namespace Mitero.RevitXT.Properties
         {
             get { return (string)this["UiPinSheetsModel"]; }
             set { this["UiPinSheetsModel"] = value; }
-        public string PathList
-        {
-            get { return (string)this["PathList"]; }
-            set { this["PathList"] = value; }
         }
 
         [UserScopedSetting]
@@ -80,6 +68,26 @@ namespace Mitero.RevitXT.Properties
         {
             get { return (double)this["BoundingBoxOffset"]; }
             set { this["BoundingBoxOffset"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string BuiltInCategoryFilter
+        {
+            get { return (string)this["BuiltInCategoryFilter"]; }
+            set { this["BuiltInCategoryFilter"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string PathList
+        {
+            get { return (string)this["PathList"]; }
+            set { this["PathList"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
         public string LastSelectedPath
         {
             get { return (string)this["LastSelectedPath"]; }
