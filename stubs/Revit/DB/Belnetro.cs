@@ -166,6 +166,11 @@ namespace Autodesk.Revit.DB
         public void SetFilterValue(string value) { Value = value; }
     }
 
+    public partial class ProjectLocation
+    {
+        public ProjectPosition GetProjectPositionFromLocation(XYZ point) { return GetProjectPosition(point); }
+    }
+
     public partial class ReferenceWithContext
     {
         public double Proximity { get; internal set; }

@@ -40,7 +40,7 @@ namespace Autodesk.Revit.DB
         public Family OwnerFamily { get; internal set; }
         public View ActiveView { get; set; }
         public ProjectInfo ProjectInformation { get { return All.OfType<ProjectInfo>().FirstOrDefault(); } }
-        public ProjectLocation ActiveProjectLocation { get { return All.OfType<ProjectLocation>().FirstOrDefault(); } }
+        public ProjectLocation ActiveProjectLocation { get { return All.OfType<ProjectLocation>().FirstOrDefault() ?? new ProjectLocation(); } }
         public BindingMap ParameterBindings { get; } = new BindingMap();
         internal Units ProjectUnits { get; set; } = new Units(UnitSystem.Metric);
         internal Transaction OpenTransaction { get; set; }
