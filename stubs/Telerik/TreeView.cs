@@ -333,7 +333,7 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public class RadTreeNode : TreeNode
+    public partial class RadTreeNode : TreeNode
     {
         private RadTreeNodeCollection _nodes;
         private ToggleState _checkState;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Mitero.Library
 {
-    public static class Messages
+    public static partial class Messages
     {
         public static DialogResult ShowError(string title, string message, IWin32Window owner)
         {

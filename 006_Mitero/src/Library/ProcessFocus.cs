@@ -5,7 +5,7 @@ using System.Diagnostics;
 
 namespace Mitero.Library
 {
-    public static class ProcessFocus
+    public static partial class ProcessFocus
     {
         public static WindowHandle GetCurrentProcessHandle()
         {

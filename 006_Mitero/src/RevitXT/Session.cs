@@ -17,6 +17,9 @@ namespace Mitero.RevitXT
 
 		internal static global::Growl.Connector.NotificationType NotificationType { get; set; }
 
+		// Set once the BIM query form has been opened in this session
+		internal static bool BIMQueryInitialized { get; set; }
+
 		internal static void Reset()
 		{
 		}

@@ -14,7 +14,6 @@ using Mitero.RevitXT.Family.Controllers;
 using Document = Autodesk.Revit.DB.Document;
 using SpreadsheetGear.Windows.Forms;
 using Family = Autodesk.Revit.DB.Family;
-using Mitero.RevitXT.Library.ElementTypes;
 
 namespace Mitero.RevitXT.Family
 {
@@ -102,7 +101,7 @@ namespace Mitero.RevitXT.Family
                         }
                         else
                         {
-                            IEnumerable<IGrouping<string, Element>> elementsByCategory = _selection.GroupBy(e => e.Category != null && e.Category.Id.IntegerValueEx() == BuiltInCategory.OST_Viewports.GetHashCodeEx() && Startup._thisApp.GetApplicationLanguage() == "French" ? "Fenêtres de présentations" : e.Category.Name);
+                            IEnumerable<IGrouping<string, Element>> elementsByCategory = _selection.GroupBy(e => e.Category != null && e.Category.Id.IntegerValueEx() == BuiltInCategory.OST_Viewports.GetHashCodeEx() && WPF.Startup._thisApp.GetApplicationLanguage() == "French" ? "Fenêtres de présentations" : e.Category.Name);
                             foreach (IGrouping<string, Element> igrouping in elementsByCategory)
                             {
                                 CategoryData2 category = new(igrouping.Key.ToString());
@@ -315,7 +314,7 @@ namespace Mitero.RevitXT.Family
 
                     foreach (Element elem in sch.GetScheduleContents())
                     {
-                        Parameter? p = elem.get_Parameter(idName);
+                        Parameter? p = elem.LookupParameter(idName);
                         if (p != null)
                         {
                             if (!p.IsReadOnly)

@@ -22,6 +22,7 @@ using Mitero.Library;
 
 namespace Mitero.RevitXT.Family
 {
+    using Messages = Mitero.Library.Messages;
     public partial class BIMQLForm : Forms.Form
     {
         void ApplyWorkset(IWorksheet sh)

@@ -17,6 +17,7 @@ using Keys = System.Windows.Forms.Keys;
 
 namespace Mitero.RevitXT.Family
 {
+    using Messages = Mitero.Library.Messages;
     public partial class BIMQLForm : System.Windows.Forms.Form
     {
         private void ApplySectionData(ref int col, ref int row, int offset, SectionType sectionType, IWorksheet sh,
@@ -153,7 +154,7 @@ namespace Mitero.RevitXT.Family
                                     rp = el.GetParameterFromId(string.Empty, paramId.ToString());
                                     if (rp is not null)
                                     {
-                                        if (rp.ParseParameter(_doc, prettyVal: true).IsEqualTo(keySchValue))
+                                        if (rp.ParseParameter(_doc, true).IsEqualTo(keySchValue))
                                         {
                                             break;
                                         }
@@ -174,7 +175,7 @@ namespace Mitero.RevitXT.Family
 
                                     if (rp is not null)
                                     {
-                                        if (rp.ParseParameter(_doc, prettyVal: true).IsEqualTo(keySchValue))
+                                        if (rp.ParseParameter(_doc, true).IsEqualTo(keySchValue))
                                         {
                                             break;
                                         }
@@ -216,7 +217,7 @@ namespace Mitero.RevitXT.Family
                                             m.Start("Set Parameter Value");
                                             try
                                             {
-                                                rp.SetParameterValue(sheetValue);
+                                                rp.SetParameterValue(sheetValue, _controller.Pud.DecimalSymbol);
                                                 _controller.MarkCell(sh.Cells[row, col], Colors.Green, true);
                                                 m.Commit();
                                             }
@@ -233,7 +234,7 @@ namespace Mitero.RevitXT.Family
                                             m.Start("Set Key Schedule Value");
                                             try
                                             {
-                                                rp.SetParameterValue(sheetValue);
+                                                rp.SetParameterValue(sheetValue, _controller.Pud.DecimalSymbol);
                                                 _controller.MarkCell(sh.Cells[row, col], Colors.Green, true);
                                                 m.Commit();
                                             }
@@ -445,7 +446,7 @@ namespace Mitero.RevitXT.Family
         {
             ParameterCell(r, txt, true, false);
         }
-        private void ParameterCell(SpreadsheetGear.IRange r, string txt, bool editable, bool isMaterial)
+        private void ParameterCell(SpreadsheetGear.IRange r, object txt, bool editable = false, bool isMaterial = false)
         {
             if (_controller.NumbersAsText)
             {
@@ -492,7 +493,7 @@ namespace Mitero.RevitXT.Family
             r.Validation.ShowError = false;
         }
 
-        private void ParameterColor(SpreadsheetGear.IRange r, SpreadsheetGear.Color color, bool editable, bool isMaterial)
+        private void ParameterColor(SpreadsheetGear.IRange r, SpreadsheetGear.Color color, bool editable = false, bool isMaterial = false)
         {
             if (_controller.NumbersAsText)
             {
@@ -620,7 +621,7 @@ namespace Mitero.RevitXT.Family
             }
             else
             {
-                lstTypes = Selection.GetById(_doc, typeId.ToLongEx(-1).NewElementIdEx());
+                lstTypes = Selection.GetById(_doc, new[] { typeId.ToLongEx(-1).NewElementIdEx() });
             }
 
             return lstTypes;

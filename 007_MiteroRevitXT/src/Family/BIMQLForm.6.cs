@@ -2,10 +2,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.DB.Structure;
 using Mitero;
-using Mitero.Extension;
 using Mitero.Library;
 using Mitero.Library.Extensions;
-using Mitero.Library.Helper;
 using Mitero.RevitXT.Family.Controllers;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Data;
@@ -29,6 +27,7 @@ using Point = System.Drawing.Point;
 
 namespace Mitero.RevitXT.Family
 {
+    using Messages = Mitero.Library.Messages;
     public partial class BIMQLForm : System.Windows.Forms.Form
     {
         internal List<Element> GetInstance(IWorksheet sh, string elemId, int row, bool applyLocation)
@@ -178,7 +177,7 @@ namespace Mitero.RevitXT.Family
             }
             else
             {
-                result = Selection.GetById(_doc, elemId.ToLongEx(-1L).NewElementIdEx());
+                result = Selection.GetById(_doc, new[] { elemId.ToLongEx(-1L).NewElementIdEx() });
 
                 //Update family symbol of the instance
                 string family = ReadCell(sh.Cells[row, 1]);
@@ -441,7 +440,7 @@ namespace Mitero.RevitXT.Family
 
         public static Color Rainbow(float progress, int steps)
         {
-            float div = (Math.Abs(progress % 1)) * 6;
+            float div = (System.Math.Abs(progress % 1)) * 6;
             var x = (int)(div % 1 * 255);
             var y = 255 - x;
 

@@ -242,7 +242,7 @@ namespace Mitero.RevitXT.Family
 
             SizableForm.Instance.AddForm(this);
             SizableForm.Instance.SaveSettings();
-            Settings.Default.Save();
+            Mitero.RevitXT.Properties.Settings.Default.Save();
             _controller.Cleanup();
 
             if (this._categoryForm != null)
@@ -455,7 +455,7 @@ namespace Mitero.RevitXT.Family
                 wbv.ReleaseLock();
             }
 
-            var bb = Geometry.GetBoundingBox(this._doc, this._uidoc.Selection);
+            var bb = Library.Geometry.GetBoundingBox(this._doc, this._uidoc.Selection);
             var v = this._uidoc.GetActiveUiView();
 
             if (v != null && bb != null) {

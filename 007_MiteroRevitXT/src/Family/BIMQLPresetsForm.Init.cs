@@ -6,7 +6,6 @@
 using System.Collections.Generic;
 using Mitero.Library;
 using Mitero.Library.Components;
-using Mitero.Library.WindowsAPI;
 using Mitero.RevitXT.Family.Controllers;
 using Mitero.RevitXT.Family.Models;
 using Telerik.WinControls.UI;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Mitero.Library;
 using Mitero.Library.Components;
-using Mitero.Library.WindowsAPI;
 using Mitero.RevitXT.Family.Controllers;
 using Telerik.WinControls.UI;
 

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace Mitero.Library.Utilities
 {
-    public static class FileUtility
+    public static partial class FileUtility
     {
         public static string EnsureBackslashAtEnd(string path)
         {

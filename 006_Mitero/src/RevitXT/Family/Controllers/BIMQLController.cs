@@ -15,12 +15,9 @@ using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.Family;
 using Mitero.RevitXT.Library.Controllers;
 using SpreadsheetGear;
-using Mitero.RevitXT.UI.Dialogs.WinForms;
 using Newtonsoft.Json;
 using Mitero.RevitXT.Library.Data;
 using Autodesk.Revit.Exceptions;
-using Mitero.RevitXT.Library.ResourceManager;
-using Mitero.RevitXT.Library.CurtainGrid;
 using Mitero.RevitXT.Family.Models;
 
 namespace Mitero.RevitXT.Family.Controllers
@@ -150,6 +147,12 @@ namespace Mitero.RevitXT.Family.Controllers
 
 		public bool NumbersAsText { get; set; }
 
+		// Read by ReadWorksets, ReadFilters and ReadWalls; the project units for lengths typed in the grid
+		public List<Workset> Worksets { get; set; }
+		public List<ParameterFilterElement> Filters { get; set; }
+		public List<WallType> WallTypes { get; set; }
+		public ProjectUnitData Pud { get; set; }
+
 		#endregion
 
 		#region Конструктор и инициализация
@@ -169,6 +172,7 @@ namespace Mitero.RevitXT.Family.Controllers
 			Materials = Materials.OrderBy(m => m.Name).ToList();
 			FamilySymbols = Selection.GetSymbols(Doc);
 			NewInstances = new List<Element>();
+			Pud = new ProjectUnitData(Doc.MyUnits(), uiapp);
 
 			FilterSchedules();
 			LoadSettings();
@@ -198,7 +202,7 @@ namespace Mitero.RevitXT.Family.Controllers
 		{
 			foreach (Element e in Materials)
 			{
-				var m = e as Material;
+				var m = e as Autodesk.Revit.DB.Material;
 
 				if (m != null)
 				{
@@ -302,7 +306,7 @@ namespace Mitero.RevitXT.Family.Controllers
 
 		internal string GetProjectLength(double length)
 		{
-			return Pud.GetProjectLength(length);
+			return Pud.GetProjectLength(length, 0);
 		}
 
 		internal void GetFilterParameters(List<ParameterFilterElement> filters,  ref List<string> parameters, ref Dictionary<string, List<DataLinkData>> mydata)
@@ -369,19 +373,19 @@ namespace Mitero.RevitXT.Family.Controllers
 						using (MySubTransaction t = new MySubTransaction(Pud.GetDocument()))
 						{
 							t.Start("Set Tmp Length");
-							string v = Pud.GetProjectLength(lp.Point.X);
+							string v = Pud.GetProjectLength(lp.Point.X, 0);
 							if (v.IsNotEmpty())
 							{
 								worksheetData.Add(new DataLinkData(Doc, famTypeName, LOCATION_X_CONST, String.Empty, String.Empty, v, ColumnId: 3, isReadOnly: true));
 								AddParameter(worksheetData, parameters);
 							}
-							v = Pud.GetProjectLength(lp.Point.Y);
+							v = Pud.GetProjectLength(lp.Point.Y, 0);
 							if (v.IsNotEmpty())
 							{
 								worksheetData.Add(new DataLinkData(Doc, famTypeName, LOCATION_Y_CONST, String.Empty, String.Empty, v, ColumnId: 3, isReadOnly: true));
 								AddParameter(worksheetData, parameters);
 							}
-							v = Pud.GetProjectLength(lp.Point.Z);
+							v = Pud.GetProjectLength(lp.Point.Z, 0);
 							if (v.IsNotEmpty())
 							{
 								worksheetData.Add(new DataLinkData(Doc, famTypeName, LOCATION_Z_CONST, String.Empty, String.Empty, v, ColumnId: 3, isReadOnly: true));
@@ -412,13 +416,13 @@ namespace Mitero.RevitXT.Family.Controllers
 								{
 									t.Start("Set Tmp Length");
 									var topLeft = bb.GetTopLeftPt();
-									var v = Pud.GetProjectLength(topLeft.X);
+									var v = Pud.GetProjectLength(topLeft.X, 0);
 									if (v.IsNotEmpty())
 									{
 										worksheetData.Add(new DataLinkData(Doc, famTypeName, LOCATION_X_CONST, String.Empty, String.Empty, v, ColumnId: 3, isReadOnly: true));
 										AddParameter(worksheetData, parameters);
 									}
-									v = Pud.GetProjectLength(topLeft.Y);
+									v = Pud.GetProjectLength(topLeft.Y, 0);
 									if (v.IsNotEmpty())
 									{
 										worksheetData.Add(new DataLinkData(Doc, famTypeName, LOCATION_Y_CONST, String.Empty, String.Empty, v, ColumnId: 3, isReadOnly: true));
@@ -585,7 +589,7 @@ namespace Mitero.RevitXT.Family.Controllers
 
 		internal string GetMaterialName(ElementId id)
 		{
-			var d = Doc.GetElementFromDocument(id) as Material;
+			var d = Doc.GetElementFromDocument(id) as Autodesk.Revit.DB.Material;
 			if (d != null)
 			{
 				return d.Name;

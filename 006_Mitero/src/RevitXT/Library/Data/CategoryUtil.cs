@@ -6,7 +6,7 @@ using Mitero.Library;
 
 namespace Mitero.RevitXT.Library.Data
 {
-    public static class CategoryUtil
+    public static partial class CategoryUtil
     {
         /// <summary>
         /// The category's name, translated under the given key when the language file has it.

@@ -42,16 +42,17 @@ namespace Mitero.RevitXT.Library.Data
 
         #endregion
         private Document _doc;
-        public DataLinkData( Document doc, string sortElement, string name, string group, string guid, object value, int index, bool editable, bool optional, bool isMaterial)
+        // The callers name index ColumnId, editable isReadOnly and optional skipDuplicates
+        public DataLinkData( Document doc, string sortElement, string name, string group, string guid, object value, int ColumnId = 0, bool isReadOnly = false, bool skipDuplicates = false, bool isMaterial = false)
         {
             _doc = doc;
             Name = name;
             Group = group;
             GUID = guid;
             Value = value;
-            Editable = editable;
-            Optional = optional;
-            SortParameter = index.ToString("00").ConcatWith(Group).ConcatWith(Name).ConcatWith(guid);
+            Editable = isReadOnly;
+            Optional = skipDuplicates;
+            SortParameter = ColumnId.ToString("00").ConcatWith(Group).ConcatWith(Name).ConcatWith(guid);
             SortElement = sortElement;
             IsMaterial = isMaterial;
             IsElementId = false;
@@ -83,8 +84,10 @@ namespace Mitero.RevitXT.Library.Data
             else
                 AddToList = false;
         }
-        public DataLinkData(Document doc, Parameter p, string sortElement, int index, bool editable, bool optional)
+        public DataLinkData(Document doc, Parameter p, string sortElement, int index, bool editable, bool skipDuplicates)
         {
+            bool optional = skipDuplicates;
+            _doc = doc;
             Name = p.Definition.Name;
 
             Group = p.Definition.ParameterGroupEx().GetLabelForEx();
