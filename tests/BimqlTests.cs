@@ -1,0 +1,52 @@
+using System.Linq;
+using System.Reflection;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Mitero.RevitXT.Family;
+using Mitero.RevitXT.Library;
+using SpreadsheetGear;
+using SpreadsheetGear.Windows.Forms;
+using Xunit;
+
+namespace Mitero.RevitXT.Tests
+{
+    public class BimqlTests
+    {
+        private const string Walls =
+            "{ \"id\": 1, \"class\": \"Level\", \"category\": \"OST_Levels\", \"name\": \"Level 1\" }," +
+            "{ \"id\": 5, \"class\": \"ProjectLocation\", \"name\": \"Internal\" }," +
+            "{ \"id\": 2, \"class\": \"WallType\", \"category\": \"OST_Walls\", \"name\": \"Generic 200\" }," +
+            "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"Generic 200\", \"type\": 2, \"level\": 1," +
+            "  \"location\": { \"start\": [0,0,0], \"end\": [10,0,0] }, \"parameters\": { \"Comments\": \"north\", \"ALL_MODEL_MARK\": \"W1\" } }";
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // The form opened on a selected wall shows it in the grid; a value changed there and applied changes the wall.
+        [Fact]
+        public void BimqlFormWritesAChangedGridValueBackToTheElement()
+        {
+            var doc = SharedLibraryTests.Model(Walls);
+            var uiapp = new UIApplication(doc.Application) { ActiveUIDocument = new UIDocument(doc) };
+            uiapp.ActiveUIDocument.Selection.SetElementIds(new[] { new ElementId(10) });
+            using (var t = new MyTransaction(doc))
+            {
+                t.Start("BIM Query");
+                using (var form = new BIMQLForm(uiapp))
+                {
+                    var view = Field<WorkbookView>(form, "xlsInst");
+                    var sheet = view.ActiveWorkbook.Worksheets.Cast<IWorksheet>().First(s => s.Cells[3, 0].Text == "10");
+                    int col = Enumerable.Range(0, 40).First(c => sheet.Cells[2, c].Text == "Comments");
+                    Assert.Equal("north", sheet.Cells[3, col].Text);
+
+                    sheet.Cells[3, col].Value = "south";
+                    form.GetType().GetMethod("btnApply_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+                }
+                t.Commit();
+            }
+            Assert.Equal("south", doc.GetElement(new ElementId(10)).LookupParameter("Comments").AsString());
+        }
+    }
+}
