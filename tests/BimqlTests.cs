@@ -6,6 +6,7 @@ using Mitero.RevitXT.Family;
 using Mitero.RevitXT.Library;
 using SpreadsheetGear;
 using SpreadsheetGear.Windows.Forms;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace Mitero.RevitXT.Tests
@@ -15,7 +16,7 @@ namespace Mitero.RevitXT.Tests
         private const string Walls =
             "{ \"id\": 1, \"class\": \"Level\", \"category\": \"OST_Levels\", \"name\": \"Level 1\" }," +
             "{ \"id\": 5, \"class\": \"ProjectLocation\", \"name\": \"Internal\" }," +
-            "{ \"id\": 2, \"class\": \"WallType\", \"category\": \"OST_Walls\", \"name\": \"Generic 200\" }," +
+            "{ \"id\": 2, \"class\": \"WallType\", \"category\": \"OST_Walls\", \"name\": \"Generic 200\", \"parameters\": { \"ALL_MODEL_TYPE_COMMENTS\": \"tc\" } }," +
             "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"Generic 200\", \"type\": 2, \"level\": 1," +
             "  \"location\": { \"start\": [0,0,0], \"end\": [10,0,0] }, \"parameters\": { \"Comments\": \"north\", \"ALL_MODEL_MARK\": \"W1\" } }";
 
@@ -47,6 +48,28 @@ namespace Mitero.RevitXT.Tests
                 t.Commit();
             }
             Assert.Equal("south", doc.GetElement(new ElementId(10)).LookupParameter("Comments").AsString());
+        }
+
+        // Checking a category in the data-link form lists its instance and type parameters; OK selects the category.
+        [Fact]
+        public void DataLinkCategoryFormListsTheParametersOfACheckedCategory()
+        {
+            var doc = SharedLibraryTests.Model(Walls);
+            var uiapp = new UIApplication(doc.Application) { ActiveUIDocument = new UIDocument(doc) };
+            using (var form = new DataLinkCategoryForm(uiapp, false))
+            {
+                var tree = Field<Mitero.Library.Components.TreeViewToolbar2>(form, "treeCategory").TreeView;
+                var walls = tree.Nodes.SelectMany(n => n.Nodes).First(n => n.Text == "Walls");
+                walls.Checked = true;
+
+                Assert.Equal(new[] { "Instance Parameter", "Type Parameter" }, walls.Nodes.Select(n => n.Text));
+                Assert.Equal(new[] { "ALL_MODEL_MARK", "Comments" }, walls.Nodes[0].Nodes.SelectMany(g => g.Nodes).Select(n => n.Text));
+                Assert.Equal(new[] { "ALL_MODEL_TYPE_COMMENTS" }, walls.Nodes[1].Nodes.SelectMany(g => g.Nodes).Select(n => n.Text));
+
+                form.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+                Assert.Equal("Walls", form.Controller.SelectedCategories.Single().CategoryNameProperty);
+                Assert.Equal("Walls.*.*", form.Controller.SelectedParameters.Single().GetPropertyString());
+            }
         }
     }
 }
