@@ -58,7 +58,7 @@ public partial class BIMQLForm : System.Windows.Forms.Form
         {
             if (_existingSchedule)
             {
-                if (Messages.ShowYesNo(Locale._T("Delete existing"), Locale._T("Do you want to remove existing schedule worksheet?")) == System.Windows.Forms.DialogResult.OK)
+                if (Messages.ShowYesNo(Locale._T("Delete existing"), Locale._T("Do you want to remove existing schedule worksheet?")) == System.Windows.Forms.DialogResult.Yes)
                 {
                     xlsInst.GetLock();
                     var workbookSet = Factory.GetWorkbookSet();

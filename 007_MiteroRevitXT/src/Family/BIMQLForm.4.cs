@@ -12,6 +12,7 @@ using Mitero.RevitXT.Library;
 using static Mitero.RevitXT.Library.Extensions.DocumentExtensions;
 using static Mitero.RevitXT.Library.Extensions.XyzExtensions;
 using static Mitero.RevitXT.Library.Extensions.ElemExtensions;
+using static Mitero.RevitXT.Library.Extensions.BimqlExtensions;
 using static Mitero.RevitXT.Library.Extensions.GeometryExtensions;
 using static Mitero.RevitXT.Library.Extensions.ParameterExtension;
 using static Mitero.RevitXT.Library.Extensions.ViewExtensions;

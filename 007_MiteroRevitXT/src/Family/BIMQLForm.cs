@@ -576,7 +576,7 @@ namespace Mitero.RevitXT.Family
             presetsForm.Controller = this._controller;
             
             if(presetsForm.ShowDialog()== DialogResult.OK) { 
-            if(Mitero.Library.Messages.ShowYesNo("Delete Presets", "Do you really want to delete selected presets from the list?") == DialogResult.OK) {
+            if(Mitero.Library.Messages.ShowYesNo("Delete Presets", "Do you really want to delete selected presets from the list?") == DialogResult.Yes) {
                     this._controller.DeletePresets(presetsForm.Selected);
                     LoadPresets();
                 }

@@ -60,6 +60,159 @@ namespace Autodesk.Revit.DB
             p.Definition.Name = name;
         }
     }
+
+    public partial class FamilyManager
+    {
+        // Replaces a shared parameter by a family parameter of the given name; the old one stays
+        // until the caller removes it.
+        public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, string parameterName, ForgeTypeId group, bool isInstance)
+        {
+            return AddParameter(parameterName, group, currentParameter.Definition.GetDataType(), isInstance);
+        }
+
+        public void ReorderParameters(IList<FamilyParameter> parametersInNewOrder)
+        {
+            _doc.RequireTransaction();
+            _parameters.Clear();
+            _parameters.AddRange(parametersInNewOrder);
+        }
+    }
+
+    public partial class BindingMap
+    {
+        private readonly Dictionary<string, Definition> _definitions = new Dictionary<string, Definition>();
+
+        public DefinitionBindingMapIterator ForwardIterator()
+        {
+            return new DefinitionBindingMapIterator(_bindings.Keys.Select(k => _definitions[k]).ToList());
+        }
+    }
+
+    public partial class DefinitionBindingMapIterator
+    {
+        private readonly IList<Definition> _keys;
+        private int _i = -1;
+        internal DefinitionBindingMapIterator(IList<Definition> keys) { _keys = keys; }
+        public bool MoveNext() { return ++_i < _keys.Count; }
+        public void Reset() { _i = -1; }
+        public Definition Key { get { return _keys[_i]; } }
+    }
+
+    public partial class ParameterElement : Element
+    {
+        public InternalDefinition GetDefinition() { return new InternalDefinition(Name, null) { Id = Id }; }
+    }
+
+    public partial class SharedParameterElement : ParameterElement
+    {
+        public Guid GuidValue { get; internal set; }
+    }
+
+    public partial class InternalDefinition
+    {
+        public bool VariesAcrossGroups { get; private set; }
+        public ICollection<ElementId> SetAllowVaryBetweenGroups(Document document, bool allowVaryBetweenGroups)
+        {
+            document.RequireTransaction();
+            VariesAcrossGroups = allowVaryBetweenGroups;
+            return new List<ElementId>();
+        }
+    }
+
+    public partial class ReferencePoint : Element
+    {
+        public XYZ Position { get { var lp = Location as LocationPoint; return lp == null ? XYZ.Zero : lp.Point; } }
+    }
+
+    // Adaptive components need Revit's family editor: no family of the stand-in is adaptive.
+    public static partial class AdaptiveComponentFamilyUtils
+    {
+        public static bool IsAdaptiveComponentFamily(Family family) { return false; }
+    }
+
+    public static partial class AdaptiveComponentInstanceUtils
+    {
+        public static IList<ElementId> GetInstancePlacementPointElementRefIds(FamilyInstance instance) { return new List<ElementId>(); }
+    }
+
+    public partial class ScheduleDefinition
+    {
+        private readonly List<ScheduleFilter> _filters = new List<ScheduleFilter>();
+        private readonly List<ScheduleField> _fields = new List<ScheduleField>();
+        public IList<ScheduleFilter> GetFilters() { return _filters.ToList(); }
+        public ScheduleFilter GetFilter(int index) { return _filters[index]; }
+        public ScheduleField GetField(ScheduleFieldId fieldId) { return _fields.First(f => f.FieldId.IntegerValue == fieldId.IntegerValue); }
+    }
+
+    public partial class ScheduleField
+    {
+        internal ScheduleField(ScheduleFieldId fieldId, string name) { FieldId = fieldId; _name = name; }
+        private readonly string _name;
+        public ScheduleFieldId FieldId { get; private set; }
+        public string GetName() { return _name; }
+    }
+
+    public partial class ParameterFilterElement
+    {
+        // The stand-in keeps no filter rules: the filter passes the elements of its categories.
+        public ElementFilter GetElementFilter()
+        {
+            return new ElementMulticategoryFilter(Categories.Select(c => (BuiltInCategory)(int)c.Value).ToList());
+        }
+    }
+
+    public partial class ScheduleFilter
+    {
+        public void SetFilterValue(string value) { Value = value; }
+    }
+
+    public partial class ReferenceWithContext
+    {
+        public double Proximity { get; internal set; }
+        internal Reference Reference { get; set; }
+        public Reference GetReference() { return Reference; }
+    }
+
+    public partial class SharedParameterElement
+    {
+        public static SharedParameterElement Lookup(Document document, Guid guid)
+        {
+            return document.All.OfType<SharedParameterElement>().FirstOrDefault(p => p.GuidValue == guid);
+        }
+    }
+
+    public partial class ElementType
+    {
+        /// <summary>The types of the same class and category, this one included.</summary>
+        public ICollection<ElementId> GetSimilarTypes()
+        {
+            return Document.All.OfType<ElementType>().Where(t => t.GetType() == GetType() && t.Category?.Id == Category?.Id).Select(t => t.Id).ToList();
+        }
+    }
+
+    public partial class ScheduleDefinition
+    {
+        public void SetFilter(int index, ScheduleFilter filter) { _filters[index] = filter; }
+    }
+
+    public partial class ScheduleField
+    {
+        public ScheduleDefinition Definition { get; internal set; }
+    }
+
+    public partial class View
+    {
+        public ElementId Duplicate(ViewDuplicateOption duplicateOption)
+        {
+            Document.RequireTransaction();
+            return Document.CopyElement(this).Id;
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.Plumbing
+{
+    public partial class PipingSystemType : Autodesk.Revit.DB.ElementType { }
 }
 
 namespace Autodesk.Revit.UI

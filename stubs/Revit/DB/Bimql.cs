@@ -117,12 +117,10 @@ namespace Autodesk.Revit.DB
 
     public partial class OverrideGraphicSettings
     {
-        public Color CutLineColor { get; private set; }
         public Color CutBackgroundPatternColor { get; private set; }
         public ElementId CutBackgroundPatternId { get; private set; } = ElementId.InvalidElementId;
         public Color SurfaceBackgroundPatternColor { get; private set; }
         public ElementId SurfaceBackgroundPatternId { get; private set; } = ElementId.InvalidElementId;
-        public OverrideGraphicSettings SetCutLineColor(Color c) { CutLineColor = c; return this; }
         public OverrideGraphicSettings SetCutBackgroundPatternColor(Color c) { CutBackgroundPatternColor = c; return this; }
         public OverrideGraphicSettings SetCutBackgroundPatternId(ElementId id) { CutBackgroundPatternId = id; return this; }
         public OverrideGraphicSettings SetSurfaceBackgroundPatternColor(Color c) { SurfaceBackgroundPatternColor = c; return this; }
@@ -142,13 +140,11 @@ namespace Autodesk.Revit.DB
     public partial class ScheduleField
     {
         public string ColumnHeading { get; set; }
-        public ScheduleFieldId FieldId { get; internal set; }
         public ElementId ParameterId { get; internal set; }
     }
 
     public partial class ScheduleDefinition
     {
-        private readonly List<ScheduleField> _fields = new List<ScheduleField>();
         private List<ScheduleFieldId> _order = new List<ScheduleFieldId>();
 
         public bool IsItemized { get; set; } = true;
@@ -160,7 +156,7 @@ namespace Autodesk.Revit.DB
 
         public ScheduleField AddField(SchedulableField field)
         {
-            var f = new ScheduleField { ColumnHeading = field.GetName(null), FieldId = new ScheduleFieldId(_fields.Count), ParameterId = field.ParameterId };
+            var f = new ScheduleField(new ScheduleFieldId(_fields.Count), field.GetName(null)) { ColumnHeading = field.GetName(null), ParameterId = field.ParameterId, Definition = this };
             _fields.Add(f);
             _order.Add(f.FieldId);
             return f;
@@ -168,7 +164,7 @@ namespace Autodesk.Revit.DB
 
         public IList<ScheduleFieldId> GetFieldOrder() { return _order.ToList(); }
         public void SetFieldOrder(IList<ScheduleFieldId> order) { _order = order.ToList(); }
-        public ScheduleField GetField(int index) { return _fields.First(f => f.FieldId.IntegerValue == _order[index].IntegerValue); }
+        public ScheduleField GetField(int index) { return GetField(_order[index]); }
     }
 
     public partial class TableData

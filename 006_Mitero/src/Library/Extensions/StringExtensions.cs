@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 
 namespace Mitero.Library.Extensions
 {
@@ -86,6 +87,61 @@ namespace Mitero.Library.Extensions
         /// <summary>
         /// The number in the current culture, or 0 when the text is no number.
         /// </summary>
+        /// <summary>
+        /// The text before the first x; empty when x is absent.
+        /// </summary>
+        public static string GetBefore(this string value, string x)
+        {
+            var i = value.IndexOf(x, StringComparison.Ordinal);
+            return i < 0 ? string.Empty : value.Substring(0, i);
+        }
+
+        /// <summary>
+        /// The text between the first x and the last y, trimmed; empty when nothing lies between.
+        /// </summary>
+        public static string GetBetween(this string value, string x, string y)
+        {
+            var i = value.IndexOf(x, StringComparison.Ordinal);
+            var j = value.LastIndexOf(y, StringComparison.Ordinal);
+            return i < 0 || j < i + x.Length ? string.Empty : value.Substring(i + x.Length, j - i - x.Length).Trim();
+        }
+
+        /// <summary>
+        /// True when the whole text matches the pattern (a name or a regular expression), ignoring case.
+        /// </summary>
+        public static bool IsMatchingTo(this string value, string pattern)
+        {
+            return Regex.IsMatch(value, "^(" + pattern.Trim() + ")$", RegexOptions.IgnoreCase);
+        }
+
+        public static string ToTitleCase(this string value)
+        {
+            return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(value);
+        }
+
+        public static byte ToByte(this string value)
+        {
+            byte b;
+            return byte.TryParse(value.Trim(), out b) ? b : (byte)0;
+        }
+
+        /// <summary>
+        /// The number that the text holds, or the text itself when it holds none.
+        /// </summary>
+        public static object ToObject(this string value)
+        {
+            double d;
+            return double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out d) ? (object)d : value;
+        }
+
+        /// <summary>Selects the item shown as the text, or shows the text when no item is.</summary>
+        public static void SetComboText(this ComboBox combo, string text)
+        {
+            var index = combo.FindStringExact(text);
+            if (index >= 0) combo.SelectedIndex = index;
+            else combo.Text = text;
+        }
+
         public static double ToDouble(this string value)
         {
             double d;

@@ -15,6 +15,25 @@ namespace Mitero.Library.Utilities
         }
 
         /// <summary>
+        /// True for a folder with no files or folders in it.
+        /// </summary>
+        public static bool IsEmptyDirectory(string path)
+        {
+            return !Directory.EnumerateFileSystemEntries(path).Any();
+        }
+
+        /// <summary>
+        /// The picture in the file, or null when there is no such file; the file is not kept open.
+        /// </summary>
+        public static System.Drawing.Image GetImageFromFile(string path)
+        {
+            if (!File.Exists(path))
+                return null;
+            using (var image = System.Drawing.Image.FromFile(path))
+                return new System.Drawing.Bitmap(image);
+        }
+
+        /// <summary>
         /// True only for an existing folder marked read-only.
         /// </summary>
         public static bool IsDirectoryReadOnly(string path)

@@ -1,10 +1,9 @@
 /*
  * Helpers that the BELNETRO tools (002) call: translation of a text, a text shortened for a
- * menu item, the text of a combo box, the read-only check of a file before it is written, and
+ * menu item, the read-only check of a file before it is written, and
  * Revit's yes/no integers as booleans.
  */
 using System.IO;
-using System.Windows.Forms;
 using Mitero.Library;
 
 namespace Mitero.RevitXT.Library
@@ -22,14 +21,6 @@ namespace Mitero.RevitXT.Library
             return length <= 0 || text.Length <= length ? text : text.Substring(0, length) + "...";
         }
 
-        /// <summary>Selects the item shown as the text, or shows the text when no item is.</summary>
-        public static void SetComboText(this ComboBox combo, string text)
-        {
-            var index = combo.FindStringExact(text);
-            if (index >= 0) combo.SelectedIndex = index;
-            else combo.Text = text;
-        }
-
         /// <summary>True, after telling the user, when the file exists and is read-only.</summary>
         public static bool IsFileReadOnlyMsg(this string path)
         {
@@ -41,6 +32,11 @@ namespace Mitero.RevitXT.Library
         public static bool ToBool(this int value)
         {
             return value != 0;
+        }
+
+        public static int ToInt(this bool value)
+        {
+            return value ? 1 : 0;
         }
     }
 }

@@ -1,10 +1,10 @@
 /*
  * Helpers that the BIM query form (007 Family/BIMQLForm) and its controller call, absent from the sources and
- * written from their callers: element and category helpers, string helpers, message boxes, the Revit window's rectangle.
+ * written from their callers: element helpers, the schedule's categories, string helpers, message boxes and the
+ * Revit window's rectangle.
  */
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
@@ -12,7 +12,7 @@ using Autodesk.Revit.UI;
 
 namespace Mitero.RevitXT.Library.Extensions
 {
-    public static partial class ElemExtensions
+    public static class BimqlExtensions
     {
         /// <summary>
         /// The room's number and name.
@@ -28,14 +28,6 @@ namespace Mitero.RevitXT.Library.Extensions
         public static string GetSpaceDescription(this Autodesk.Revit.DB.Mechanical.Space space)
         {
             return $"{space.Number} {space.Name}";
-        }
-
-        /// <summary>
-        /// The document's category of the built-in category, or null.
-        /// </summary>
-        public static Category ToCategory(BuiltInCategory category, UIDocument uidoc)
-        {
-            return Category.GetCategory(uidoc.Document, category);
         }
 
         public static ElementId NewElementIdEx(this int id)
@@ -77,26 +69,6 @@ namespace Mitero.Library.Extensions
         public static bool IsLike(this string value, string other)
         {
             return string.Equals((value ?? string.Empty).Trim(), (other ?? string.Empty).Trim(), StringComparison.OrdinalIgnoreCase);
-        }
-
-        /// <summary>
-        /// The text before the first x, or empty when x is absent.
-        /// </summary>
-        public static string GetBefore(this string value, string x)
-        {
-            int i = value.IndexOf(x, StringComparison.OrdinalIgnoreCase);
-            return i < 0 ? string.Empty : value.Substring(0, i);
-        }
-
-        /// <summary>
-        /// The text between the first x and the last y that follows it, trimmed; empty when there is none.
-        /// </summary>
-        public static string GetBetween(this string value, string x, string y)
-        {
-            int i = value.IndexOf(x, StringComparison.OrdinalIgnoreCase);
-            int j = value.LastIndexOf(y, StringComparison.OrdinalIgnoreCase);
-            if (i < 0 || j < i + x.Length) return string.Empty;
-            return value.Substring(i + x.Length, j - i - x.Length).Trim();
         }
 
         /// <summary>
@@ -144,14 +116,6 @@ namespace Mitero.Library
 {
     public static partial class Messages
     {
-        /// <summary>
-        /// Asks a yes/no question; OK stands for yes.
-        /// </summary>
-        public static DialogResult ShowYesNo(string title, string message)
-        {
-            return MessageBox.Show(message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes ? DialogResult.OK : DialogResult.Cancel;
-        }
-
         public static DialogResult ShowInfo(string message)
         {
             return ShowInfo(Locale._T("Information"), message);
@@ -160,11 +124,6 @@ namespace Mitero.Library
         public static DialogResult ShowInfo(string message, IWin32Window owner)
         {
             return ShowInfo(Locale._T("Information"), message, owner);
-        }
-
-        public static DialogResult ShowInfo(string title, string message, IWin32Window owner)
-        {
-            return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }
 
