@@ -3,14 +3,10 @@ namespace Mitero.RevitXT.Family;
 using System;
 using System.Linq;
 using Autodesk.Revit.DB;
-using Mitero.Licensing.BinaryValidation;
 using Mitero.Library;
 using Mitero.Library.Components;
-using Mitero.Library.Documents;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Family.Controllers;
-using Mitero.RevitXT.Library.Services;
-using Mitero.RevitXT.Checks;
 using Microsoft.Win32;
 using SpreadsheetGear;
 using SpreadsheetGear.Advanced.Cells;
@@ -20,10 +16,6 @@ using Telerik.WinControls.UI;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
-using Mitero.RevitXT.Family.UI.Controllers;
-using Mitero.RevitXT.Family.UI.Models;
-using Mitero.Library.Models;
-using Mitero.RevitXT.Structure.Documents;
 using Mitero.RevitXT.Family.Models;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
@@ -66,7 +58,7 @@ public partial class BIMQLForm : System.Windows.Forms.Form
         {
             if (_existingSchedule)
             {
-                if (Messages.ShowYesNo(Locale._T("Delete existing"), Locale._T("Do you want to remove existing schedule worksheet?")) == System.Windows.Forms.DialogResult.OK)
+                if (Messages.ShowYesNo(Locale._T("Delete existing"), Locale._T("Do you want to remove existing schedule worksheet?")) == System.Windows.Forms.DialogResult.Yes)
                 {
                     xlsInst.GetLock();
                     var workbookSet = Factory.GetWorkbookSet();

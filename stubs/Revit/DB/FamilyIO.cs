@@ -24,11 +24,6 @@ namespace Autodesk.Revit.DB
         public string FieldDelimiter { get; set; } = "\t";
     }
 
-    public partial class ScheduleDefinition
-    {
-        public ElementId CategoryId { get; set; } = ElementId.InvalidElementId;
-    }
-
     public partial class ViewSchedule
     {
         /// <summary>
