@@ -26,5 +26,10 @@ namespace Mitero.Library
         {
             return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
+
+        public static DialogResult ShowLogText(string title, string text)
+        {
+            return MessageBox.Show(text ?? string.Empty, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
     }
 }

@@ -17,7 +17,7 @@ using static Mitero.RevitXT.Library.ExtensibleStorageUtils;
 
 namespace Mitero.RevitXT.Annotation
 {
-    public class ImportSpreadsheetController : RvtController
+    internal class ImportSpreadsheetController : RvtController
     {
         public ImportSpreadsheetModel SelectedModel { get; set; }
         public int SelectedIndex { get; set; }

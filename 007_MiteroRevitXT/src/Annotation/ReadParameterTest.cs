@@ -30,7 +30,7 @@ namespace Mitero.RevitXT.Annotation
                             Parameters.get_Parameter(doc.ActiveView, Mitero_Parameters.Mitero_VIEW_DATA);
                         if (wcPar != null && wcPar.AsString() == null)
                         {
-                            Messages.ShowLogText("error", null);
+                            Mitero.Library.Messages.ShowLogText("error", null);
                         }
                     }
 

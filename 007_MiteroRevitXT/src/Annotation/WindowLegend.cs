@@ -15,6 +15,7 @@ using Instance = Mitero.RevitXT.Library.Properties.Instance;
 
 namespace Mitero.RevitXT.Annotation
 {
+    using Geometry = Mitero.RevitXT.Library.Geometry;
     internal class WindowLegend
     {
         UIApplication _uiapp;
@@ -329,7 +330,7 @@ namespace Mitero.RevitXT.Annotation
             this._doc.DeleteElement(this._baseLegendComponent);
 
             // center the view.
-            Zoom.ToFit();
+            Zoom.ToFit(this._uiapp.ActiveUIDocument);
         }
 
         private double GetLegendHeight(Element legend, Element instance)

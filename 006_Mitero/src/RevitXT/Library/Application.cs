@@ -41,6 +41,14 @@ namespace Mitero.RevitXT.Library
             }
         }
 
+        /// <summary>
+        /// The folder of the support families (Generic Annotations\...): the shared data folder.
+        /// </summary>
+        internal static string SupportPath
+        {
+            get { return ApplicationDataFolder; }
+        }
+
         internal static string LicenseFile()
         {
             return Msg.DefaultDataFolder() + "license.lic";

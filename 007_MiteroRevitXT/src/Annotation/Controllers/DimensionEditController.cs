@@ -66,7 +66,7 @@ namespace Mitero.RevitXT.Annotation.Controllers
                 try
                 {
                     var r = RvtSelection.PickObject(ObjectType.Element,
-                        new SelectionFilter.Dimension(),
+                        new Library.SelectionFilter.Dimension(),
                         Locale._T("Pick dimension."));
 
                     var element = Doc.GetElement(r);

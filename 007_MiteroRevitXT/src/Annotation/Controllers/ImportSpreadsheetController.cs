@@ -15,6 +15,8 @@ using SpreadsheetGear;
 
 namespace Mitero.RevitXT.Annotation.Controllers
 {
+    using View = Autodesk.Revit.DB.View;
+    using Color = Autodesk.Revit.DB.Color;
     internal class ImportSpreadsheetController : RvtController
     {
         #region Properties
@@ -91,7 +93,7 @@ namespace Mitero.RevitXT.Annotation.Controllers
         public override void Execute()
         {
             // select some area from Xls
-            var xlsWS = Model.Xls.ActiveSheet as IWorksheet;
+            var xlsWS = Model.GetWorkbook().ActiveSheet as IWorksheet;
 
             IRange range = null;
             var colCount = xlsWS.WindowInfo.RangeSelection.ColumnCount;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB;
-using Mitero.Library.Activities;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Annotation.Models;
 using Mitero.RevitXT.Library.Controllers;
