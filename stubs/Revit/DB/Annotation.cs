@@ -104,3 +104,21 @@ namespace Autodesk.Revit.UI.Events
     {
     }
 }
+
+namespace Autodesk.Revit.DB
+{
+    public partial class AnnotationSymbol
+    {
+        /// <summary>Its own box, else its type's box (as the model gives it) placed at its location point.</summary>
+        public override BoundingBoxXYZ get_BoundingBox(View view)
+        {
+            if (BoundingBox != null)
+                return BoundingBox;
+            var typeBox = Document?.GetElement(TypeId)?.BoundingBox;
+            var p = Location as LocationPoint;
+            if (typeBox == null || p == null)
+                return null;
+            return new BoundingBoxXYZ { Min = typeBox.Min + p.Point, Max = typeBox.Max + p.Point };
+        }
+    }
+}

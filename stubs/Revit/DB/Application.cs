@@ -286,7 +286,8 @@ namespace Autodesk.Revit.Creation
         private FamilyInstance NewInstance(FamilySymbol symbol, Location location, ElementId hostId, ElementId viewId, Autodesk.Revit.DB.Structure.StructuralType structuralType)
         {
             _doc.RequireTransaction();
-            var instance = _doc.AddElement(new FamilyInstance { Name = symbol.Name, Category = symbol.Category, Location = location, HostId = hostId, OwnerViewId = viewId, StructuralType = structuralType });
+            var instance = _doc.AddElement(symbol is AnnotationSymbolType ? new AnnotationSymbol() : new FamilyInstance());
+            instance.Name = symbol.Name; instance.Category = symbol.Category; instance.Location = location; instance.HostId = hostId; instance.OwnerViewId = viewId; instance.StructuralType = structuralType;
             instance.TypeId = symbol.Id;
             return instance;
         }

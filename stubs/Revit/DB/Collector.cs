@@ -17,7 +17,10 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector(Document document, ElementId viewId)
         {
-            _elements = document.All.Where(e => e.OwnerViewId == viewId || (!e.ViewSpecific && !(e is ElementType) && !(e is View) && e.Category != null));
+            // Legend and drafting views show no model elements, only their own.
+            var view = document.GetElement(viewId) as View;
+            bool showsModel = view == null || (view.ViewType != ViewType.Legend && view.ViewType != ViewType.DraftingView);
+            _elements = document.All.Where(e => e.OwnerViewId == viewId || (showsModel && !e.ViewSpecific && !(e is ElementType) && !(e is View) && e.Category != null));
         }
 
         public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)
