@@ -323,7 +323,7 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>Shows a control's tooltip while the mouse rests on it and closes it when the mouse leaves.</summary>
-    public class SuperTooltip : Component
+    public partial class SuperTooltip : Component
     {
         private readonly Dictionary<Control, SuperTooltipInfo> _infos = new Dictionary<Control, SuperTooltipInfo>();
 

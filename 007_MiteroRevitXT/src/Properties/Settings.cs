@@ -45,5 +45,85 @@ namespace Mitero.RevitXT.Properties
             get { return (string)this["ToUpperCaseExceptions"]; }
             set { this["ToUpperCaseExceptions"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiDimensionByLineModel
+        {
+            get { return (string)this["UiDimensionByLineModel"]; }
+            set { this["UiDimensionByLineModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiImportSpreadsheetModel
+        {
+            get { return (string)this["UiImportSpreadsheetModel"]; }
+            set { this["UiImportSpreadsheetModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiMarkByRoomSetting
+        {
+            get { return (string)this["UiMarkByRoomSetting"]; }
+            set { this["UiMarkByRoomSetting"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiNameByPick
+        {
+            get { return (string)this["UiNameByPick"]; }
+            set { this["UiNameByPick"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiNumberByPick
+        {
+            get { return (string)this["UiNumberByPick"]; }
+            set { this["UiNumberByPick"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiNumberViewportSetting
+        {
+            get { return (string)this["UiNumberViewportSetting"]; }
+            set { this["UiNumberViewportSetting"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public double OffsetX
+        {
+            get { return (double)this["OffsetX"]; }
+            set { this["OffsetX"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public double OffsetY
+        {
+            get { return (double)this["OffsetY"]; }
+            set { this["OffsetY"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public int TextAlignment
+        {
+            get { return (int)this["TextAlignment"]; }
+            set { this["TextAlignment"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public int LineAlignment
+        {
+            get { return (int)this["LineAlignment"]; }
+            set { this["LineAlignment"] = value; }
+        }
     }
 }

@@ -17,9 +17,9 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector(Document document, ElementId viewId)
         {
-            // Legend and drafting views show no model elements, only their own.
+            // Legend views show no model elements, only their own.
             var view = document.GetElement(viewId) as View;
-            bool showsModel = view == null || (view.ViewType != ViewType.Legend && view.ViewType != ViewType.DraftingView);
+            bool showsModel = view == null || view.ViewType != ViewType.Legend;
             _elements = document.All.Where(e => e.OwnerViewId == viewId || (showsModel && !e.ViewSpecific && !(e is ElementType) && !(e is View) && e.Category != null));
         }
 

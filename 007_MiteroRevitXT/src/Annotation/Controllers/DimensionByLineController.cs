@@ -13,6 +13,7 @@ using ObjectSnapTypes = Autodesk.Revit.UI.Selection.ObjectSnapTypes;
 
 namespace Mitero.RevitXT.Annotation.Controllers
 {
+    using Settings = Mitero.RevitXT.Properties.Settings;
     internal class DimensionByLineController : RvtController
     {
         private XYZ _startPoint;

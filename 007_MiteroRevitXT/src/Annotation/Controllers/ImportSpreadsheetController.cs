@@ -17,6 +17,7 @@ namespace Mitero.RevitXT.Annotation.Controllers
 {
     using View = Autodesk.Revit.DB.View;
     using Color = Autodesk.Revit.DB.Color;
+    using Settings = Mitero.RevitXT.Properties.Settings;
     internal class ImportSpreadsheetController : RvtController
     {
         #region Properties

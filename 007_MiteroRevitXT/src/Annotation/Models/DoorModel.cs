@@ -3,6 +3,7 @@ using System.Reflection;
 using Autodesk.Revit.DB;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Annotation.Controllers;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 using Newtonsoft.Json;
 
@@ -39,7 +40,7 @@ namespace Mitero.RevitXT.Annotation.Models {
 
         public DoorModel(Element element, bool reverseMark) {
             RvtElement = element;
-            Mark = RvtElement.ParseParameter(BuiltInParameter.DOOR_NUMBER);
+            Mark = RvtElement.ParseParameter(BuiltInParameter.DOOR_NUMBER)?.ToString();
             var doorl = element.GetToRoom();
             if (doorl != null)
                 RvtToRoomId = doorl.Id;

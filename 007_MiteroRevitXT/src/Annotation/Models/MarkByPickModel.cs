@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using Autodesk.Revit.DB;
 using Mitero.RevitXT.Annotation.Controllers;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 using Newtonsoft.Json;
 
@@ -39,20 +40,20 @@ namespace Mitero.RevitXT.Annotation.Models {
 
             if (_renumberModel == RenumberMethodT.Number || _renumberModel == RenumberMethodT.Grid) {
                 if (_renumberModel == RenumberMethodT.Grid) {
-                    Mark = RvtElement.ParseParameter(BuiltInParameter.DATUM_TEXT);
+                    Mark = RvtElement.ParseParameter(BuiltInParameter.DATUM_TEXT)?.ToString();
                 } else {
-                    Mark = RvtElement.ParseParameter(BuiltInParameter.ROOM_NUMBER);
+                    Mark = RvtElement.ParseParameter(BuiltInParameter.ROOM_NUMBER)?.ToString();
                 }
 
                 return;
             }
 
             if (_renumberModel == RenumberMethodT.Viewport) {
-                Mark = RvtElement.ParseParameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER);
+                Mark = RvtElement.ParseParameter(BuiltInParameter.VIEWPORT_DETAIL_NUMBER)?.ToString();
                 return;
             }
 
-            Mark = RvtElement.ParseParameter(BuiltInParameter.DOOR_NUMBER);
+            Mark = RvtElement.ParseParameter(BuiltInParameter.DOOR_NUMBER)?.ToString();
         }
 
         public MarkByPickModel() {

@@ -31,8 +31,8 @@ namespace Mitero.RevitXT.Annotation.Models {
 
         public RoomModel(Element element ) {
             RvtElement = element;
-            this.Name = RvtElement.ParseParameter(BuiltInParameter.ROOM_NAME);
-            this.Number = RvtElement.ParseParameter(BuiltInParameter.ROOM_NUMBER);
+            this.Name = RvtElement.ParseParameter(BuiltInParameter.ROOM_NAME)?.ToString();
+            this.Number = RvtElement.ParseParameter(BuiltInParameter.ROOM_NUMBER)?.ToString();
             PathName = RvtElement.Document.PathName;
             FileName = Path.GetFileName(PathName);
         }

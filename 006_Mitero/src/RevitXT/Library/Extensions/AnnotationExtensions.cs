@@ -114,3 +114,119 @@ namespace Mitero.RevitXT.Library
         }
     }
 }
+
+namespace Mitero.RevitXT.Library.Extensions
+{
+    using System.Linq;
+    using Autodesk.Revit.DB;
+    using Autodesk.Revit.UI;
+
+    /// <summary>
+    /// The category of a built-in category, adding to and clearing the selection, and the boxes of
+    /// elements in the coordinates of a view.
+    /// </summary>
+    public static class AnnotationViewExtensions
+    {
+        public static Category ToCategory(this BuiltInCategory bic, UIDocument uidoc)
+        {
+            return Category.GetCategory(uidoc.Document, bic);
+        }
+
+        public static void SelectionSetAdd(this UIDocument uidoc, Element element)
+        {
+            var ids = uidoc.Selection.GetElementIds().ToList();
+            if (!ids.Contains(element.Id))
+                ids.Add(element.Id);
+            uidoc.Selection.SetElementIds(ids);
+        }
+
+        public static void SelectionSetClear(this UIDocument uidoc)
+        {
+            uidoc.Selection.SetElementIds(new List<ElementId>());
+        }
+
+        /// <summary>
+        /// From the view's coordinates (right, up, view direction) to the model's.
+        /// </summary>
+        public static Transform GetViewTransform(this View view)
+        {
+            var t = Transform.Identity;
+            t.Origin = view.Origin;
+            t.BasisX = view.RightDirection;
+            t.BasisY = view.UpDirection;
+            t.BasisZ = view.ViewDirection;
+            return t;
+        }
+
+        /// <summary>
+        /// The element's box in the view's coordinates, or null when it has none.
+        /// </summary>
+        public static BoundingBoxXYZ GetAlignedBoundingBox(this Element element, View view)
+        {
+            var box = element.get_BoundingBox(view);
+            if (box == null)
+                return null;
+            var toView = view.GetViewTransform().Inverse;
+            var corners = new List<XYZ>();
+            foreach (double x in new[] { box.Min.X, box.Max.X })
+                foreach (double y in new[] { box.Min.Y, box.Max.Y })
+                    foreach (double z in new[] { box.Min.Z, box.Max.Z })
+                        corners.Add(toView.OfPoint(new XYZ(x, y, z)));
+            return new BoundingBoxXYZ
+            {
+                Min = new XYZ(corners.Min(p => p.X), corners.Min(p => p.Y), corners.Min(p => p.Z)),
+                Max = new XYZ(corners.Max(p => p.X), corners.Max(p => p.Y), corners.Max(p => p.Z))
+            };
+        }
+    }
+}
+
+namespace Mitero.Library.Extensions
+{
+    /// <summary>
+    /// Number conversions with a default, and the next mark of an alphabetic or numeric sequence.
+    /// </summary>
+    public static class AnnotationStringExtensions
+    {
+        public static int ToInt(this string value, int defaultValue)
+        {
+            int result;
+            return int.TryParse(value, out result) ? result : defaultValue;
+        }
+
+        public static int ToInt(this decimal value)
+        {
+            return (int)value;
+        }
+
+        /// <summary>
+        /// The next mark: A gives B, Z gives AA, A9 gives B0.
+        /// </summary>
+        public static string Increment(this string value)
+        {
+            if (string.IsNullOrEmpty(value))
+                return "A";
+            var chars = value.ToCharArray();
+            for (int i = chars.Length - 1; i >= 0; i--)
+            {
+                char c = chars[i];
+                if (c == 'Z' || c == 'z' || c == '9')
+                {
+                    chars[i] = c == 'Z' ? 'A' : c == 'z' ? 'a' : '0';
+                    if (i == 0)
+                        return (c == '9' ? "1" : c == 'Z' ? "A" : "a") + new string(chars);
+                }
+                else if (char.IsLetterOrDigit(c))
+                {
+                    chars[i] = (char)(c + 1);
+                    return new string(chars);
+                }
+                else
+                {
+                    return value + "A";
+                }
+            }
+            return new string(chars);
+        }
+    }
+}
