@@ -27,6 +27,16 @@ namespace Mitero.Library
             return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
+        public static DialogResult ShowInfo(string title, string message, string ok, IWin32Window owner)
+        {
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        public static DialogResult ShowYesNo(IWin32Window owner, string title, string message)
+        {
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
         public static DialogResult ShowLogText(string title, string text)
         {
             return MessageBox.Show(text ?? string.Empty, title, MessageBoxButtons.OK, MessageBoxIcon.Information);

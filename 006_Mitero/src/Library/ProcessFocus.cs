@@ -11,5 +11,13 @@ namespace Mitero.Library
         {
             return new WindowHandle(Process.GetCurrentProcess().MainWindowHandle);
         }
+
+        /// <summary>
+        /// Opens the file with the program the system gives its type.
+        /// </summary>
+        public static void ProcessStartEx(string path)
+        {
+            Mitero.Licensing.Extensions.ProcessStartEx(path);
+        }
     }
 }

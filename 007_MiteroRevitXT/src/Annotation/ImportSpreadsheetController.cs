@@ -17,6 +17,9 @@ using static Mitero.RevitXT.Library.ExtensibleStorageUtils;
 
 namespace Mitero.RevitXT.Annotation
 {
+    using File = System.IO.File;
+    using Math = System.Math;
+    using Messages = Mitero.Library.Messages;
     internal class ImportSpreadsheetController : RvtController
     {
         public ImportSpreadsheetModel SelectedModel { get; set; }
@@ -74,7 +77,7 @@ namespace Mitero.RevitXT.Annotation
 
             try
             {
-                var projectInfo = Library.Document.get_ProjectInfo(Doc) as Autodesk.Revit.DB.ProjectInfo;
+                var projectInfo = Doc.ProjectInformation as Autodesk.Revit.DB.ProjectInfo;
 
                 var settings = GetDataFromElement(new Guid("cf62a29d-f869-45bb-b181-ffacefc67b3b"), "ImportSpreadsheetsData", projectInfo);
                 if (settings.IsNotEmpty())
@@ -99,7 +102,7 @@ namespace Mitero.RevitXT.Annotation
         {
             if (Models != null)
             {
-                var projectInfo = Library.Document.get_ProjectInfo(Doc) as Autodesk.Revit.DB.ProjectInfo;
+                var projectInfo = Doc.ProjectInformation as Autodesk.Revit.DB.ProjectInfo;
                 var serialized = JsonConvert.SerializeObject(Models);
                 if (serialized.IsNotEmpty())
                 {

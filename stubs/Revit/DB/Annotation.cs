@@ -4,6 +4,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
@@ -78,23 +79,155 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    /// <summary>The rows, columns and cells of one section of a schedule's table.</summary>
+    /// <summary>The rows, columns and cells (text and style) of one section of a schedule's table.</summary>
     public partial class TableSectionData
     {
+        private readonly List<List<string>> _texts = new List<List<string>>();
+        private readonly List<List<TableCellStyle>> _styles = new List<List<TableCellStyle>>();
+        private readonly List<double> _columnWidths = new List<double>();
+        private readonly List<double> _rowHeights = new List<double>();
+        private readonly List<TableMergedCell> _merged = new List<TableMergedCell>();
+
+        public int NumberOfRows { get { return _texts.Count; } }
+        public int NumberOfColumns { get { return _columnWidths.Count; } }
+        public bool NeedsRefresh { get; private set; }
+
+        public void InsertRow(int index)
+        {
+            _texts.Insert(index, new List<string>(new string[NumberOfColumns]));
+            var styles = new List<TableCellStyle>();
+            for (int c = 0; c < NumberOfColumns; c++) styles.Add(new TableCellStyle());
+            _styles.Insert(index, styles);
+            _rowHeights.Insert(index, 0);
+            NeedsRefresh = true;
+        }
+
+        public void InsertColumn(int index)
+        {
+            foreach (var row in _texts) row.Insert(index, null);
+            foreach (var row in _styles) row.Insert(index, new TableCellStyle());
+            _columnWidths.Insert(index, 0);
+            NeedsRefresh = true;
+        }
+
+        public string GetCellText(int row, int column) { return _texts[row][column] ?? string.Empty; }
+        public void SetCellText(int row, int column, string text) { _texts[row][column] = text; NeedsRefresh = true; }
+        public void ClearCell(int row, int column) { _texts[row][column] = null; _styles[row][column] = new TableCellStyle(); NeedsRefresh = true; }
+        public bool AllowOverrideCellStyle(int row, int column) { return row >= 0 && row < NumberOfRows && column >= 0 && column < NumberOfColumns; }
+        public TableCellStyle GetTableCellStyle(int row, int column) { return new TableCellStyle(_styles[row][column]); }
+        public void SetCellStyle(int row, int column, TableCellStyle style) { _styles[row][column] = new TableCellStyle(style); NeedsRefresh = true; }
+        public double GetColumnWidth(int column) { return _columnWidths[column]; }
+        public void SetColumnWidth(int column, double width) { _columnWidths[column] = width; NeedsRefresh = true; }
+        public double GetRowHeight(int row) { return _rowHeights[row]; }
+        public void SetRowHeight(int row, double height) { _rowHeights[row] = height; NeedsRefresh = true; }
+        public void MergeCells(TableMergedCell mergedCell) { _merged.Add(mergedCell); NeedsRefresh = true; }
+        public void RefreshData() { NeedsRefresh = false; }
+    }
+
+    public partial class TableMergedCell
+    {
+        public TableMergedCell(int top, int left, int bottom, int right) { Top = top; Left = left; Bottom = bottom; Right = right; }
+        public int Top { get; set; }
+        public int Left { get; set; }
+        public int Bottom { get; set; }
+        public int Right { get; set; }
     }
 
     public partial class TableCellStyle
     {
+        private TableCellStyleOverrideOptions _options = new TableCellStyleOverrideOptions();
+
+        public TableCellStyle() { }
+
+        internal TableCellStyle(TableCellStyle source)
+        {
+            FontName = source.FontName; TextSize = source.TextSize; IsFontBold = source.IsFontBold; IsFontItalic = source.IsFontItalic;
+            TextColor = source.TextColor; BackgroundColor = source.BackgroundColor;
+            BorderLeftLineStyle = source.BorderLeftLineStyle; BorderRightLineStyle = source.BorderRightLineStyle;
+            BorderTopLineStyle = source.BorderTopLineStyle; BorderBottomLineStyle = source.BorderBottomLineStyle;
+            FontHorizontalAlignment = source.FontHorizontalAlignment; FontVerticalAlignment = source.FontVerticalAlignment;
+            _options = (TableCellStyleOverrideOptions)source._options.MemberwiseCloneOptions();
+        }
+
+        public string FontName { get; set; } = "Arial";
+        public double TextSize { get; set; }
+        public bool IsFontBold { get; set; }
+        public bool IsFontItalic { get; set; }
+        public Color TextColor { get; set; } = new Color(0, 0, 0);
+        public Color BackgroundColor { get; set; } = new Color(255, 255, 255);
+        public ElementId BorderLeftLineStyle { get; set; } = ElementId.InvalidElementId;
+        public ElementId BorderRightLineStyle { get; set; } = ElementId.InvalidElementId;
+        public ElementId BorderTopLineStyle { get; set; } = ElementId.InvalidElementId;
+        public ElementId BorderBottomLineStyle { get; set; } = ElementId.InvalidElementId;
+        public HorizontalAlignmentStyle FontHorizontalAlignment { get; set; }
+        public VerticalAlignmentStyle FontVerticalAlignment { get; set; }
+        public TableCellStyleOverrideOptions GetCellStyleOverrideOptions() { return _options.MemberwiseCloneOptions(); }
+        public void SetCellStyleOverrideOptions(TableCellStyleOverrideOptions options) { _options = options.MemberwiseCloneOptions(); }
     }
 
     public partial class TableCellStyleOverrideOptions
     {
+        public bool Font { get; set; }
+        public bool FontSize { get; set; }
+        public bool Bold { get; set; }
+        public bool Italics { get; set; }
+        public bool FontColor { get; set; }
+        public bool BackgroundColor { get; set; }
+        public bool HorizontalAlignment { get; set; }
+        public bool VerticalAlignment { get; set; }
+        public bool BorderLeftLineStyle { get; set; }
+        public bool BorderRightLineStyle { get; set; }
+        public bool BorderTopLineStyle { get; set; }
+        public bool BorderBottomLineStyle { get; set; }
+        internal TableCellStyleOverrideOptions MemberwiseCloneOptions() { return (TableCellStyleOverrideOptions)MemberwiseClone(); }
+    }
+
+    public partial class SchedulableField
+    {
+        public SchedulableField(string name) { Name = name; }
+        internal string Name { get; private set; }
+        public string GetName(Document doc) { return Name; }
+    }
+
+    public partial class ScheduleField
+    {
+        internal ScheduleField(SchedulableField field) { _field = field; ColumnHeading = field.Name; }
+        private readonly SchedulableField _field;
+        public string ColumnHeading { get; set; }
+        public SchedulableField GetSchedulableField() { return _field; }
+    }
+
+    /// <summary>The schedule's fields; a note block can hold the parameters of its annotation family.</summary>
+    public partial class ScheduleDefinition
+    {
+        private readonly List<ScheduleField> _fields = new List<ScheduleField>();
+        internal List<SchedulableField> SchedulableFields { get; } = new List<SchedulableField>();
+        public bool ShowHeaders { get; set; } = true;
+        public IList<SchedulableField> GetSchedulableFields() { return SchedulableFields.ToList(); }
+        public IList<ScheduleFieldId> GetFieldOrder() { return Enumerable.Range(0, _fields.Count).Select(i => new ScheduleFieldId(i)).ToList(); }
+        public ScheduleField GetField(ScheduleFieldId id) { return _fields[id.IntegerValue]; }
+        public ScheduleField GetField(int index) { return _fields[index]; }
+        public int GetFieldCount() { return _fields.Count; }
+        public ScheduleField AddField(SchedulableField field) { var f = new ScheduleField(field); _fields.Add(f); return f; }
     }
 
     public partial class ViewSchedule
     {
         private TableData _tableData;
         public TableData GetTableData() { return _tableData ?? (_tableData = new TableData()); }
+
+        /// <summary>A note block of the annotation family: its fields are the parameters of the family's first type.</summary>
+        public static ViewSchedule CreateNoteBlock(Document document, ElementId familyId)
+        {
+            document.RequireTransaction();
+            var family = document.GetElement(familyId) as Family;
+            var schedule = document.AddElement(new ViewSchedule { Name = family == null ? "Note Block" : family.Name });
+            var symbol = document.All.OfType<FamilySymbol>().FirstOrDefault(s => s.FamilyId == familyId);
+            if (symbol != null)
+                foreach (Parameter p in symbol.Parameters)
+                    schedule.Definition.SchedulableFields.Add(new SchedulableField(p.Definition.Name));
+            return schedule;
+        }
     }
 }
 

@@ -18,6 +18,9 @@ namespace Mitero.RevitXT.Annotation.Controllers
     using View = Autodesk.Revit.DB.View;
     using Color = Autodesk.Revit.DB.Color;
     using Settings = Mitero.RevitXT.Properties.Settings;
+    using Family = Autodesk.Revit.DB.Family;
+    using File = System.IO.File;
+    using Messages = Mitero.Library.Messages;
     internal class ImportSpreadsheetController : RvtController
     {
         #region Properties
@@ -42,14 +45,14 @@ namespace Mitero.RevitXT.Annotation.Controllers
             Model = new ImportSpreadsheetModel();
 
             // replace {n} if exists
-            Model.ScheduleName = Locale._T("Imported Spreadsheet");
+            Model.SpreadsheetScheduleName = Locale._T("Imported Spreadsheet");
             NewSchedule = null;
 
             var existingSchedules = Views.GetSchedules(Doc);
             var count = 1;
-            while (existingSchedules.ContainsKey(Model.ScheduleName))
+            while (existingSchedules.ContainsKey(Model.SpreadsheetScheduleName))
             {
-                Model.ScheduleName = Locale._T("Imported Spreadsheet").ConcatWith(" ").ConcatWith(count.ToString());
+                Model.SpreadsheetScheduleName = Locale._T("Imported Spreadsheet").ConcatWith(" ").ConcatWith(count.ToString());
                 count++;
             }
 
@@ -184,11 +187,11 @@ namespace Mitero.RevitXT.Annotation.Controllers
             }
 
             // error, will be replaced
-            if (ActiveView.Name.IsEqualTo(Model.ScheduleName))
+            if (ActiveView.Name.IsEqualTo(Model.SpreadsheetScheduleName))
             {
                 Messages.ShowWarning(string.Format(
                     "Can not import because active view will be replaced: {0}. Please select different view and run the tool again."
-                        .Translate(), Model.ScheduleName));
+                        .Translate(), Model.SpreadsheetScheduleName), HWndRevit);
                 return;
             }
 
@@ -198,12 +201,12 @@ namespace Mitero.RevitXT.Annotation.Controllers
                 st.Start("Delete existing.");
 
                 var existing =
-                    Schedules.Where(kvp => kvp.Key.ToString().IsEqualTo(Model.ScheduleName)).FirstOrDefault();
+                    Schedules.Where(kvp => kvp.Key.ToString().IsEqualTo(Model.SpreadsheetScheduleName)).FirstOrDefault();
 
                 if (existing.Key != null && existing.Value != null)
                 {
                     var scheduleSheetInstance =
-                        ScheduleSheetInstances.Where(s => s.Name.IsEqualTo(Model.ScheduleName)).FirstOrDefault();
+                        ScheduleSheetInstances.Where(s => s.Name.IsEqualTo(Model.SpreadsheetScheduleName)).FirstOrDefault();
 
                     if (scheduleSheetInstance != null)
                     {
@@ -240,7 +243,7 @@ namespace Mitero.RevitXT.Annotation.Controllers
 
                 if (NewSchedule != null)
                 {
-                    NewSchedule.Name = Model.ScheduleName;
+                    NewSchedule.Name = Model.SpreadsheetScheduleName;
 
                     // add a field to initialize table
                     var schedulableFields = NewSchedule.Definition.GetSchedulableFields();

@@ -127,6 +127,11 @@ namespace Mitero.RevitXT.Library.Extensions
     /// </summary>
     public static class AnnotationViewExtensions
     {
+        public static List<ScheduleSheetInstance> GetScheduleSheetInstances(this Document doc)
+        {
+            return Views.GetScheduleSheetInstances(doc);
+        }
+
         public static Category ToCategory(this BuiltInCategory bic, UIDocument uidoc)
         {
             return Category.GetCategory(uidoc.Document, bic);
@@ -192,6 +197,14 @@ namespace Mitero.Library.Extensions
         {
             int result;
             return int.TryParse(value, out result) ? result : defaultValue;
+        }
+
+        /// <summary>
+        /// Whether the text holds a character that Revit does not allow in names.
+        /// </summary>
+        public static bool ContainsInvalidSheetCharactersEx(this string value)
+        {
+            return value != null && value.IndexOfAny("\\:{}[]|;<>?`~".ToCharArray()) >= 0;
         }
 
         public static int ToInt(this decimal value)
