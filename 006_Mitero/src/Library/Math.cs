@@ -10,6 +10,7 @@ namespace Mitero.Library
     public static class Math
     {
         public const double EPS = 1e-9;
+        public const double Eps = EPS;
 
         public static bool EQ(double a, double b)
         {

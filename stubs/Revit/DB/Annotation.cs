@@ -255,3 +255,47 @@ namespace Autodesk.Revit.DB
         }
     }
 }
+
+namespace Autodesk.Revit.DB
+{
+    public enum LeadersPresentationMode { ShowAll, ShowNone, ShowOnlyOne, ShowBends }
+
+    /// <summary>A leader of a text note: its anchor, elbow and end points.</summary>
+    public partial class Leader
+    {
+        public XYZ Anchor { get; set; } = XYZ.Zero;
+        public XYZ Elbow { get; set; } = XYZ.Zero;
+        public XYZ End { get; set; } = XYZ.Zero;
+        public LeaderShape LeaderShape { get; internal set; }
+    }
+
+    public partial class TextNote
+    {
+        private readonly List<Leader> _leaders = new List<Leader>();
+        public XYZ UpDirection { get; internal set; } = XYZ.BasisY;
+
+        /// <summary>Its LeaderCount leaders; those the model gives only by number start and end at the note's point.</summary>
+        public IList<Leader> GetLeaders()
+        {
+            while (_leaders.Count > LeaderCount) _leaders.RemoveAt(_leaders.Count - 1);
+            while (_leaders.Count < LeaderCount) _leaders.Add(new Leader { Anchor = Coord, Elbow = Coord, End = Coord });
+            return _leaders.ToList();
+        }
+
+        /// <summary>A new leader starting at the note's point, an arc or straight one.</summary>
+        public Leader AddLeader(TextNoteLeaderTypes leaderType)
+        {
+            var arc = leaderType == TextNoteLeaderTypes.TNLT_ARC_L || leaderType == TextNoteLeaderTypes.TNLT_ARC_R;
+            var leader = new Leader { Anchor = Coord, Elbow = Coord, End = Coord, LeaderShape = arc ? LeaderShape.Arc : LeaderShape.Straight };
+            GetLeaders();
+            _leaders.Add(leader);
+            LeaderCount++;
+            return leader;
+        }
+    }
+
+    public partial class IndependentTag
+    {
+        public LeadersPresentationMode LeadersPresentationMode { get; set; }
+    }
+}

@@ -43,7 +43,7 @@ namespace Autodesk.Revit.DB
 
     public partial class TextNote
     {
-        internal int LeaderCount { get; set; }
+        public int LeaderCount { get; internal set; }
 
         public void RemoveLeaders()
         {

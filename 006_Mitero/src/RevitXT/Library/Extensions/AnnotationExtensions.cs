@@ -121,12 +121,38 @@ namespace Mitero.RevitXT.Library.Extensions
     using Autodesk.Revit.DB;
     using Autodesk.Revit.UI;
 
+    public static partial class ElemExtensions
+    {
+        public static void MoveElement(Element e, Document doc, XYZ translation)
+        {
+            ElementTransformUtils.MoveElement(doc, e.Id, translation);
+        }
+    }
+
     /// <summary>
     /// The category of a built-in category, adding to and clearing the selection, and the boxes of
     /// elements in the coordinates of a view.
     /// </summary>
     public static class AnnotationViewExtensions
     {
+        /// <summary>
+        /// Rotates the element by the angle about the axis through the point.
+        /// </summary>
+        public static void RotateElement(this Element e, Document doc, XYZ point, XYZ axis, double angle)
+        {
+            ElementTransformUtils.RotateElement(doc, e.Id, Line.CreateUnbound(point, axis), angle);
+        }
+
+        public static XYZ GetStartPoint(this Curve curve)
+        {
+            return curve.GetEndPoint(0);
+        }
+
+        public static XYZ GetLastPoint(this Curve curve)
+        {
+            return curve.GetEndPoint(1);
+        }
+
         public static List<ScheduleSheetInstance> GetScheduleSheetInstances(this Document doc)
         {
             return Views.GetScheduleSheetInstances(doc);
