@@ -16,6 +16,7 @@ using Mitero.RevitXT.Library.Data;
 using Mitero.RevitXT.Library.Extensions;
 using Textbox = System.Windows.Forms.TextBox;
 namespace Mitero.RevitXT.Annotation;
+using Geometry = Mitero.RevitXT.Library.Geometry;
 
 public class MaterialLegendForm : Form
 {
@@ -360,7 +361,7 @@ public class MaterialLegendForm : Form
 		ResizeTextBox(textNote);
 		double y = textNote.get_BoundingBox(_doc.ActiveView).Min.Y;
 		ProcessNodesupgraded(rowDistance, y, firstElement);
-		Mitero.RevitXT.Library.Zoom.ToFit();
+		Mitero.RevitXT.Library.Zoom.ToFit(_uiapp.ActiveUIDocument);
 	}
 
 	private void ProcessNodesupgraded(double rowDistance, double y, Autodesk.Revit.DB.Element el)
@@ -578,8 +579,8 @@ public class MaterialLegendForm : Form
 		{
 			return;
 		}
-		int minimun = lstLegend.SelectedIndices.Min();
-		int num = lstLegend.SelectedIndices.Max();
+		int minimun = lstLegend.SelectedIndices.Cast<int>().Min();
+		int num = lstLegend.SelectedIndices.Cast<int>().Max();
 		if (minimun <= 0)
 		{
 			return;
@@ -605,8 +606,8 @@ public class MaterialLegendForm : Form
 		{
 			return;
 		}
-		int minimun = lstLegend.SelectedIndices.Min();
-		int num = lstLegend.SelectedIndices.Max();
+		int minimun = lstLegend.SelectedIndices.Cast<int>().Min();
+		int num = lstLegend.SelectedIndices.Cast<int>().Max();
 		if (num >= lstLegend.Items.Count - 1)
 		{
 			return;

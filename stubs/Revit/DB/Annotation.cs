@@ -299,3 +299,58 @@ namespace Autodesk.Revit.DB
         public LeadersPresentationMode LeadersPresentationMode { get; set; }
     }
 }
+
+namespace Autodesk.Revit.DB
+{
+    public partial class TextNoteOptions
+    {
+        public HorizontalTextAlignment HorizontalAlignment { get; set; }
+        public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
+    }
+
+    public partial class TextNote
+    {
+        /// <summary>A text note of the options' type at the point of the view.</summary>
+        public static TextNote Create(Document document, ElementId viewId, XYZ position, string text, TextNoteOptions options)
+        {
+            document.RequireTransaction();
+            var note = document.AddElement(new TextNote { Name = text, OwnerViewId = viewId, Category = Category.GetCategory(document, BuiltInCategory.OST_TextNotes) });
+            note.Text = text;
+            note.Coord = position;
+            note.TypeId = options.TypeId;
+            return note;
+        }
+    }
+
+    public partial class FilledRegionType : ElementType
+    {
+        public Color BackgroundPatternColor { get; set; } = new Color(0, 0, 0);
+        public ElementId BackgroundPatternId { get; set; } = ElementId.InvalidElementId;
+        public Color ForegroundPatternColor { get; set; } = new Color(0, 0, 0);
+        public ElementId ForegroundPatternId { get; set; } = ElementId.InvalidElementId;
+    }
+
+    public partial class FilledRegion
+    {
+        /// <summary>A filled region of the type in the view, bounded by the loops.</summary>
+        public static FilledRegion Create(Document document, ElementId typeId, ElementId viewId, IList<CurveLoop> boundaries)
+        {
+            document.RequireTransaction();
+            var region = new FilledRegion { OwnerViewId = viewId, Category = Category.GetCategory(document, BuiltInCategory.OST_DetailComponents) };
+            region.TypeId = typeId;
+            region.SetBoundaries(boundaries);
+            return document.AddElement(region);
+        }
+    }
+
+    public partial class Material
+    {
+        public Color CutForegroundPatternColor { get; set; } = new Color(0, 0, 0);
+        public Color SurfaceForegroundPatternColor { get; set; } = new Color(0, 0, 0);
+    }
+
+    /// <summary>A line and text style type (the type of legend components and detail items).</summary>
+    public partial class LineAndTextAttrSymbol : ElementType
+    {
+    }
+}

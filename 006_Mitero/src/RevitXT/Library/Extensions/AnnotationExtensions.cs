@@ -214,6 +214,8 @@ namespace Mitero.RevitXT.Library.Extensions
 
 namespace Mitero.Library.Extensions
 {
+    using System.Linq;
+
     /// <summary>
     /// Number conversions with a default, and the next mark of an alphabetic or numeric sequence.
     /// </summary>
@@ -231,6 +233,14 @@ namespace Mitero.Library.Extensions
         public static bool ContainsInvalidSheetCharactersEx(this string value)
         {
             return value != null && value.IndexOfAny("\\:{}[]|;<>?`~".ToCharArray()) >= 0;
+        }
+
+        /// <summary>
+        /// The text with only its letters, digits, blanks, underscores and hyphens.
+        /// </summary>
+        public static string RemoveAllSpecialCharacters(this string value)
+        {
+            return new string(value.Where(c => char.IsLetterOrDigit(c) || c == ' ' || c == '_' || c == '-').ToArray());
         }
 
         public static int ToInt(this decimal value)
