@@ -66,12 +66,16 @@ namespace Mitero.RevitXT.Tests
             "{ \"id\": 22, \"class\": \"FamilySymbol\", \"category\": \"OST_Windows\", \"name\": \"W 80\", \"FamilyId\": 20, \"parameters\": { \"Comments\": \"a\" } }," +
             "{ \"id\": 30, \"class\": \"FamilyInstance\", \"category\": \"OST_Windows\", \"name\": \"W 100\", \"type\": 21, \"level\": 1, \"location\": [0,0,0] }," +
             "{ \"id\": 31, \"class\": \"FamilyInstance\", \"category\": \"OST_Windows\", \"name\": \"W 80\", \"type\": 22, \"level\": 1, \"location\": [5,0,0] }," +
+            "{ \"id\": 32, \"class\": \"FamilyInstance\", \"category\": \"OST_Windows\", \"name\": \"W 80\", \"type\": 22, \"level\": 1, \"location\": [9,0,0] }," +
             "{ \"id\": 40, \"class\": \"Family\", \"name\": \"Legend Row\" }," +
             "{ \"id\": 41, \"class\": \"AnnotationSymbolType\", \"category\": \"OST_GenericAnnotation\", \"name\": \"Legend Row\", \"FamilyId\": 40," +
             "  \"bbox\": { \"min\": [0,-1,0], \"max\": [4,0,0] } }";
 
-        [Fact]
-        public void WindowLegendPlacesAHeaderAndOneRowWithItsComponentPerWindowInTheLegendView()
+        // Without grouping each window gets a row; grouped, each window type gets one.
+        [Theory]
+        [InlineData(false, new long[] { 21, 22, 22 })]
+        [InlineData(true, new long[] { 21, 22 })]
+        public void WindowLegendPlacesAHeaderAndARowWithItsComponentPerWindowInTheLegendView(bool groupSimilar, long[] componentTypes)
         {
             var doc = SharedLibraryTests.Model(WindowsModel);
             var legendView = (View)doc.GetElement(new ElementId(3));
@@ -84,6 +88,7 @@ namespace Mitero.RevitXT.Tests
                 using (var form = new WindowLegendForm(uiapp, BuiltInCategory.OST_Windows))
                 {
                     Assert.Equal("Legend Row", form.cmbFamily.Text);
+                    form.chkGroupSimilar.Checked = groupSimilar;
                     form.CreateLegend();
                 }
                 t.Commit();
@@ -91,10 +96,10 @@ namespace Mitero.RevitXT.Tests
 
             var inView = new FilteredElementCollector(doc, legendView.Id).ToElements();
             var rows = inView.OfType<AnnotationSymbol>().ToList();
-            Assert.Equal(3, rows.Count);
+            Assert.Equal(componentTypes.Length + 1, rows.Count);
             Assert.All(rows, r => Assert.Equal(new ElementId(41), r.GetTypeId()));
             var components = inView.Where(e => e.Category != null && e.Category.Id.IntegerValue == (int)BuiltInCategory.OST_LegendComponents).ToList();
-            Assert.Equal(new long[] { 21, 22 }, components.Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId().Value).OrderBy(v => v));
+            Assert.Equal(componentTypes, components.Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId().Value).OrderBy(v => v));
             Assert.Null(doc.GetElement(new ElementId(5)));
             Assert.Null(doc.GetElement(new ElementId(6)));
         }
