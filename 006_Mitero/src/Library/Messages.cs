@@ -17,6 +17,27 @@ namespace Mitero.Library
             return MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        public static DialogResult ShowInfo(string title, string message, IWin32Window owner)
+        {
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        // okText names the button; the standard box keeps its own OK.
+        public static DialogResult ShowInfo(string title, string message, string okText, IWin32Window owner)
+        {
+            return ShowInfo(title, message, owner);
+        }
+
+        public static DialogResult ShowYesNo(string title, string message)
+        {
+            return MessageBox.Show(message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        public static DialogResult ShowYesNo(IWin32Window owner, string title, string message)
+        {
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
         public static DialogResult ShowWarning(string message, IWin32Window owner)
         {
             return MessageBox.Show(owner, message, Locale._T("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -25,16 +46,6 @@ namespace Mitero.Library
         public static DialogResult ShowClose(string title, string message, IWin32Window owner)
         {
             return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-        }
-
-        public static DialogResult ShowInfo(string title, string message, string ok, IWin32Window owner)
-        {
-            return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
-        }
-
-        public static DialogResult ShowYesNo(IWin32Window owner, string title, string message)
-        {
-            return MessageBox.Show(owner, message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
         public static DialogResult ShowLogText(string title, string text)

@@ -13,11 +13,11 @@ namespace Mitero.Library
         }
 
         /// <summary>
-        /// Opens the file with the program the system gives its type.
+        /// Opens the file or folder with the program the system gives it.
         /// </summary>
         public static void ProcessStartEx(string path)
         {
-            Mitero.Licensing.Extensions.ProcessStartEx(path);
+            Process.Start(path);
         }
     }
 }

@@ -65,60 +65,24 @@ namespace Autodesk.Revit.UI.Selection
 
 namespace Autodesk.Revit.DB
 {
-
-    /// <summary>A schedule's table: its sections.</summary>
-    public partial class TableData
-    {
-        private readonly Dictionary<SectionType, TableSectionData> _sections = new Dictionary<SectionType, TableSectionData>();
-        public TableSectionData GetSectionData(SectionType sectionType)
-        {
-            TableSectionData data;
-            if (!_sections.TryGetValue(sectionType, out data))
-                _sections[sectionType] = data = new TableSectionData();
-            return data;
-        }
-    }
-
-    /// <summary>The rows, columns and cells (text and style) of one section of a schedule's table.</summary>
+    /// <summary>Column widths, row heights, cell styles and merged cells of a table section (its cells and counts are in Bimql.cs).</summary>
     public partial class TableSectionData
     {
-        private readonly List<List<string>> _texts = new List<List<string>>();
-        private readonly List<List<TableCellStyle>> _styles = new List<List<TableCellStyle>>();
-        private readonly List<double> _columnWidths = new List<double>();
-        private readonly List<double> _rowHeights = new List<double>();
+        private readonly Dictionary<Tuple<int, int>, TableCellStyle> _styles = new Dictionary<Tuple<int, int>, TableCellStyle>();
+        private readonly Dictionary<int, double> _columnWidths = new Dictionary<int, double>();
+        private readonly Dictionary<int, double> _rowHeights = new Dictionary<int, double>();
         private readonly List<TableMergedCell> _merged = new List<TableMergedCell>();
 
-        public int NumberOfRows { get { return _texts.Count; } }
-        public int NumberOfColumns { get { return _columnWidths.Count; } }
         public bool NeedsRefresh { get; private set; }
 
-        public void InsertRow(int index)
-        {
-            _texts.Insert(index, new List<string>(new string[NumberOfColumns]));
-            var styles = new List<TableCellStyle>();
-            for (int c = 0; c < NumberOfColumns; c++) styles.Add(new TableCellStyle());
-            _styles.Insert(index, styles);
-            _rowHeights.Insert(index, 0);
-            NeedsRefresh = true;
-        }
-
-        public void InsertColumn(int index)
-        {
-            foreach (var row in _texts) row.Insert(index, null);
-            foreach (var row in _styles) row.Insert(index, new TableCellStyle());
-            _columnWidths.Insert(index, 0);
-            NeedsRefresh = true;
-        }
-
-        public string GetCellText(int row, int column) { return _texts[row][column] ?? string.Empty; }
-        public void SetCellText(int row, int column, string text) { _texts[row][column] = text; NeedsRefresh = true; }
-        public void ClearCell(int row, int column) { _texts[row][column] = null; _styles[row][column] = new TableCellStyle(); NeedsRefresh = true; }
+        public void InsertColumn(int index) { NumberOfColumns++; NeedsRefresh = true; }
+        public void ClearCell(int row, int column) { SetCellText(row, column, string.Empty); _styles.Remove(Tuple.Create(row, column)); NeedsRefresh = true; }
         public bool AllowOverrideCellStyle(int row, int column) { return row >= 0 && row < NumberOfRows && column >= 0 && column < NumberOfColumns; }
-        public TableCellStyle GetTableCellStyle(int row, int column) { return new TableCellStyle(_styles[row][column]); }
-        public void SetCellStyle(int row, int column, TableCellStyle style) { _styles[row][column] = new TableCellStyle(style); NeedsRefresh = true; }
-        public double GetColumnWidth(int column) { return _columnWidths[column]; }
+        public TableCellStyle GetTableCellStyle(int row, int column) { TableCellStyle st; return _styles.TryGetValue(Tuple.Create(row, column), out st) ? new TableCellStyle(st) : new TableCellStyle(); }
+        public void SetCellStyle(int row, int column, TableCellStyle style) { _styles[Tuple.Create(row, column)] = new TableCellStyle(style); NeedsRefresh = true; }
+        public double GetColumnWidth(int column) { double w; return _columnWidths.TryGetValue(column, out w) ? w : 0; }
         public void SetColumnWidth(int column, double width) { _columnWidths[column] = width; NeedsRefresh = true; }
-        public double GetRowHeight(int row) { return _rowHeights[row]; }
+        public double GetRowHeight(int row) { double h; return _rowHeights.TryGetValue(row, out h) ? h : 0; }
         public void SetRowHeight(int row, double height) { _rowHeights[row] = height; NeedsRefresh = true; }
         public void MergeCells(TableMergedCell mergedCell) { _merged.Add(mergedCell); NeedsRefresh = true; }
         public void RefreshData() { NeedsRefresh = false; }
@@ -146,7 +110,7 @@ namespace Autodesk.Revit.DB
             BorderLeftLineStyle = source.BorderLeftLineStyle; BorderRightLineStyle = source.BorderRightLineStyle;
             BorderTopLineStyle = source.BorderTopLineStyle; BorderBottomLineStyle = source.BorderBottomLineStyle;
             FontHorizontalAlignment = source.FontHorizontalAlignment; FontVerticalAlignment = source.FontVerticalAlignment;
-            _options = (TableCellStyleOverrideOptions)source._options.MemberwiseCloneOptions();
+            _options = source._options.MemberwiseCloneOptions();
         }
 
         public string FontName { get; set; } = "Arial";
@@ -182,51 +146,25 @@ namespace Autodesk.Revit.DB
         internal TableCellStyleOverrideOptions MemberwiseCloneOptions() { return (TableCellStyleOverrideOptions)MemberwiseClone(); }
     }
 
-    public partial class SchedulableField
-    {
-        public SchedulableField(string name) { Name = name; }
-        internal string Name { get; private set; }
-        public string GetName(Document doc) { return Name; }
-    }
-
     public partial class ScheduleField
     {
-        internal ScheduleField(SchedulableField field) { _field = field; ColumnHeading = field.Name; }
-        private readonly SchedulableField _field;
-        public string ColumnHeading { get; set; }
-        public SchedulableField GetSchedulableField() { return _field; }
+        public SchedulableField GetSchedulableField() { return new SchedulableField(ParameterId, ColumnHeading); }
     }
 
-    /// <summary>The schedule's fields; a note block can hold the parameters of its annotation family.</summary>
     public partial class ScheduleDefinition
     {
-        private readonly List<ScheduleField> _fields = new List<ScheduleField>();
-        internal List<SchedulableField> SchedulableFields { get; } = new List<SchedulableField>();
         public bool ShowHeaders { get; set; } = true;
-        public IList<SchedulableField> GetSchedulableFields() { return SchedulableFields.ToList(); }
-        public IList<ScheduleFieldId> GetFieldOrder() { return Enumerable.Range(0, _fields.Count).Select(i => new ScheduleFieldId(i)).ToList(); }
-        public ScheduleField GetField(ScheduleFieldId id) { return _fields[id.IntegerValue]; }
-        public ScheduleField GetField(int index) { return _fields[index]; }
-        public int GetFieldCount() { return _fields.Count; }
-        public ScheduleField AddField(SchedulableField field) { var f = new ScheduleField(field); _fields.Add(f); return f; }
+        public ScheduleField GetField(ScheduleFieldId id) { return GetField(GetFieldOrder().ToList().FindIndex(f => f.IntegerValue == id.IntegerValue)); }
     }
 
     public partial class ViewSchedule
     {
-        private TableData _tableData;
-        public TableData GetTableData() { return _tableData ?? (_tableData = new TableData()); }
-
-        /// <summary>A note block of the annotation family: its fields are the parameters of the family's first type.</summary>
+        /// <summary>A note block (a schedule) of the annotation family.</summary>
         public static ViewSchedule CreateNoteBlock(Document document, ElementId familyId)
         {
             document.RequireTransaction();
             var family = document.GetElement(familyId) as Family;
-            var schedule = document.AddElement(new ViewSchedule { Name = family == null ? "Note Block" : family.Name });
-            var symbol = document.All.OfType<FamilySymbol>().FirstOrDefault(s => s.FamilyId == familyId);
-            if (symbol != null)
-                foreach (Parameter p in symbol.Parameters)
-                    schedule.Definition.SchedulableFields.Add(new SchedulableField(p.Definition.Name));
-            return schedule;
+            return document.AddElement(new ViewSchedule { Name = family == null ? "Note Block" : family.Name });
         }
     }
 }
@@ -352,5 +290,68 @@ namespace Autodesk.Revit.DB
     /// <summary>A line and text style type (the type of legend components and detail items).</summary>
     public partial class LineAndTextAttrSymbol : ElementType
     {
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class CompoundStructure
+    {
+        public int LayerCount { get { return _layers.Count; } }
+        public int GetNumberOfShellLayers(ShellLayerType type) { return type == ShellLayerType.Exterior ? _exteriorShell : _interiorShell; }
+        public void DeleteLayer(int index) { _layers.RemoveAt(index); }
+    }
+
+    /// <summary>Side faces of walls need a modeller: the stand-in finds none.</summary>
+    public static partial class HostObjectUtils
+    {
+        public static IList<Reference> GetSideFaces(HostObject hostObject, ShellLayerType shellLayerType) { return new List<Reference>(); }
+    }
+
+    public enum FindReferenceTarget { Element, Mesh, Edge, Curve, Face, All }
+
+    /// <summary>A ray cast needs a modeller: the stand-in finds no references.</summary>
+    public partial class ReferenceIntersector
+    {
+        public ReferenceIntersector(ElementFilter filter, FindReferenceTarget targetType, View3D view3d) { }
+        public void SetTargetElementIds(ICollection<ElementId> elementIds) { }
+        public IList<ReferenceWithContext> Find(XYZ origin, XYZ direction) { return new List<ReferenceWithContext>(); }
+    }
+
+    public partial class ReferenceWithContext
+    {
+        public Reference GetReference() { return null; }
+    }
+}
+
+namespace Autodesk.Revit.DB.Electrical
+{
+    public partial class Conduit : MEPCurve { }
+}
+
+namespace Autodesk.Revit.Creation
+{
+    using Autodesk.Revit.DB;
+
+    public partial class Document
+    {
+        /// <summary>A dimension in the view along the line, measuring the references.</summary>
+        public Dimension NewDimension(View view, Line line, ReferenceArray references)
+        {
+            _doc.RequireTransaction();
+            var dimension = _doc.AddElement(new Dimension { OwnerViewId = view.Id, Category = Category.GetCategory(_doc, BuiltInCategory.OST_Dimensions) });
+            dimension.Curve = line;
+            foreach (Reference r in references)
+                dimension.References.Append(r);
+            return dimension;
+        }
+    }
+}
+
+namespace Autodesk.Revit.UI.Selection
+{
+    public partial class Selection
+    {
+        public Autodesk.Revit.DB.XYZ PickPoint(ObjectSnapTypes snapSettings, string statusPrompt) { return PickPoint(statusPrompt); }
     }
 }

@@ -13,6 +13,7 @@ using ObjectSnapTypes = Autodesk.Revit.UI.Selection.ObjectSnapTypes;
 
 namespace Mitero.RevitXT.Annotation.Controllers
 {
+    using Geometry = Mitero.RevitXT.Library.Geometry;
     using Settings = Mitero.RevitXT.Properties.Settings;
     internal class DimensionByLineController : RvtController
     {

@@ -12,6 +12,7 @@ using ObjectType = Autodesk.Revit.UI.Selection.ObjectType;
 
 namespace Mitero.RevitXT.Annotation.Controllers
 {
+    using Geometry = Mitero.RevitXT.Library.Geometry;
     using Settings = Mitero.RevitXT.Properties.Settings;
     internal class DimensionEditController : RvtController
     {

@@ -12,6 +12,7 @@ using System.Reflection;
 
 namespace Mitero.RevitXT.Annotation.Models
 {
+  using Geometry = Mitero.RevitXT.Library.Geometry;
   [Obfuscation( Feature = "renaming", ApplyToMembers = true )]
   [JsonObject( MemberSerialization.OptIn )]
   internal class DimensionByLineModel

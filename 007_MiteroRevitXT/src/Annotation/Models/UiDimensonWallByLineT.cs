@@ -8,6 +8,7 @@ namespace Mitero.RevitXT.Annotation.Models
         Centerline,
         Core,
         Faces,
-        CoreFaces
+        CoreFaces,
+        CoreCenter
     }
 }
