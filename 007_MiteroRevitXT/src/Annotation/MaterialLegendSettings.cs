@@ -7,6 +7,7 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 
 namespace Mitero.RevitXT.Annotation
 {
+    using View = Autodesk.Revit.DB.View;
     public class MaterialLegendSettings
     {
         private static readonly string fieldName = "MaterialLegendSettings";

@@ -49,6 +49,14 @@ namespace Mitero.RevitXT.Library
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Autodesk", "RVT " + Msg.appV, "Libraries") + Path.DirectorySeparatorChar; }
         }
 
+        /// <summary>
+        /// The folder of the support families (Generic Annotations\...): the shared data folder.
+        /// </summary>
+        internal static string SupportPath
+        {
+            get { return ApplicationDataFolder; }
+        }
+
         internal static string LicenseFile()
         {
             return Msg.DefaultDataFolder() + "license.lic";

@@ -12,6 +12,8 @@ using ObjectType = Autodesk.Revit.UI.Selection.ObjectType;
 
 namespace Mitero.RevitXT.Annotation.Controllers
 {
+    using Geometry = Mitero.RevitXT.Library.Geometry;
+    using Settings = Mitero.RevitXT.Properties.Settings;
     internal class DimensionEditController : RvtController
     {
         public DimensionEditModel ModelElement { get; set; }
@@ -66,7 +68,7 @@ namespace Mitero.RevitXT.Annotation.Controllers
                 try
                 {
                     var r = RvtSelection.PickObject(ObjectType.Element,
-                        new SelectionFilter.Dimension(),
+                        new Library.SelectionFilter.Dimension(),
                         Locale._T("Pick dimension."));
 
                     var element = Doc.GetElement(r);

@@ -20,6 +20,7 @@ using Mitero.RevitXT;
 
 namespace Mitero.RevitXT.Annotation.Controllers
 {
+    using View = Autodesk.Revit.DB.View;
     internal class InteractiveAlignController : RvtController
     {
         internal enum AlignmentTypeT

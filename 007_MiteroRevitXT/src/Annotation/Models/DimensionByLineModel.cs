@@ -12,6 +12,8 @@ using System.Reflection;
 
 namespace Mitero.RevitXT.Annotation.Models
 {
+    using View = Autodesk.Revit.DB.View;
+  using Geometry = Mitero.RevitXT.Library.Geometry;
   [Obfuscation( Feature = "renaming", ApplyToMembers = true )]
   [JsonObject( MemberSerialization.OptIn )]
   internal class DimensionByLineModel

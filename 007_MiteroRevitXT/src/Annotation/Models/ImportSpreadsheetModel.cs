@@ -14,6 +14,7 @@ using System.Reflection;
 
 namespace Mitero.RevitXT.Annotation.Models
 {
+    using View = Autodesk.Revit.DB.View;
   [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
   [JsonObject(MemberSerialization.OptIn)]
   public class ImportSpreadsheetModel

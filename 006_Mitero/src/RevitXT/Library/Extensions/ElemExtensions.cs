@@ -10,7 +10,7 @@ namespace Mitero.RevitXT.Library.Extensions
 {
     using View = Autodesk.Revit.DB.View;
 
-    public static class ElemExtensions
+    public static partial class ElemExtensions
     {
         public static Category ToCategory(this BuiltInCategory bic, UIDocument uidoc)
         {
