@@ -6,6 +6,9 @@ using Mitero.RevitXT.WPF.ActivateView.Controllers;
 using Mitero.RevitXT.WPF.CopyLegend.Controllers;
 using Mitero.RevitXT.WPF.QTO.Controllers;
 using Mitero.RevitXT.WPF.QrCodeTool.Controllers;
+using Mitero.RevitXT.WPF.QrCodeTool.Models;
+using Mitero.RevitXT.WPF.Clash.Controllers;
+using Mitero.RevitXT.WPF.Clash.Models;
 using Mitero.RevitXT.WPF.Tools.TextMasker;
 using Xunit;
 
@@ -127,6 +130,82 @@ namespace Mitero.RevitXT.Tests
 
             Assert.True(new CopyLegendController(App(doc, 32)).IsValid);
             Assert.False(new CopyLegendController(App(doc, 31)).IsValid);
+        }
+    
+
+        [Fact]
+        public void QrCodePlacesAQrImageOnEachSelectedSheetAtTheTemplateOffset()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 30, \"class\": \"ViewSheet\", \"category\": \"OST_Sheets\", \"name\": \"Plan\", \"SheetNumber\": \"A101\" }," +
+                "{ \"id\": 31, \"class\": \"ViewSheet\", \"category\": \"OST_Sheets\", \"name\": \"Roof\", \"SheetNumber\": \"A102\" }");
+            var controller = new QrCodeController(App(doc, 30));
+            controller.UiModel.Templates.Add(new QrCodeTemplate { Name = "Corner", OffsetX = 1.5, OffsetY = 0.25 });
+
+            using (var t = new Transaction(doc, "QR")) { t.Start(); controller.Execute(); t.Commit(); }
+
+            var image = new FilteredElementCollector(doc).OfClass(typeof(ImageInstance)).Cast<ImageInstance>().Single();
+            Assert.Equal(30, image.OwnerViewId.Value);
+            Assert.True(((LocationPoint)image.Location).Point.IsAlmostEqualTo(new XYZ(1.5, 0.25, 0), 1e-9));
+            var png = System.IO.File.ReadAllBytes(((ImageType)doc.GetElement(image.GetTypeId())).Path);
+            Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, png.Take(4));
+        }
+
+        [Fact]
+        public void CopyLegendPlacesTheLegendOnTheCheckedSheetsAtTheSamePointAndType()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 30, \"class\": \"ViewSheet\", \"category\": \"OST_Sheets\", \"name\": \"Plan\", \"SheetNumber\": \"A101\" }," +
+                "{ \"id\": 40, \"class\": \"ViewSheet\", \"category\": \"OST_Sheets\", \"name\": \"Roof\", \"SheetNumber\": \"A103\" }," +
+                "{ \"id\": 41, \"class\": \"ViewSheet\", \"category\": \"OST_Sheets\", \"name\": \"Site\", \"SheetNumber\": \"A102\" }," +
+                "{ \"id\": 4, \"class\": \"View\", \"category\": \"OST_Views\", \"name\": \"Key\", \"ViewType\": \"Legend\" }," +
+                "{ \"id\": 5, \"class\": \"ElementType\", \"category\": \"OST_Viewports\", \"name\": \"No Title\" }," +
+                "{ \"id\": 32, \"class\": \"Viewport\", \"category\": \"OST_Viewports\", \"name\": \"Key\", \"type\": 5, \"OwnerViewId\": 30, \"ViewId\": 4, \"bbox\": { \"min\": [1,1,0], \"max\": [3,2,0] } }");
+            var controller = new CopyLegendController(App(doc, 32));
+            Assert.Equal(new long[] { 41, 40 }, controller.Sheets.Select(s => s.Id.Value));
+
+            using (var form = new WPF.CopyLegend.NewForm { Controller = controller })
+            {
+                form.Shown += (o, e) =>
+                {
+                    var list = form.Controls.OfType<System.Windows.Forms.CheckedListBox>().Single();
+                    list.SetItemChecked(1, true);
+                    form.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Name == "btnOK").PerformClick();
+                };
+                using (var t = new Transaction(doc, "Copy")) { t.Start(); form.ShowDialog(); t.Commit(); }
+            }
+
+            var copy = new FilteredElementCollector(doc).OfClass(typeof(Viewport)).Cast<Viewport>().Single(v => v.Id.Value != 32);
+            Assert.Equal(40, copy.SheetId.Value);
+            Assert.Equal(4, copy.ViewId.Value);
+            Assert.Equal(5, copy.GetTypeId().Value);
+            Assert.True(copy.GetBoxCenter().IsAlmostEqualTo(new XYZ(2, 1.5, 0), 1e-9));
+        }
+
+        [Fact]
+        public void ClashRequestsPlaceMarkersOfTheStatusTypeAtTheClashPointsAndDeleteThemAgain()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 50, \"class\": \"Family\", \"category\": \"OST_GenericModel\", \"name\": \"Orb\" }," +
+                "{ \"id\": 51, \"class\": \"FamilySymbol\", \"category\": \"OST_GenericModel\", \"name\": \"Orb New\", \"FamilyId\": 50 }," +
+                "{ \"id\": 52, \"class\": \"FamilySymbol\", \"category\": \"OST_GenericModel\", \"name\": \"Orb Resolved\", \"FamilyId\": 50 }");
+            var uiapp = App(doc);
+            var clashes = new System.Collections.Generic.List<ClashModel>
+            {
+                new ClashModel { ClashPoint = new XYZ(1, 2, 3), ClashName = "Clash1", Status = "Resolved" },
+                new ClashModel { ClashPoint = new XYZ(4, 5, 6), ClashName = "Clash2", Status = "Active" }
+            };
+            var ui = new UiClashModel { SelectedOrb = "Orb.rfa" };
+            System.Collections.Generic.List<ElementId> notFound;
+
+            RequestHandler.Execute(uiapp, RequestId.CreateClashMarkers, null, clashes, null, null, ui, out notFound);
+
+            var markers = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToList();
+            Assert.Equal(new[] { "Orb Resolved", "Orb New" }, markers.Select(m => m.Symbol.Name));
+            Assert.True(((LocationPoint)markers[0].Location).Point.IsAlmostEqualTo(new XYZ(1, 2, 3), 1e-9));
+
+            RequestHandler.Execute(uiapp, RequestId.DeleteClashMarkers, null, null, null, null, ui, out notFound);
+            Assert.Empty(new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)));
         }
     }
 }

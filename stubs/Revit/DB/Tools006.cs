@@ -104,4 +104,47 @@ namespace Autodesk.Revit.DB
             }
         }
     }
+
+    public enum ImageTypeSource { Import, Link }
+
+    public enum BoxPlacement { TopLeft, TopRight, Center, BottomLeft, BottomRight }
+
+    public partial class ImageTypeOptions
+    {
+        public ImageTypeOptions(string path, bool useRelativePath, ImageTypeSource sourceType) { Path = path; SourceType = sourceType; }
+        public string Path { get; set; }
+        public ImageTypeSource SourceType { get; set; }
+    }
+
+    public partial class ImagePlacementOptions
+    {
+        public ImagePlacementOptions(XYZ location, BoxPlacement placementPoint) { Location = location; PlacementPoint = placementPoint; }
+        public XYZ Location { get; set; }
+        public BoxPlacement PlacementPoint { get; set; }
+    }
+
+    /// <summary>An image type keeps the bytes of its file, read when it is made.</summary>
+    public partial class ImageType : ElementType
+    {
+        public string Path { get; private set; }
+        internal byte[] Data { get; private set; }
+
+        public static ImageType Create(Document document, ImageTypeOptions options)
+        {
+            document.RequireTransaction();
+            return document.AddElement(new ImageType { Name = System.IO.Path.GetFileName(options.Path), Path = options.Path, Data = System.IO.File.ReadAllBytes(options.Path), Category = Category.GetCategory(document, BuiltInCategory.OST_RasterImages) });
+        }
+    }
+
+    public partial class ImageInstance : Element
+    {
+        public static ImageInstance Create(Document document, View view, ElementId typeId, ImagePlacementOptions options)
+        {
+            document.RequireTransaction();
+            var image = document.AddElement(new ImageInstance { OwnerViewId = view.Id, TypeId = typeId, Category = Category.GetCategory(document, BuiltInCategory.OST_RasterImages) });
+            image.Name = document.GetElement(typeId).Name;
+            image.Location = new LocationPoint(options.Location);
+            return image;
+        }
+    }
 }

@@ -4,6 +4,10 @@
  * least one sheet was found, which the command checks before showing the form.
  */
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+using QRCoder;
 using Autodesk.Revit.UI;
 using Mitero.Library;
 using Mitero.Library.Extensions;
@@ -45,8 +49,23 @@ namespace Mitero.RevitXT.WPF.QrCodeTool.Controllers
             Mitero.RevitXT.WPF.Properties.Settings.Default.UiQrCodeModel = sett;
             Mitero.RevitXT.WPF.Properties.Settings.Default.Save();
         }
+        /// <summary>
+        /// Places on each selected sheet a QR code image of its number and name, its lower left
+        /// corner at the first template's offset (the sheet origin without one).
+        /// </summary>
         public override void Execute()
         {
+            var template = UiModel.Templates.FirstOrDefault() ?? new QrCodeTemplate();
+            foreach (var model in ModelElements)
+            {
+                var sheet = (ViewSheet)model.RvtElement;
+                var file = Path.Combine(Path.GetTempPath(), "QrCode_" + sheet.Id + ".png");
+                using (var data = new QRCodeGenerator().CreateQrCode(sheet.SheetNumber + " - " + sheet.Name, QRCodeGenerator.ECCLevel.Q))
+                    System.IO.File.WriteAllBytes(file, new PngByteQRCode(data).GetGraphic(10));
+
+                var imageType = ImageType.Create(Doc, new ImageTypeOptions(file, false, ImageTypeSource.Import));
+                ImageInstance.Create(Doc, sheet, imageType.Id, new ImagePlacementOptions(new XYZ(template.OffsetX, template.OffsetY, 0), BoxPlacement.BottomLeft));
+            }
         }
 
         public override void ReadData()
