@@ -9,6 +9,9 @@ using Mitero.RevitXT.WPF.QrCodeTool.Controllers;
 using Mitero.RevitXT.WPF.QrCodeTool.Models;
 using Mitero.RevitXT.WPF.Clash.Controllers;
 using Mitero.RevitXT.WPF.Clash.Models;
+using Mitero.RevitXT.WPF.R2Smart;
+using Mitero.RevitXT.WPF.R2Smart.Controllers;
+using Newtonsoft.Json.Linq;
 using Mitero.RevitXT.WPF.Tools.TextMasker;
 using Xunit;
 
@@ -29,6 +32,7 @@ namespace Mitero.RevitXT.Tests
         [InlineData("Mitero.RevitXT.WPF.ActivateView.ActivateViewCommand")]
         [InlineData("Mitero.RevitXT.WPF.QrCodeTool.QrCodeCommand")]
         [InlineData("Mitero.RevitXT.WPF.CopyLegend.CopyLegendCommand")]
+        [InlineData("Mitero.RevitXT.WPF.R2Smart.R2SmartCommand")]
         public void TheCommandStartedThroughTheHostAnswersTheLicenceRefusal(string command)
         {
             var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".json");
@@ -206,6 +210,69 @@ namespace Mitero.RevitXT.Tests
 
             RequestHandler.Execute(uiapp, RequestId.DeleteClashMarkers, null, null, null, null, ui, out notFound);
             Assert.Empty(new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)));
+        }
+    
+
+        // Shows the form; once shown, runs the action, answers the message boxes and closes it.
+        static void Drive(System.Windows.Forms.Form form, System.Action action)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (o, e) =>
+                {
+                    foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                        box.Close();
+                };
+                timer.Start();
+                form.Shown += (o, e) => { action(); form.Close(); };
+                form.ShowDialog();
+            }
+        }
+
+        [Fact]
+        public void R2SmartPushesAScheduleToTheLocalSmartsheetAndPullsAnEditedCellBackIntoTheModel()
+        {
+            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            System.Environment.SetEnvironmentVariable("SMARTSHEET_LOCAL_FOLDER", folder);
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 3, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 1\", \"ViewType\": \"FloorPlan\" }," +
+                "{ \"id\": 5, \"class\": \"ViewSchedule\", \"category\": \"OST_Views\", \"name\": \"Walls\", \"ViewType\": \"Schedule\", \"ScheduleCategory\": \"OST_Walls\", \"Fields\": [\"ALL_MODEL_MARK\", \"ALL_MODEL_INSTANCE_COMMENTS\"] }," +
+                "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"parameters\": { \"ALL_MODEL_MARK\": \"W1\", \"ALL_MODEL_INSTANCE_COMMENTS\": \"north\" } }," +
+                "{ \"id\": 11, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"parameters\": { \"ALL_MODEL_MARK\": \"W2\", \"ALL_MODEL_INSTANCE_COMMENTS\": \"east\" } }");
+            doc.ActiveView = (View)doc.GetElement(new ElementId(3));
+
+            void Run(string button)
+            {
+                using (var t = new Transaction(doc, "R2S"))
+                using (var form = new R2SmartForm { Controller = new R2SmartController(App(doc)) })
+                {
+                    t.Start();
+                    Drive(form, () =>
+                    {
+                        form.Controls.OfType<System.Windows.Forms.TextBox>().Single().Text = "local-key";
+                        form.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Name == button).PerformClick();
+                    });
+                    t.Commit();
+                }
+            }
+
+            Run("btnPush");
+            var file = System.IO.Directory.GetFiles(folder, "*.json").Single();
+            var sheet = JObject.Parse(System.IO.File.ReadAllText(file));
+            Assert.Equal("Walls", (string)sheet["Name"]);
+            long Column(string title) => (long)sheet["Columns"].Single(c => (string)c["Title"] == title)["Id"];
+            var row = sheet["Rows"].Single(r => r["Cells"].Any(c => (long)c["ColumnId"] == Column("Element ID") && (string)c["Value"] == "10"));
+            Assert.Equal("north", (string)row["Cells"].Single(c => (long)c["ColumnId"] == Column("ALL_MODEL_INSTANCE_COMMENTS"))["Value"]);
+            Assert.Equal(2, sheet["Rows"].Count());
+
+            row["Cells"].Single(c => (long)c["ColumnId"] == Column("ALL_MODEL_INSTANCE_COMMENTS"))["Value"] = "south";
+            ((JArray)row["Cells"]).Add(new JObject { ["ColumnId"] = Column("Updatable"), ["Value"] = true });
+            System.IO.File.WriteAllText(file, sheet.ToString());
+
+            Run("btnPull");
+            Assert.Equal("south", doc.GetElement(new ElementId(10)).get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString());
+            Assert.Equal("east", doc.GetElement(new ElementId(11)).get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString());
+            Assert.Equal("W1", doc.GetElement(new ElementId(10)).get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString());
         }
     }
 }

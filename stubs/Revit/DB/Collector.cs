@@ -18,6 +18,8 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector(Document document, ElementId viewId)
         {
             _elements = document.All.Where(e => e.OwnerViewId == viewId || (!e.ViewSpecific && !(e is ElementType) && !(e is View) && e.Category != null));
+            var schedule = document.GetElement(viewId) as ViewSchedule;
+            if (schedule != null && schedule.Definition.CategoryId != ElementId.InvalidElementId) _elements = schedule.Contents();
         }
 
         public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)

@@ -41,7 +41,7 @@ namespace Autodesk.Revit.DB
         public View ActiveView { get; set; }
         public ProjectInfo ProjectInformation { get { return All.OfType<ProjectInfo>().FirstOrDefault(); } }
         public ProjectLocation ActiveProjectLocation { get { return All.OfType<ProjectLocation>().FirstOrDefault(); } }
-        public BindingMap ParameterBindings { get; } = new BindingMap();
+        public BindingMap ParameterBindings { get { return _parameterBindings ?? (_parameterBindings = new BindingMap { Document = this }); } }
         internal Units ProjectUnits { get; set; } = new Units(UnitSystem.Metric);
         internal Transaction OpenTransaction { get; set; }
         public bool IsModifiable { get { return OpenTransaction != null; } }
@@ -197,7 +197,7 @@ namespace Autodesk.Revit.DB
     public partial class BindingMap
     {
         private readonly Dictionary<string, Binding> _bindings = new Dictionary<string, Binding>();
-        public bool Insert(Definition key, Binding binding) { if (_bindings.ContainsKey(key.Name)) return false; _bindings[key.Name] = binding; return true; }
+        public bool Insert(Definition key, Binding binding) { if (_bindings.ContainsKey(key.Name)) return false; _bindings[key.Name] = binding; Bind(key, binding); return true; }
         public bool Insert(Definition key, Binding binding, ForgeTypeId group) { return Insert(key, binding); }
         public bool ReInsert(Definition key, Binding binding) { _bindings[key.Name] = binding; return true; }
         public bool ReInsert(Definition key, Binding binding, ForgeTypeId group) { return ReInsert(key, binding); }

@@ -67,7 +67,8 @@ namespace Autodesk.Revit.DB
         public bool IsShared { get { return Definition is ExternalDefinition; } }
         public Guid GUID { get { var e = Definition as ExternalDefinition; if (e == null) throw new InvalidOperationException("The parameter is not shared."); return e.GUID; } }
         public bool HasValue { get { return _value != null; } }
-        public ElementId Id { get { var d = Definition as InternalDefinition; return d != null ? d.Id : ElementId.InvalidElementId; } }
+        // A project or shared parameter has an id of its own too (from its name), as in Revit.
+        public ElementId Id { get { var d = Definition as InternalDefinition; return d != null && d.Id != ElementId.InvalidElementId ? d.Id : new ElementId(1000000 + (Definition.Name.GetHashCode() & 0xFFFFF)); } }
         public ForgeTypeId GetUnitTypeId() { return Element.Document == null ? Units.DefaultUnitOf(Definition.GetDataType()) : Element.Document.GetUnits().GetFormatOptions(Definition.GetDataType()).GetUnitTypeId(); }
 
         internal static StorageType StorageOf(ForgeTypeId spec)

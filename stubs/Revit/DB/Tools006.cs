@@ -147,4 +147,140 @@ namespace Autodesk.Revit.DB
             return image;
         }
     }
+
+    public partial class Document
+    {
+        private BindingMap _parameterBindings;
+    }
+
+    public partial class BindingMap
+    {
+        internal Document Document { get; set; }
+
+        /// <summary>A bound project parameter is given to the elements (instance binding) or types of its categories.</summary>
+        private void Bind(Definition key, Binding binding)
+        {
+            var categories = (binding as ElementBinding)?.Categories;
+            if (Document == null || categories == null) return;
+            foreach (var e in Document.All.Where(e => e.Category != null && categories.Contains(e.Category) && (e is ElementType) == (binding is TypeBinding) && e.LookupParameter(key.Name) == null))
+                e.AddParameter(key, null);
+        }
+    }
+
+    /// <summary>
+    /// A schedule of one category: its fields (the model file names them by parameter in "Fields",
+    /// its category in "ScheduleCategory") and its elements, the category's instances by id.
+    /// </summary>
+    public partial class ViewSchedule
+    {
+        internal BuiltInCategory ScheduleCategory
+        {
+            get { return (BuiltInCategory)Definition.CategoryId.Value; }
+            set { Definition.CategoryId = new ElementId(value); Definition.Schedule = this; }
+        }
+
+        internal string[] Fields { set { Definition.PendingFields.AddRange(value); Definition.Schedule = this; } }
+
+        internal List<Element> Contents()
+        {
+            return Document.All.Where(e => e.Category != null && e.Category.Id == Definition.CategoryId && !(e is ElementType) && !e.ViewSpecific).ToList();
+        }
+
+        public TableData GetTableData() { return new TableData(this); }
+
+        /// <summary>Body: the headings row, a blank row, then one row an element; Header: the title.</summary>
+        public string GetCellText(SectionType sectionType, int row, int column)
+        {
+            if (sectionType == SectionType.Header) return Name;
+            var field = Definition.Resolved()[column];
+            if (row == 0) return field.ColumnHeading;
+            if (row == 1) return string.Empty;
+            var e = Contents()[row - 2];
+            var type = Document.GetElement(e.GetTypeId());
+            var p = ScheduleDefinition.Find(e, field.ParameterId) ?? (type == null ? null : ScheduleDefinition.Find(type, field.ParameterId));
+            if (p == null || !p.HasValue) return string.Empty;
+            return p.StorageType == StorageType.String ? p.AsString() : p.AsValueString();
+        }
+    }
+
+    public partial class ScheduleDefinition
+    {
+        public ElementId CategoryId { get; internal set; } = ElementId.InvalidElementId;
+        internal ViewSchedule Schedule { get; set; }
+        internal List<string> PendingFields { get; } = new List<string>();
+        private List<ScheduleField> _fields = new List<ScheduleField>();
+
+        /// <summary>The fields, those the model file names added once the document is loaded.</summary>
+        internal List<ScheduleField> Resolved()
+        {
+            if (PendingFields.Count > 0 && Schedule?.Document != null)
+            {
+                var names = PendingFields.ToList();
+                PendingFields.Clear();
+                foreach (var name in names) AddField(GetSchedulableFields().First(f => f.Name == name));
+            }
+            return _fields;
+        }
+
+        internal static Parameter Find(Element e, ElementId parameterId)
+        {
+            return e.GetOrderedParameters().FirstOrDefault(p => p.Id == parameterId);
+        }
+
+        public IList<SchedulableField> GetSchedulableFields()
+        {
+            var elements = Schedule == null ? new List<Element>() : Schedule.Contents();
+            var types = elements.Select(e => Schedule.Document.GetElement(e.GetTypeId())).Where(t => t != null);
+            return elements.Concat(types).SelectMany(e => e.GetOrderedParameters()).GroupBy(p => p.Definition.Name)
+                .Select(g => new SchedulableField(g.First().Id, g.Key)).ToList();
+        }
+
+        public ScheduleField AddField(SchedulableField field)
+        {
+            var added = new ScheduleField { FieldId = new ScheduleFieldId(Resolved().Count), ParameterId = field.ParameterId, ColumnHeading = field.Name };
+            _fields.Add(added);
+            return added;
+        }
+
+        public IList<ScheduleFieldId> GetFieldOrder() { return Resolved().Select(f => f.FieldId).ToList(); }
+        public void SetFieldOrder(IList<ScheduleFieldId> order) { _fields = order.Select(id => Resolved().First(f => f.FieldId.IntegerValue == id.IntegerValue)).ToList(); }
+    }
+
+    public partial class SchedulableField
+    {
+        internal SchedulableField(ElementId parameterId, string name) { ParameterId = parameterId; Name = name; }
+        public ElementId ParameterId { get; private set; }
+        internal string Name { get; private set; }
+        public string GetName(Document document) { return Name; }
+    }
+
+    public partial class ScheduleField
+    {
+        public ScheduleFieldId FieldId { get; internal set; }
+        public ElementId ParameterId { get; internal set; }
+        public string ColumnHeading { get; set; }
+    }
+
+    public partial class TableData
+    {
+        private readonly ViewSchedule _schedule;
+        internal TableData(ViewSchedule schedule) { _schedule = schedule; }
+        public TableSectionData GetSectionData(SectionType sectionType) { return new TableSectionData(_schedule, sectionType); }
+    }
+
+    public partial class TableSectionData
+    {
+        private readonly ViewSchedule _schedule;
+        private readonly SectionType _section;
+        internal TableSectionData(ViewSchedule schedule, SectionType section) { _schedule = schedule; _section = section; }
+        public int NumberOfRows { get { return _section == SectionType.Header ? 1 : _schedule.Contents().Count + 2; } }
+        public int NumberOfColumns { get { return _section == SectionType.Header ? 1 : _schedule.Definition.Resolved().Count; } }
+        public ElementId GetCellCategoryId(int row, int column) { return _schedule.Definition.CategoryId; }
+
+        /// <summary>The field's parameter in the element rows; none in the headings and blank rows.</summary>
+        public ElementId GetCellParamId(int row, int column)
+        {
+            return _section == SectionType.Body && row >= 2 ? _schedule.Definition.Resolved()[column].ParameterId : ElementId.InvalidElementId;
+        }
+    }
 }

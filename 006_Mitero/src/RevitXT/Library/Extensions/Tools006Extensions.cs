@@ -31,5 +31,28 @@ namespace Mitero.RevitXT.Library
         {
             return string.Format("{0}: {1} [{2}]", element.Category == null ? string.Empty : element.Category.Name, element.Name, element.Id);
         }
+    
+        /// <summary>
+        /// The category of the id in the document.
+        /// </summary>
+        public static Category ToCategory(this ElementId categoryId, Autodesk.Revit.UI.UIDocument uidoc)
+        {
+            return Category.GetCategory(uidoc.Document, categoryId);
+        }
+    }
+}
+
+namespace Mitero.Library.Extensions
+{
+    public static class Tools006StringExtensions
+    {
+        /// <summary>
+        /// The text as an integer, or the default value when it is none.
+        /// </summary>
+        public static int ToInt(this string value, int defaultValue)
+        {
+            int i;
+            return int.TryParse(value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out i) ? i : defaultValue;
+        }
     }
 }

@@ -5,7 +5,6 @@ using Autodesk.Revit.UI;
 using Mitero.Library;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.WPF.R2Smart.Controllers;
-using Mitero.RevitXT.WPF.Utils;
 
 using System;
 using System.Linq;

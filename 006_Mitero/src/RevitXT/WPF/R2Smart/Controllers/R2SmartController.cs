@@ -1,7 +1,6 @@
 namespace Mitero.RevitXT.WPF.R2Smart.Controllers
 {
     using Autodesk.Revit.DB;
-    using Autodesk.Revit.DB.Visual;
     using Autodesk.Revit.UI;
     using Mitero.Library.Extensions;
     using Mitero.RevitXT.Library;
@@ -19,6 +18,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Controllers
     using System.ComponentModel;
     using System.Linq;
     using System.Web;
+    using Settings = Mitero.RevitXT.WPF.Properties.Settings;
 
     internal class R2SmartController : RvtController
     {
@@ -123,7 +123,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Controllers
             }
             catch (Exception ex)
             {
-                Mitero.Library.Messages.ShowError("Error".Translate(), ex.Message);
+                Mitero.Library.Messages.ShowError("Error".Translate(), ex.Message, null);
             }
         }
         void ListSheetsInRevit()
@@ -236,7 +236,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Controllers
                 Parameters.CreateInstanceParameter(UiApp, param, true);
                 foreach (var e in sch.GetScheduleContents())
                 {
-                    var p = e.get_Parameter(param);
+                    var p = Parameters.get_Parameter(e, param);
                     if (p != null)
                     {
                         p.Set(e.Id.GetHashCode());
