@@ -9,6 +9,8 @@ using Mitero.RevitXT.WPF.QrCodeTool.Controllers;
 using Mitero.RevitXT.WPF.QrCodeTool.Models;
 using Mitero.RevitXT.WPF.Clash.Controllers;
 using Mitero.RevitXT.WPF.Clash.Models;
+using Mitero.RevitXT.WPF.PathAnalyzerTool;
+using Mitero.RevitXT.WPF.PathAnalyzerTool.Controllers;
 using Mitero.RevitXT.WPF.R2Smart;
 using Mitero.RevitXT.WPF.R2Smart.Controllers;
 using Newtonsoft.Json.Linq;
@@ -33,6 +35,7 @@ namespace Mitero.RevitXT.Tests
         [InlineData("Mitero.RevitXT.WPF.QrCodeTool.QrCodeCommand")]
         [InlineData("Mitero.RevitXT.WPF.CopyLegend.CopyLegendCommand")]
         [InlineData("Mitero.RevitXT.WPF.R2Smart.R2SmartCommand")]
+        [InlineData("Mitero.RevitXT.WPF.PathAnalyzerTool.PathAnalyzerCommand")]
         public void TheCommandStartedThroughTheHostAnswersTheLicenceRefusal(string command)
         {
             var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".json");
@@ -273,6 +276,44 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("south", doc.GetElement(new ElementId(10)).get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString());
             Assert.Equal("east", doc.GetElement(new ElementId(11)).get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString());
             Assert.Equal("W1", doc.GetElement(new ElementId(10)).get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString());
+        }
+    
+
+        [Fact]
+        public void PathAnalyzerDrawsARedPathOfTravelBetweenEachTwoIncludedRoomsOfTheTemplate()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 1, \"class\": \"Level\", \"category\": \"OST_Levels\", \"name\": \"Level 1\", \"Elevation\": 0.0 }," +
+                "{ \"id\": 3, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 1\", \"level\": 1, \"ViewType\": \"FloorPlan\" }," +
+                "{ \"id\": 20, \"class\": \"Room\", \"category\": \"OST_Rooms\", \"name\": \"Office\", \"Number\": \"1\", \"level\": 1, \"location\": [0,0,0] }," +
+                "{ \"id\": 21, \"class\": \"Room\", \"category\": \"OST_Rooms\", \"name\": \"Hall\", \"Number\": \"2\", \"level\": 1, \"location\": [30,0,0] }," +
+                "{ \"id\": 22, \"class\": \"Room\", \"category\": \"OST_Rooms\", \"name\": \"Stair\", \"Number\": \"3\", \"level\": 1, \"location\": [30,40,0] }," +
+                "{ \"id\": 23, \"class\": \"Room\", \"category\": \"OST_Rooms\", \"name\": \"Store\", \"Number\": \"4\", \"level\": 1, \"location\": [90,40,0] }");
+            var view = (View)doc.GetElement(new ElementId(3));
+            doc.ActiveView = view;
+            var controller = new PathAnalyzerController(App(doc));
+            Assert.True(controller.IsValid);
+            foreach (var id in new[] { 20, 21, 23, 22 })
+                controller.AddPath((Autodesk.Revit.DB.Architecture.Room)doc.GetElement(new ElementId(id)));
+            controller.GetPaths()[2].Include = false;
+
+            using (var form = new PathAnalyzerForm { Controller = controller })
+                Drive(form, () =>
+                {
+                    // the user selects a row: the buttons follow the rows (Mono's grid raises no RowStateChanged)
+                    form.SetControls(1);
+                    form.Controls.Find("btnCreatePath", true).OfType<System.Windows.Forms.Button>().Single().PerformClick();
+                });
+
+            var paths = new FilteredElementCollector(doc).OfClass(typeof(Autodesk.Revit.DB.Analysis.PathOfTravel)).ToList();
+            Assert.Equal(2, paths.Count);
+            var first = ((LocationCurve)paths[0].Location).Curve;
+            Assert.True(first.GetEndPoint(0).IsAlmostEqualTo(new XYZ(0, 0, 0)) && first.GetEndPoint(1).IsAlmostEqualTo(new XYZ(30, 0, 0)));
+            var second = ((LocationCurve)paths[1].Location).Curve;
+            Assert.True(second.GetEndPoint(0).IsAlmostEqualTo(new XYZ(30, 0, 0)) && second.GetEndPoint(1).IsAlmostEqualTo(new XYZ(30, 40, 0)));
+            Assert.Equal(40.0, paths[1].get_Parameter(BuiltInParameter.CURVE_ELEM_LENGTH).AsDouble(), 6);
+            Assert.Equal(255, view.GetElementOverrides(paths[0].Id).ProjectionLineColor.Red);
+            Assert.False(doc.IsModifiable);
         }
     }
 }

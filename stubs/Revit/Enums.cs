@@ -132,6 +132,7 @@ namespace Autodesk.Revit.DB
         OST_LightingFixtures = -2000124,
         OST_LineLoadTags = -2000125,
         OST_Lines = -2000126,
+        OST_PathOfTravelLines = -2000834,
         OST_LinksAnalytical = -2000127,
         OST_LoadCases = -2000128,
         OST_Loads = -2000129,

@@ -153,6 +153,19 @@ namespace Autodesk.Revit.DB
         private BindingMap _parameterBindings;
     }
 
+    public partial class Transaction
+    {
+        private bool _disposed;
+        /// <summary>A transaction is valid until it is disposed.</summary>
+        public bool IsValidObject { get { return !_disposed; } }
+    }
+
+    public partial class Category
+    {
+        /// <summary>The stand-in's categories hold no graphics styles of their own.</summary>
+        public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType) { return null; }
+    }
+
     public partial class BindingMap
     {
         internal Document Document { get; set; }
@@ -284,3 +297,45 @@ namespace Autodesk.Revit.DB
         }
     }
 }
+
+namespace Autodesk.Revit.UI
+{
+    public partial class TaskDialog : System.IDisposable
+    {
+        public void Dispose() { }
+    }
+}
+
+namespace Autodesk.Revit.DB.Analysis
+{
+    public enum PathOfTravelCalculationStatus { Success, InvalidStartPoint, InvalidEndPoint, ResultPathIsEmpty }
+
+    /// <summary>
+    /// A path of travel: no route solver here, the path is the straight line between its points,
+    /// its length that line's and its travel time that length at Revit's default walking speed.
+    /// </summary>
+    public partial class PathOfTravel : Element
+    {
+        internal const double WalkingSpeed = 1.3 / 0.3048; // feet per second
+
+        public ElementId LineStyle { get; set; } = ElementId.InvalidElementId;
+
+        public static PathOfTravel Create(View derivedViewPlan, XYZ pathStart, XYZ pathEnd, out PathOfTravelCalculationStatus resultStatus)
+        {
+            var doc = derivedViewPlan.Document;
+            doc.RequireTransaction();
+            if (pathStart.IsAlmostEqualTo(pathEnd))
+            {
+                resultStatus = PathOfTravelCalculationStatus.ResultPathIsEmpty;
+                return null;
+            }
+            resultStatus = PathOfTravelCalculationStatus.Success;
+            var line = Line.CreateBound(pathStart, pathEnd);
+            var path = doc.AddElement(new PathOfTravel { OwnerViewId = derivedViewPlan.Id, Location = new LocationCurve(line), Category = Category.GetCategory(doc, BuiltInCategory.OST_PathOfTravelLines) });
+            path.AddParameter(new InternalDefinition("CURVE_ELEM_LENGTH", SpecTypeId.Length) { BuiltInParameter = BuiltInParameter.CURVE_ELEM_LENGTH, Id = new ElementId(BuiltInParameter.CURVE_ELEM_LENGTH) }, line.Length).IsReadOnly = true;
+            path.AddParameter(new InternalDefinition("PATH_OF_TRAVEL_TIME", SpecTypeId.Number) { BuiltInParameter = BuiltInParameter.PATH_OF_TRAVEL_TIME, Id = new ElementId(BuiltInParameter.PATH_OF_TRAVEL_TIME) }, line.Length / WalkingSpeed).IsReadOnly = true;
+            return path;
+        }
+    }
+}
+

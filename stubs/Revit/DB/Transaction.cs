@@ -44,6 +44,7 @@ namespace Autodesk.Revit.DB
         public void Dispose()
         {
             if (_status == TransactionStatus.Started) RollBack();
+            _disposed = true;
         }
     }
 

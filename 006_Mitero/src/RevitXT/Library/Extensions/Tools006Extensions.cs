@@ -39,6 +39,16 @@ namespace Mitero.RevitXT.Library
         {
             return Category.GetCategory(uidoc.Document, categoryId);
         }
+
+        /// <summary>
+        /// Draws the element's lines in the view in the colour.
+        /// </summary>
+        public static void SetColor(this Element element, Autodesk.Revit.DB.View view, byte red, byte green, byte blue)
+        {
+            var overrides = view.GetElementOverrides(element.Id);
+            overrides.SetProjectionLineColor(new Color(red, green, blue));
+            view.SetElementOverrides(element.Id, overrides);
+        }
     }
 }
 
@@ -53,6 +63,22 @@ namespace Mitero.Library.Extensions
         {
             int i;
             return int.TryParse(value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.CurrentCulture, out i) ? i : defaultValue;
+        }
+
+        /// <summary>
+        /// The text as a long integer, 0 when it is none.
+        /// </summary>
+        public static long ToLongEx(this string value)
+        {
+            return value.ToLongEx(0L);
+        }
+
+        /// <summary>
+        /// The text with the suffix at its end, added only when missing.
+        /// </summary>
+        public static string EnsureEndsWith(this string value, string suffix)
+        {
+            return value.EndsWith(suffix) ? value : value + suffix;
         }
     }
 }

@@ -17,6 +17,8 @@ using Mitero.RevitXT.WPF.PathAnalyzerTool.Models;
 using Mitero.RevitXT.WPF.Properties;
 using static System.Environment;
 using BCol = Autodesk.Revit.DB.BuiltInCategory;
+using Math = System.Math;
+using Settings = Mitero.RevitXT.WPF.Properties.Settings;
 using TaskDialog = Autodesk.Revit.UI.TaskDialog;
 
 namespace Mitero.RevitXT.WPF.PathAnalyzerTool.Controllers;
@@ -40,6 +42,8 @@ internal class PathAnalyzerController : RvtController
     public Parameter ActiveLevel { get; set; }
 
     internal GraphicsStyle SelectedLineStyle { get; private set; }
+
+    private ProjectUnitData Pud => new(Doc.GetUnits(), UiApp);
 
     public PathAnalyzerController(UIApplication uiapp) : base(uiapp)
     {

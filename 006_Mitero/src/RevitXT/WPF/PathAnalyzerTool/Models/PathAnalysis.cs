@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB.Analysis;
 using Mitero.RevitXT.Library;
+using Math = System.Math;
 
 namespace Mitero.RevitXT.WPF.PathAnalyzerTool.Models;
 
