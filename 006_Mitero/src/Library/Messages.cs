@@ -12,6 +12,15 @@ namespace Mitero.Library
             return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     
+        /// <summary>
+        /// Writes the error to the log and shows it.
+        /// </summary>
+        public static void ShowLogError(string message)
+        {
+            MiteroLog.LogError(message);
+            MessageBox.Show(message, Locale._T("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         public static DialogResult ShowInfo(string title, string message)
         {
             return MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -296,6 +296,222 @@ namespace Autodesk.Revit.DB
             return _section == SectionType.Body && row >= 2 ? _schedule.Definition.Resolved()[column].ParameterId : ElementId.InvalidElementId;
         }
     }
+
+    public enum DuplicateTypeAction { Abort, UseDestinationTypes }
+
+    public partial class DuplicateTypeNamesHandlerArgs { }
+
+    public interface IDuplicateTypeNamesHandler
+    {
+        DuplicateTypeAction OnDuplicateTypeNamesFound(DuplicateTypeNamesHandlerArgs args);
+    }
+
+    public partial class CopyPasteOptions
+    {
+        internal IDuplicateTypeNamesHandler Handler { get; private set; }
+        public void SetDuplicateTypeNamesHandler(IDuplicateTypeNamesHandler handler) { Handler = handler; }
+    }
+
+    public static partial class ElementTransformUtils
+    {
+        /// <summary>Copies the elements into the other document, moved by the transform's origin.</summary>
+        public static ICollection<ElementId> CopyElements(Document sourceDocument, ICollection<ElementId> elementsToCopy, Document destinationDocument, Transform transform, CopyPasteOptions options)
+        {
+            destinationDocument.RequireTransaction();
+            return elementsToCopy.Select(id =>
+            {
+                var copy = destinationDocument.CopyElement(sourceDocument.GetElement(id));
+                if (copy.Location != null && transform != null) copy.Location.Move(transform.Origin);
+                return copy.Id;
+            }).ToList();
+        }
+
+        /// <summary>Copies view-specific elements from one view into the other.</summary>
+        public static ICollection<ElementId> CopyElements(View sourceView, ICollection<ElementId> elementsToCopy, View destinationView, Transform additionalTransform, CopyPasteOptions options)
+        {
+            var ids = CopyElements(sourceView.Document, elementsToCopy, destinationView.Document, additionalTransform, options);
+            foreach (var id in ids) destinationView.Document.GetElement(id).OwnerViewId = destinationView.Id;
+            return ids;
+        }
+    }
+
+    /// <summary>A plan's view range: every plane on the plan's level, at Revit's default offsets.</summary>
+    public partial class PlanViewRange
+    {
+        private readonly ElementId _levelId;
+        internal PlanViewRange(ElementId levelId) { _levelId = levelId; }
+        public ElementId GetLevelId(PlanViewPlane planViewPlane) { return _levelId; }
+        public double GetOffset(PlanViewPlane planViewPlane)
+        {
+            return planViewPlane == PlanViewPlane.CutPlane ? 1200 / 304.8 : planViewPlane == PlanViewPlane.TopClipPlane ? 2300 / 304.8 : 0.0;
+        }
+    }
+
+    public partial class ViewPlan
+    {
+        public PlanViewRange GetViewRange() { return new PlanViewRange(LevelId); }
+    }
+
+    public partial class View
+    {
+        /// <summary>The view's extent on paper: its crop box at the view's scale.</summary>
+        public BoundingBoxUV Outline
+        {
+            get
+            {
+                var box = CropBox ?? new BoundingBoxXYZ();
+                return new BoundingBoxUV(box.Min.X / Scale, box.Min.Y / Scale, box.Max.X / Scale, box.Max.Y / Scale);
+            }
+        }
+    }
+
+    public partial class UV
+    {
+        public static UV operator /(UV a, double d) { return new UV(a.U / d, a.V / d); }
+    }
+
+    public partial class ViewOrientation3D
+    {
+        public ViewOrientation3D(XYZ eyePosition, XYZ upDirection, XYZ forwardDirection) { EyePosition = eyePosition; UpDirection = upDirection; ForwardDirection = forwardDirection; }
+        public XYZ EyePosition { get; }
+        public XYZ UpDirection { get; }
+        public XYZ ForwardDirection { get; }
+    }
+
+    public partial class View3D
+    {
+        public void SetOrientation(ViewOrientation3D newViewOrientation3D)
+        {
+            Origin = newViewOrientation3D.EyePosition;
+            UpDirection = newViewOrientation3D.UpDirection;
+            ViewDirection = newViewOrientation3D.ForwardDirection.Negate();
+        }
+    }
+
+    public partial class RevisionCloud : Element
+    {
+        public ElementId RevisionId { get; private set; }
+        internal IList<Curve> Curves { get; private set; }
+
+        public static RevisionCloud Create(Document document, View view, ElementId revisionId, IList<Curve> curves)
+        {
+            document.RequireTransaction();
+            var cloud = document.AddElement(new RevisionCloud { OwnerViewId = view.Id, RevisionId = revisionId, Curves = curves, Category = Category.GetCategory(document, BuiltInCategory.OST_RevisionClouds) });
+            cloud.BoundingBox = FilledRegion.Box(curves.SelectMany(c => c.Tessellate()));
+            cloud.AddParameter(new InternalDefinition("ALL_MODEL_INSTANCE_COMMENTS", SpecTypeId.String.Text) { BuiltInParameter = BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, Id = new ElementId(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS) }, null);
+            return cloud;
+        }
+    }
+
+    public partial class Ceiling
+    {
+        internal IList<CurveLoop> Boundaries { get; private set; }
+
+        public static Ceiling Create(Document document, IList<CurveLoop> profile, ElementId floorTypeId, ElementId levelId)
+        {
+            document.RequireTransaction();
+            var ceiling = document.AddElement(new Ceiling { Boundaries = profile, TypeId = floorTypeId, LevelId = levelId, Category = Category.GetCategory(document, BuiltInCategory.OST_Ceilings) });
+            ceiling.BoundingBox = FilledRegion.Box(profile.SelectMany(l => l).SelectMany(c => c.Tessellate()));
+            ceiling.AddParameter(new InternalDefinition("CEILING_HEIGHTABOVELEVEL_PARAM", SpecTypeId.Length) { BuiltInParameter = BuiltInParameter.CEILING_HEIGHTABOVELEVEL_PARAM, Id = new ElementId(BuiltInParameter.CEILING_HEIGHTABOVELEVEL_PARAM) }, 0.0);
+            return ceiling;
+        }
+    }
+
+    public partial class CurveLoop
+    {
+        /// <summary>
+        /// A loop of lines moved sideways by the distance (to the right of each line, seen along the
+        /// normal), its corners where the moved lines meet.
+        /// </summary>
+        public static CurveLoop CreateViaOffset(CurveLoop original, double offsetDist, XYZ normal)
+        {
+            var lines = original.Select(c => Line.CreateBound(c.GetEndPoint(0), c.GetEndPoint(1))).ToList();
+            var moved = lines.Select(l => { var shift = l.Direction.CrossProduct(normal).Normalize() * offsetDist; return new[] { l.GetEndPoint(0) + shift, l.GetEndPoint(1) + shift }; }).ToList();
+            var corners = new List<XYZ>();
+            for (var i = 0; i < moved.Count; i++)
+            {
+                XYZ[] a = moved[(i + moved.Count - 1) % moved.Count], b = moved[i];
+                XYZ da = a[1] - a[0], db = b[1] - b[0];
+                var cross = da.X * db.Y - da.Y * db.X;
+                corners.Add(System.Math.Abs(cross) < 1e-9 ? b[0] : a[0] + da * (((b[0].X - a[0].X) * db.Y - (b[0].Y - a[0].Y) * db.X) / cross));
+            }
+            return Create(corners.Select((p, i) => (Curve)Line.CreateBound(p, corners[(i + 1) % corners.Count])).ToList());
+        }
+    }
+
+    public partial class FreeFormElement : Element
+    {
+        public static FreeFormElement Create(Document document, Solid geometry)
+        {
+            document.RequireTransaction();
+            return document.AddElement(new FreeFormElement { Geometry = new GeometryElement(new[] { geometry }) });
+        }
+    }
+
+    public partial class DWGImportOptions { }
+
+    public partial class Document
+    {
+        /// <summary>The stand-in reads no DWG file: nothing is imported.</summary>
+        public bool Import(string file, DWGImportOptions options, View pDBView, out ElementId elementId)
+        {
+            RequireTransaction();
+            elementId = ElementId.InvalidElementId;
+            return false;
+        }
+    }
+
+    public partial class Category
+    {
+        /// <summary>The built-in categories can't be deleted; the user's subcategories can.</summary>
+        public bool IsReadOnly { get { return BuiltInCategory != BuiltInCategory.INVALID; } }
+    }
+
+    /// <summary>A model file has no version: every file is of the current one.</summary>
+    public partial class BasicFileInfo : System.IDisposable
+    {
+        public static BasicFileInfo Extract(string file)
+        {
+            if (!System.IO.File.Exists(file)) throw new System.IO.FileNotFoundException(file);
+            return new BasicFileInfo();
+        }
+
+        public bool IsSavedInCurrentVersion { get { return true; } }
+        public bool IsSavedInLaterVersion { get { return false; } }
+        public void Dispose() { }
+    }
+}
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        /// <summary>A new family document, named after its template.</summary>
+        public Autodesk.Revit.DB.Document NewFamilyDocument(string templateFileName)
+        {
+            return new Autodesk.Revit.DB.Document(this, System.IO.Path.GetFileNameWithoutExtension(templateFileName), true);
+        }
+    }
+}
+
+namespace Autodesk.Revit.Creation
+{
+    public partial class Document
+    {
+        /// <summary>Finding the closed regions of a level needs a modeller: none are found.</summary>
+        public ICollection<Autodesk.Revit.DB.ElementId> NewRooms2(Autodesk.Revit.DB.Level level)
+        {
+            _doc.RequireTransaction();
+            return new List<Autodesk.Revit.DB.ElementId>();
+        }
+
+        /// <summary>A room placed at the point; with no modeller it finds no boundary.</summary>
+        public Autodesk.Revit.DB.Architecture.Room NewRoom(Autodesk.Revit.DB.Level level, Autodesk.Revit.DB.UV point)
+        {
+            _doc.RequireTransaction();
+            return _doc.AddElement(new Autodesk.Revit.DB.Architecture.Room { LevelId = level.Id, Location = new Autodesk.Revit.DB.LocationPoint(new Autodesk.Revit.DB.XYZ(point.U, point.V, level.Elevation)), Category = Autodesk.Revit.DB.Category.GetCategory(_doc, Autodesk.Revit.DB.BuiltInCategory.OST_Rooms) });
+        }
+    }
 }
 
 namespace Autodesk.Revit.UI

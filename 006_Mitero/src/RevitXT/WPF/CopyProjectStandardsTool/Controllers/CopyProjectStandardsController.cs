@@ -13,6 +13,8 @@ using Mitero.RevitXT.WPF.Properties;
 
 namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Controllers
 {
+    using Settings = Mitero.RevitXT.WPF.Properties.Settings;
+
     internal class CopyProjectStandardsController : RvtController
     {
         public CopyProjectStandardsController(UIApplication uiapp) : base(uiapp)

@@ -82,7 +82,7 @@ namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Models
             if (Elements == null)
             {
                 Elements = new List<CopyProjectStandardsElementModel>();
-                var views = RvtDoc.GetDetailViews()
+                var views = Views.GetDetailViews(RvtDoc)
                     .Where(x => !x.IsTemplate).OrderBy(o => o.Name).ToList();
                 foreach (var view in views)
                 {
@@ -90,7 +90,7 @@ namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Models
                     Elements.Add(s);
                 }
 
-                var materials = RvtDoc.GetAllMaterialsFromDocument().OrderBy(o => o.Value.Name)
+                var materials = Library.Material.GetAllMaterialsFromDocument(RvtDoc).OrderBy(o => o.Value.Name)
                     .ToList();
                 foreach (var material in materials)
                 {
@@ -98,7 +98,7 @@ namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Models
                     Elements.Add(s);
                 }
 
-                var legends = RvtDoc.GetLegendViews()
+                var legends = Views.GetLegendViews(RvtDoc)
                     .Where(x => !x.IsTemplate).OrderBy(o => o.Name).ToList();
                 foreach (var legend in legends)
                 {
@@ -106,7 +106,7 @@ namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Models
                     Elements.Add(s);
                 }
 
-                var viewTemplates = RvtDoc.GetAllViewTemplates()
+                var viewTemplates = Views.GetAllViewTemplates(RvtDoc)
                     .OrderBy(o => o.Name).ToList();
                 foreach (var view in viewTemplates)
                 {
@@ -114,7 +114,7 @@ namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Models
                     Elements.Add(s);
                 }
 
-                var schedules = RvtDoc.GetSchedules().OrderBy(o => o.Value.Name)
+                var schedules = Views.GetSchedules(RvtDoc).OrderBy(o => o.Value.Name)
                     .ToList();
                 foreach (var schedule in schedules)
                 {
@@ -180,7 +180,7 @@ namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Models
                     string upgradedFileName = Path.Combine(ProjectFileInfo.Directory.FullName, newName);
                     var td = new TaskDialog("Copy Project Standards");
                     var bResult = TaskDialogCommonButtons.Yes;
-                    if (File.Exists(upgradedFileName))
+                    if (System.IO.File.Exists(upgradedFileName))
                     {
                         td.MainInstruction = "Upgraded file already exists, do you want to overwrite";
                         td.CommonButtons = TaskDialogCommonButtons.Yes | TaskDialogCommonButtons.No;

@@ -109,7 +109,7 @@ namespace Mitero.RevitXT.WPF.CreateFamilies.Controllers
                     }
                     catch (Exception ex)
                     {
-                        Messages.ShowLogError(ex.Message);
+                        Mitero.Library.Messages.ShowLogError(ex.Message);
                         t.RollBack();
                     }
                 }

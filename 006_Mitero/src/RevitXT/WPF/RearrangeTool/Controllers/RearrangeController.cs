@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Controllers;
 using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.WPF.Properties;

@@ -7,6 +7,7 @@ using Mitero.RevitXT.Library.Controllers;
 using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.WPF.Properties;
 using Mitero.RevitXTW.WPF.SelectedRevisionTool.Models;
+using Settings = Mitero.RevitXT.WPF.Properties.Settings;
 
 namespace Mitero.RevitXTW.WPF.SelectedRevisionTool.Controllers;
 
@@ -158,7 +159,7 @@ internal partial class SelectedRevisionController : RvtController
 
             if (IsSupportedView(nestedView))
             {
-                if (UiModel.CloudView != CloudView.All)
+                if (UiModel.CloudView != CloudViewTypes.All)
                     if (!nestedView.ViewType.ToString().EndsWith(UiModel.CloudView.ToString()))
                         continue;
 
