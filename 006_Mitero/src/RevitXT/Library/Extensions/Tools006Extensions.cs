@@ -66,6 +66,14 @@ namespace Mitero.Library.Extensions
         }
 
         /// <summary>
+        /// The number with its sign turned.
+        /// </summary>
+        public static double Negate(this double value)
+        {
+            return -value;
+        }
+
+        /// <summary>
         /// The text as a long integer, 0 when it is none.
         /// </summary>
         public static long ToLongEx(this string value)

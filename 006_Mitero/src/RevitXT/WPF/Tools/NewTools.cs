@@ -12,8 +12,6 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
-using Mitero.RevitXT.WPF.Tools.Properties;
-using Mitero.RevitXTW.Properties;
 
 namespace Mitero.RevitXT.WPF.Tools
 {

@@ -125,7 +125,7 @@ namespace Mitero.RevitXT.WPF.PbiExportTool.Models
                     break;
             }
 
-            AttributeType = p.Definition.ParameterType;
+            AttributeType = p.Definition.GetDataType();
             AttributeValueType = p.StorageType;
         }
 
@@ -133,7 +133,7 @@ namespace Mitero.RevitXT.WPF.PbiExportTool.Models
 
         public string Value { get; set; }
 
-        public ParameterType AttributeType { get; }
+        public ForgeTypeId AttributeType { get; }
 
         public StorageType AttributeValueType { get; }
 

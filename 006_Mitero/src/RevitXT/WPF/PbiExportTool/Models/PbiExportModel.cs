@@ -12,7 +12,6 @@ using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 using Newtonsoft.Json;
 using XYZ = Autodesk.Revit.DB.XYZ;
-using IElementFilter = Autodesk.Revit.DB.IElementFilter;
 using Line = Autodesk.Revit.DB.Line;
 #endregion
 
