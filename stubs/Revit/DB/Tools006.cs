@@ -52,6 +52,43 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    public partial class TextNote
+    {
+        public static TextNote Create(Document document, ElementId viewId, XYZ position, double width, string text, ElementId typeId)
+        {
+            document.RequireTransaction();
+            var note = document.AddElement(new TextNote { OwnerViewId = viewId, TypeId = typeId, Text = text, Category = Category.GetCategory(document, BuiltInCategory.OST_TextNotes) });
+            note.Name = text;
+            note.Coord = position;
+            return note;
+        }
+    }
+
+    public enum CutFailureReason { CutAllowed, CutNotAllowed }
+
+    /// <summary>Cuts between solids are kept as pairs (cutting, cut) in the document; any element with geometry may cut another.</summary>
+    public static partial class SolidSolidCutUtils
+    {
+        public static bool CutExistsBetweenElements(Element first, Element second, out bool firstCutsSecond)
+        {
+            firstCutsSecond = first.Document.SolidCuts.Contains(System.Tuple.Create(first.Id, second.Id));
+            return firstCutsSecond || first.Document.SolidCuts.Contains(System.Tuple.Create(second.Id, first.Id));
+        }
+
+        public static bool CanElementCutElement(Element cuttingElement, Element cutElement, out CutFailureReason reason)
+        {
+            var can = cuttingElement.Id != cutElement.Id && cuttingElement.Category != null && cutElement.Category != null;
+            reason = can ? CutFailureReason.CutAllowed : CutFailureReason.CutNotAllowed;
+            return can;
+        }
+
+        public static void AddCutBetweenSolids(Document document, Element solidToBeCut, Element cuttingSolid)
+        {
+            document.RequireTransaction();
+            document.SolidCuts.Add(System.Tuple.Create(cuttingSolid.Id, solidToBeCut.Id));
+        }
+    }
+
     public partial class FilledRegion : Element
     {
         internal IList<CurveLoop> Boundaries { get; set; } = new List<CurveLoop>();
@@ -151,6 +188,7 @@ namespace Autodesk.Revit.DB
     public partial class Document
     {
         private BindingMap _parameterBindings;
+        internal HashSet<System.Tuple<ElementId, ElementId>> SolidCuts { get; } = new HashSet<System.Tuple<ElementId, ElementId>>();
     }
 
     public partial class Transaction

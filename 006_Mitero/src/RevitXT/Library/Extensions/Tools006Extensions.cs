@@ -41,6 +41,14 @@ namespace Mitero.RevitXT.Library
         }
 
         /// <summary>
+        /// The point a solid is tagged at: its centroid.
+        /// </summary>
+        public static XYZ GetPoint(this Solid solid)
+        {
+            return solid.ComputeCentroid();
+        }
+
+        /// <summary>
         /// Draws the element's lines in the view in the colour.
         /// </summary>
         public static void SetColor(this Element element, Autodesk.Revit.DB.View view, byte red, byte green, byte blue)

@@ -9,7 +9,6 @@ using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Controllers;
 using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.WPF.ExtractPartsTool.Models;
-using Mitero.RevitXT.WPF.ExtractPartsTool.Views;
 using Mitero.RevitXT.WPF.Properties;
 using SpreadsheetGear;
 using System;
@@ -20,6 +19,8 @@ using System.Windows.Forms;
 
 namespace Mitero.RevitXT.WPF.ExtractPartsTool.Controllers
 {
+    using Settings = Mitero.RevitXT.WPF.Properties.Settings;
+
     internal class ExtractPartsController : RvtController
     {
         #region Private Fields
@@ -53,6 +54,8 @@ namespace Mitero.RevitXT.WPF.ExtractPartsTool.Controllers
             get;
             set;
         }
+
+        private ProjectUnitData Pud => new ProjectUnitData(Doc.GetUnits(), UiApp);
         #endregion Public Properties
 
         #region Public Methods
@@ -85,7 +88,7 @@ namespace Mitero.RevitXT.WPF.ExtractPartsTool.Controllers
 
                 if (f.Exists && f.IsReadOnly)
                 {
-                    Messages.ShowError("File is read only", $"Specified file is read only.");
+                    Mitero.Library.Messages.ShowError("File is read only", $"Specified file is read only.", null);
                     return;
                 }
 
