@@ -13,6 +13,7 @@ using Mitero.RevitXT.WPF.Properties;
 
 namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Controllers
 {
+    using View = Autodesk.Revit.DB.View;
     using Settings = Mitero.RevitXT.WPF.Properties.Settings;
 
     internal class CopyProjectStandardsController : RvtController

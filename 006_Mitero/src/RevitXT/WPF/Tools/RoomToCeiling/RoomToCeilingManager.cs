@@ -6,6 +6,7 @@ using Autodesk.Revit.UI;
 
 namespace Mitero.RevitXT.WPF.Tools.RoomToCeiling
 {
+    using View = Autodesk.Revit.DB.View;
     class RoomToCeilingManager
     {
         public RoomToCeilingManager(UIDocument uidoc)
