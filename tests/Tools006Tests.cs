@@ -315,5 +315,24 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal(255, view.GetElementOverrides(paths[0].Id).ProjectionLineColor.Red);
             Assert.False(doc.IsModifiable);
         }
+    
+
+        [Fact]
+        public void PathAnalyzerAndR2SmartRefuseTheViewsTheyCannotWorkIn()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 4, \"class\": \"ViewSection\", \"category\": \"OST_Views\", \"name\": \"South\", \"ViewType\": \"Section\" }," +
+                "{ \"id\": 5, \"class\": \"ViewSchedule\", \"category\": \"OST_Views\", \"name\": \"Walls\", \"ViewType\": \"Schedule\" }");
+            doc.ActiveView = (View)doc.GetElement(new ElementId(4));
+            var paths = new PathAnalyzerController(App(doc));
+            Assert.False(paths.IsValid);
+            Assert.StartsWith("Cannot operate in current view", paths.Logs[0].Message);
+            Assert.False(new R2SmartController(App(doc)).IsWrongView());
+
+            doc.ActiveView = (View)doc.GetElement(new ElementId(5));
+            var r2s = new R2SmartController(App(doc));
+            Assert.True(r2s.IsWrongView());
+            Assert.Equal("Tool can not be run from schedule view", r2s.Logs.Single().Message);
+        }
     }
 }
