@@ -65,7 +65,7 @@ namespace Autodesk.Revit.UI.Selection
 
 namespace Autodesk.Revit.DB
 {
-    /// <summary>Column widths, row heights, cell styles and merged cells of a table section (its cells and counts are in Bimql.cs).</summary>
+    /// <summary>Column widths, row heights, cell styles and merged cells of a table section (its cells are in Bimql.cs, its counts in Tools006.cs).</summary>
     public partial class TableSectionData
     {
         private readonly Dictionary<Tuple<int, int>, TableCellStyle> _styles = new Dictionary<Tuple<int, int>, TableCellStyle>();
@@ -75,7 +75,7 @@ namespace Autodesk.Revit.DB
 
         public bool NeedsRefresh { get; private set; }
 
-        public void InsertColumn(int index) { NumberOfColumns++; NeedsRefresh = true; }
+        public void InsertColumn(int index) { _insertedColumns++; NeedsRefresh = true; }
         public void ClearCell(int row, int column) { SetCellText(row, column, string.Empty); _styles.Remove(Tuple.Create(row, column)); NeedsRefresh = true; }
         public bool AllowOverrideCellStyle(int row, int column) { return row >= 0 && row < NumberOfRows && column >= 0 && column < NumberOfColumns; }
         public TableCellStyle GetTableCellStyle(int row, int column) { TableCellStyle st; return _styles.TryGetValue(Tuple.Create(row, column), out st) ? new TableCellStyle(st) : new TableCellStyle(); }

@@ -138,18 +138,14 @@ namespace Autodesk.Revit.DB
     public partial class ScheduleDefinition
     {
         private readonly List<ScheduleFilter> _filters = new List<ScheduleFilter>();
-        private readonly List<ScheduleField> _fields = new List<ScheduleField>();
         public IList<ScheduleFilter> GetFilters() { return _filters.ToList(); }
         public ScheduleFilter GetFilter(int index) { return _filters[index]; }
-        public ScheduleField GetField(ScheduleFieldId fieldId) { return _fields.First(f => f.FieldId.IntegerValue == fieldId.IntegerValue); }
+        public ScheduleField GetField(ScheduleFieldId fieldId) { return Resolved().First(f => f.FieldId.IntegerValue == fieldId.IntegerValue); }
     }
 
     public partial class ScheduleField
     {
-        internal ScheduleField(ScheduleFieldId fieldId, string name) { FieldId = fieldId; _name = name; }
-        private readonly string _name;
-        public ScheduleFieldId FieldId { get; private set; }
-        public string GetName() { return _name; }
+        public string GetName() { return ColumnHeading; }
     }
 
     public partial class ParameterFilterElement

@@ -40,8 +40,6 @@ namespace Autodesk.Revit.DB
 
     public partial class RevisionCloud : Element
     {
-        public ElementId RevisionId { get; set; } = ElementId.InvalidElementId;
-
         // The sheets that show the cloud's view, or the view itself when it is a sheet
         public ISet<ElementId> GetSheetIds()
         {
@@ -129,76 +127,23 @@ namespace Autodesk.Revit.DB
 
     public enum CellType { Parameter, Text, CalculatedValue, Graphic, ParameterText, CombinedParameter, CustomField, Inherited }
 
-    public partial class SchedulableField
-    {
-        public SchedulableField(ElementId parameterId, string name) { ParameterId = parameterId; _name = name; }
-        private readonly string _name;
-        public ElementId ParameterId { get; private set; }
-        public string GetName(Document document) { return _name; }
-    }
-
-    public partial class ScheduleField
-    {
-        public string ColumnHeading { get; set; }
-        public ElementId ParameterId { get; internal set; }
-    }
-
     public partial class ScheduleDefinition
     {
-        private List<ScheduleFieldId> _order = new List<ScheduleFieldId>();
-
         public bool IsItemized { get; set; } = true;
         public bool IsMaterialTakeoff { get; internal set; }
-        public ElementId CategoryId { get; internal set; } = ElementId.InvalidElementId;
-
-        // The stand-in offers no fields of its own to add
-        public IList<SchedulableField> GetSchedulableFields() { return new List<SchedulableField>(); }
-
-        public ScheduleField AddField(SchedulableField field)
-        {
-            var f = new ScheduleField(new ScheduleFieldId(_fields.Count), field.GetName(null)) { ColumnHeading = field.GetName(null), ParameterId = field.ParameterId, Definition = this };
-            _fields.Add(f);
-            _order.Add(f.FieldId);
-            return f;
-        }
-
-        public IList<ScheduleFieldId> GetFieldOrder() { return _order.ToList(); }
-        public void SetFieldOrder(IList<ScheduleFieldId> order) { _order = order.ToList(); }
-        public ScheduleField GetField(int index) { return GetField(_order[index]); }
+        public ScheduleField GetField(int index) { return Resolved()[index]; }
     }
 
-    public partial class TableData
-    {
-        private readonly Dictionary<SectionType, TableSectionData> _sections = new Dictionary<SectionType, TableSectionData>();
-        public TableSectionData GetSectionData(SectionType type)
-        {
-            TableSectionData d;
-            if (!_sections.TryGetValue(type, out d)) _sections[type] = d = new TableSectionData();
-            return d;
-        }
-    }
-
-    // A table section: cells kept as set; the stand-in computes no schedule rows
+    // Cell types and texts that the add-in sets in a section; unset texts are the computed ones
     public partial class TableSectionData
     {
         private readonly Dictionary<Tuple<int, int>, string> _text = new Dictionary<Tuple<int, int>, string>();
         private readonly Dictionary<Tuple<int, int>, CellType> _types = new Dictionary<Tuple<int, int>, CellType>();
-        public int NumberOfRows { get; internal set; }
-        public int NumberOfColumns { get; internal set; }
-        public ElementId GetCellParamId(int row, int column) { return ElementId.InvalidElementId; }
-        public ElementId GetCellCategoryId(int row, int column) { return ElementId.InvalidElementId; }
         public CellType GetCellType(int row, int column) { CellType t; return _types.TryGetValue(Tuple.Create(row, column), out t) ? t : CellType.Text; }
         public void SetCellType(int row, int column, CellType type) { _types[Tuple.Create(row, column)] = type; }
         public void SetCellText(int row, int column, string text) { _text[Tuple.Create(row, column)] = text; }
-        public void InsertRow(int index) { NumberOfRows++; }
-        public string GetCellText(int row, int column) { string s; return _text.TryGetValue(Tuple.Create(row, column), out s) ? s : string.Empty; }
-    }
-
-    public partial class ViewSchedule
-    {
-        private readonly TableData _tableData = new TableData();
-        public TableData GetTableData() { return _tableData; }
-        public string GetCellText(SectionType section, int row, int column) { return _tableData.GetSectionData(section).GetCellText(row, column); }
+        public void InsertRow(int index) { _insertedRows++; }
+        public string GetCellText(int row, int column) { string s; return _text.TryGetValue(Tuple.Create(row, column), out s) ? s : _schedule.GetCellText(_section, row, column); }
     }
 }
 

@@ -21,6 +21,8 @@ namespace Autodesk.Revit.DB
             var view = document.GetElement(viewId) as View;
             bool showsModel = view == null || view.ViewType != ViewType.Legend;
             _elements = document.All.Where(e => e.OwnerViewId == viewId || (showsModel && !e.ViewSpecific && !(e is ElementType) && !(e is View) && e.Category != null));
+            var schedule = document.GetElement(viewId) as ViewSchedule;
+            if (schedule != null && schedule.Definition.CategoryId != ElementId.InvalidElementId) _elements = schedule.Contents();
         }
 
         public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)

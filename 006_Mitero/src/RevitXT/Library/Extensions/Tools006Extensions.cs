@@ -31,5 +31,35 @@ namespace Mitero.RevitXT.Library
         {
             return string.Format("{0}: {1} [{2}]", element.Category == null ? string.Empty : element.Category.Name, element.Name, element.Id);
         }
+    
+        /// <summary>
+        /// The point a solid is tagged at: its centroid.
+        /// </summary>
+        public static XYZ GetPoint(this Solid solid)
+        {
+            return solid.ComputeCentroid();
+        }
+    }
+}
+
+namespace Mitero.Library.Extensions
+{
+    public static class Tools006StringExtensions
+    {
+        /// <summary>
+        /// The number with its sign turned.
+        /// </summary>
+        public static double Negate(this double value)
+        {
+            return -value;
+        }
+
+        /// <summary>
+        /// The text as a long integer, 0 when it is none.
+        /// </summary>
+        public static long ToLongEx(this string value)
+        {
+            return value.ToLongEx(0L);
+        }
     }
 }
