@@ -22,6 +22,16 @@ namespace Mitero.Library
             return MessageBox.Show(owner, message, Locale._T("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
     
+        public static DialogResult ShowYesNo(string title, string message)
+        {
+            return MessageBox.Show(message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        public static DialogResult ShowYesNoCancel(IWin32Window owner, string title, string message)
+        {
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+        }
+
         public static DialogResult ShowClose(string title, string message, IWin32Window owner)
         {
             return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using Mitero.RevitXT.Analysis;
 using Mitero.Library;
 using Mitero.Library.Extensions;
-using Mitero.Library.Global;
 using Telerik.WinControls.UI;
 
 namespace Mitero.RevitXT.Family

@@ -6,7 +6,6 @@
 using System.Windows.Forms;
 using Mitero.Library;
 using Mitero.Library.Components;
-using Mitero.Library.WindowsAPI;
 using Mitero.RevitXT.Family.Controllers;
 using Mitero.RevitXT.Family.Models;
 using Telerik.WinControls.UI;

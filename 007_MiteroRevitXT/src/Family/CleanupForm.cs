@@ -9,7 +9,6 @@ using Mitero.RevitXT.Analysis;
 using Mitero.Library;
 using Mitero.Library.Components;
 using Mitero.Library.Extensions;
-using Mitero.Library.WindowsAPI;
 using Mitero.RevitXT.Family.Controllers;
 using Mitero.RevitXT.Family.Models;
 using Telerik.WinControls.UI;

@@ -15,7 +15,6 @@ using static Mitero.Library.Locale;
 using static Mitero.Library.ProcessFocus;
 using static Mitero.Library.Extensions.StringExtensions;
 using Mitero.Library.Extensions;
-using Mitero.Library.Models;
 
 namespace Mitero.RevitXT.Family
 {

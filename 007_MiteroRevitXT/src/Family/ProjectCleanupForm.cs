@@ -2,7 +2,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Mitero.Library;
 using Mitero.Library.Components;
-using Mitero.Library.Filters;
 using Mitero.Library.Forms;
 using Mitero.RevitXT.Family.Business;
 using Mitero.RevitXT.Library;
@@ -19,6 +18,7 @@ using static Telerik.WinControls.RadThemeManager;
 using SelectionMode = Telerik.WinControls.UI.SelectionMode;
 using Form = System.Windows.Forms.Form;
 using View = Autodesk.Revit.DB.View;
+using Messages = Mitero.Library.Messages;
 
 namespace Mitero.RevitXT.Family;
 
@@ -118,12 +118,12 @@ public partial class ProjectCleanupForm : Form
 
     private void FillData()
     {
-        List<Element> selectables = Selection.GetFromModel(_uidoc.Document, BuiltInCategory.OST_Viewers, BuiltInCategory.OST_ScheduleGraphics);
-        Dictionary<string, View> schedulesNames = _uidoc.Document.GetSchedules();
+        List<Element> selectables = Selection.GetFromModel(_uidoc.Document, new[] { BuiltInCategory.OST_Viewers, BuiltInCategory.OST_ScheduleGraphics });
+        Dictionary<string, View> schedulesNames = Views.GetSchedules(_uidoc.Document);
         selectables.Clear();
         schedulesNames.Clear();
 
-        foreach (View view in _uidoc.Document.GetAllViews())
+        foreach (View view in Views.GetAllViews(_uidoc.Document))
         {
             ViewData viewData = new(view, _uidoc.Document, true, selectables, schedulesNames);
             if (viewData.IsProjectBrowserView)
@@ -221,7 +221,7 @@ public partial class ProjectCleanupForm : Form
             Locale._T("OK"),
             Locale._T("Cancel"),
             SystemIcons.Question.ToBitmap(),
-            out value);
+            ref value);
         if (dr == DialogResult.OK)
         {
             List<string> viewNames = [];

@@ -37,5 +37,13 @@ namespace Mitero.RevitXT.Properties
             get { return (bool)this["BQViewProperties"]; }
             set { this["BQViewProperties"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiDimensionCleanupModel
+        {
+            get { return (string)this["UiDimensionCleanupModel"]; }
+            set { this["UiDimensionCleanupModel"] = value; }
+        }
     }
 }

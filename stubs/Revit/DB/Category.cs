@@ -60,9 +60,9 @@ namespace Autodesk.Revit.DB
         internal Categories(Document doc) { _doc = doc; }
         private IEnumerable<Category> AllCategories { get { return Enum.GetValues(typeof(BuiltInCategory)).Cast<BuiltInCategory>().Where(c => c != BuiltInCategory.INVALID).Select(c => Category.GetCategory(_doc, c)); } }
         public int Size { get { return AllCategories.Count(); } }
-        public Category get_Item(BuiltInCategory category) { return Category.GetCategory(_doc, category); }
+        public Category get_Item(BuiltInCategory category) { return WithSubCategories(Category.GetCategory(_doc, category), Styles()); }
         public Category get_Item(string name) { return AllCategories.FirstOrDefault(c => c.Name == name); }
-        public IEnumerator GetEnumerator() { return AllCategories.GetEnumerator(); }
+        public IEnumerator GetEnumerator() { var styles = Styles(); return AllCategories.Select(c => WithSubCategories(c, styles)).GetEnumerator(); }
     }
 
     public partial class CategoryNameMap : IEnumerable

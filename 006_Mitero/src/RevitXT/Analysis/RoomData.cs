@@ -120,7 +120,7 @@ namespace Mitero.RevitXT.Analysis
                 {
                     Parameter param = null;
                     // Попытка получить параметр помещения по значению Mitero_Parameters.HEATING_CATEGORY
-                    if ((param = _room.get_Parameter(Mitero_Parameters.HEATING_CATEGORY)) is not null)
+                    if ((param = Parameters.get_Parameter(_room, Mitero_Parameters.HEATING_CATEGORY)) is not null)
                     {
                         // Если параметр не пустой, и можно представить его в виде строки то вернуть его строковое значение
                         return param.AsString();
@@ -193,7 +193,7 @@ namespace Mitero.RevitXT.Analysis
                 {
                     Parameter param = null;
                     // Попытка получить параметр помещения по значению Mitero_Parameters.HEATING_COEFFICIENT
-                    if ((param = _room.get_Parameter(Mitero_Parameters.HEATING_COEFFICIENT)) is not null)
+                    if ((param = Parameters.get_Parameter(_room, Mitero_Parameters.HEATING_COEFFICIENT)) is not null)
                     {
                         // Если параметр не пустой, и можно представить его в виде double то вернуть его значение 
                         return param.AsDouble();
@@ -220,7 +220,7 @@ namespace Mitero.RevitXT.Analysis
                 {
                     Parameter param = null;
                     // Попытка получить параметр помещения по значению Mitero_Parameters.ESTIMATED_HEATING_POWER
-                    if ((param = _room.get_Parameter(Mitero_Parameters.ESTIMATED_HEATING_POWER)) is not null)
+                    if ((param = Parameters.get_Parameter(_room, Mitero_Parameters.ESTIMATED_HEATING_POWER)) is not null)
                     {
                         // Если параметр не пустой, и можно представить его в виде double то вернуть его значение 
                         return param.AsDouble();
@@ -246,9 +246,9 @@ namespace Mitero.RevitXT.Analysis
         {
             _space = space; // Инициализация поля _space переданным Space
             Name = _space.ParseParameter(
-                BuiltInParameter.ROOM_NAME); // Установка имени на основе параметра ROOM_NAME объекта Space
+                BuiltInParameter.ROOM_NAME)?.ToString(); // Установка имени на основе параметра ROOM_NAME объекта Space
             Number = _space.ParseParameter(
-                BuiltInParameter.ROOM_NUMBER); // Установка номера на основе параметра ROOM_NUMBER объекта Space
+                BuiltInParameter.ROOM_NUMBER)?.ToString(); // Установка номера на основе параметра ROOM_NUMBER объекта Space
             Category = _space.Category
                 .Name; // Установка категории на основе категории объекта Space
             IsUnplacedRoom = _space.IsUnplacedRoomOrSpace(); // Проверка на неразмещенное помещение
@@ -270,8 +270,8 @@ namespace Mitero.RevitXT.Analysis
         public RoomData(Room room)
         {
             _room = room; // Инициализация поля _room переданным Room
-            Name = _room.ParseParameter(BuiltInParameter.ROOM_NAME);
-            Number = _room.ParseParameter(BuiltInParameter.ROOM_NUMBER);
+            Name = _room.ParseParameter(BuiltInParameter.ROOM_NAME)?.ToString();
+            Number = _room.ParseParameter(BuiltInParameter.ROOM_NUMBER)?.ToString();
             Category = _room.Category.Name;
             IsUnplacedRoom = _room.IsUnplacedRoomOrSpace(); // Проверка на неразмещенное помещение
             IsUnrefrenced = _room.IsUnreferenced(); // Проверка на неразмещенный элемент
@@ -289,8 +289,8 @@ namespace Mitero.RevitXT.Analysis
         public RoomData(Area area)
         {
             _area = area;
-            Name = _area.ParseParameter(BuiltInParameter.ROOM_NAME);
-            Number = _area.ParseParameter(BuiltInParameter.ROOM_NUMBER);
+            Name = _area.ParseParameter(BuiltInParameter.ROOM_NAME)?.ToString();
+            Number = _area.ParseParameter(BuiltInParameter.ROOM_NUMBER)?.ToString();
             Category = _area.Category.Name;
             IsUnplacedRoom = _area.IsUnplacedRoomOrSpace();
             IsUnrefrenced = _area.IsUnreferenced();
@@ -333,9 +333,9 @@ namespace Mitero.RevitXT.Analysis
         {
             if (_room is not null)
             {
-                _room.set_Parameter(Mitero_Parameters.HEATING_CATEGORY, _category); // Запись категории Помещения ОВ
-                _room.set_Parameter(Mitero_Parameters.HEATING_COEFFICIENT, _heatingCoefficient); // Фактический коэффициент теплопотерь
-                _room.set_Parameter(Mitero_Parameters.ESTIMATED_HEATING_POWER, _estimatedHeatingPower); // Потери на нагрев воздуха
+                Parameters.set_Parameter(_room, Mitero_Parameters.HEATING_CATEGORY, _category); // Запись категории Помещения ОВ
+                Parameters.set_Parameter(_room, Mitero_Parameters.HEATING_COEFFICIENT, _heatingCoefficient.ToString()); // Фактический коэффициент теплопотерь
+                Parameters.set_Parameter(_room, Mitero_Parameters.ESTIMATED_HEATING_POWER, _estimatedHeatingPower.ToString()); // Потери на нагрев воздуха
 
                 _room.Name = Name; // Запись имени помещения 
                 _room.Number = Number; // Запись номера помещения

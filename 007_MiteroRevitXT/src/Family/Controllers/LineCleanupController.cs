@@ -3,6 +3,7 @@ using Autodesk.Revit.UI;
 using Mitero.Library;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Family.Models;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Controllers;
 using Mitero.RevitXT.Library.Data;
 using Mitero.RevitXT.Library.Extensions;

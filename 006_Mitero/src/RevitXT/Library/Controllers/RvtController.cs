@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Mitero.Library;
+using Mitero.RevitXT.Library.Extensions;
 
 namespace Mitero.RevitXT.Library.Controllers
 {
@@ -54,6 +55,16 @@ namespace Mitero.RevitXT.Library.Controllers
         }
 
         public List<LogModel> Logs { get; set; }
+
+        private ProjectUnitData _pud;
+
+        /// <summary>
+        /// The document's units, for reading and writing lengths as the project shows them.
+        /// </summary>
+        public ProjectUnitData Pud
+        {
+            get { return _pud ??= new ProjectUnitData(Doc.MyUnits(), UiApp); }
+        }
 
         public bool IsInitialized { get; set; }
 
