@@ -45,6 +45,7 @@ namespace Mitero.RevitXT.Family
             SuspendLayout();
 
             btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            btnCancel.Name = "btnCancel";
             btnCancel.DialogResult = DialogResult.Cancel;
             btnCancel.Location = new Point(305, 607);
             btnCancel.Size = new Size(75, 23);
@@ -52,6 +53,7 @@ namespace Mitero.RevitXT.Family
             btnCancel.Text = "Cancel";
 
             btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            btnOK.Name = "btnOK";
             btnOK.Location = new Point(224, 607);
             btnOK.Size = new Size(75, 23);
             btnOK.Tag = "Purge";
@@ -62,6 +64,7 @@ namespace Mitero.RevitXT.Family
             tree.Mitero_ShowCheckBox = true;
             tree.Mitero_ShowCheckButtons = true;
             tree.Mitero_ShowFilterTextBox = true;
+            tree.Name = "tree";
             tree.Location = new Point(12, 12);
             tree.Size = new Size(368, 589);
 
