@@ -244,5 +244,18 @@ namespace Mitero.RevitXT.Tests
             Assert.True(Exists(doc, 5));
             Assert.True(Exists(doc, 90));
         }
+
+        [Fact]
+        public void ReMarkNumbersTheMarksOfTheSelectedElementsAnew()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"parameters\": { \"ALL_MODEL_MARK\": \"W7\" } }," +
+                "{ \"id\": 11, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"parameters\": { \"ALL_MODEL_MARK\": \"W7\" } }," +
+                "{ \"id\": 12, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"parameters\": { \"ALL_MODEL_MARK\": \"W9\" } }");
+
+            InTransaction(doc, () => ReMarkCommand.ReMark(doc, new[] { new ElementId(12), new ElementId(10) }));
+
+            Assert.Equal(new[] { "1", "W7", "2" }, new[] { 10, 11, 12 }.Select(id => doc.GetElement(new ElementId(id)).get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString()));
+        }
     }
 }
