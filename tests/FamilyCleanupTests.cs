@@ -197,7 +197,7 @@ namespace Mitero.RevitXT.Tests
         }
 
         [Fact]
-        public void DimensionCleanupSelectsTheOverriddenDimensionsAndExportsThem()
+        public void DimensionCleanupSelectsExportsAndSavesTheOverriddenDimensions()
         {
             var doc = SharedLibraryTests.Model(
                 "{ \"id\": 3, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 1\" }," +
@@ -221,6 +221,16 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal(3, lines.Length);
             Assert.StartsWith("80,", lines[1]);
             Assert.Contains(",EQ,Level 1,A101,1", lines[1]);
+
+            // The listed dimensions saved as a new selection filter.
+            InTransaction(doc, () =>
+            {
+                Assert.Equal(DialogResult.OK, controller.CheckFilterName("Overrides", null));
+                controller.ExecuteSaveSelectionSet();
+            });
+            var filter = new FilteredElementCollector(doc).OfClass(typeof(SelectionFilterElement)).Cast<SelectionFilterElement>().Single();
+            Assert.Equal("Overrides", filter.Name);
+            Assert.Equal(new long[] { 80, 82 }, filter.GetElementIds().Select(id => id.Value).OrderBy(v => v));
         }
 
         [Fact]
