@@ -17,24 +17,40 @@ namespace Mitero.Library
             return MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        public static DialogResult ShowWarning(string message, IWin32Window owner)
+        public static DialogResult ShowInfo(string title, string message, IWin32Window owner)
         {
-            return MessageBox.Show(owner, message, Locale._T("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
-    
+
+        // okText names the button; the standard box keeps its own OK.
+        public static DialogResult ShowInfo(string title, string message, string okText, IWin32Window owner)
+        {
+            return ShowInfo(title, message, owner);
+        }
+
         public static DialogResult ShowYesNo(string title, string message)
         {
             return MessageBox.Show(message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
-        public static DialogResult ShowYesNoCancel(IWin32Window owner, string title, string message)
+        public static DialogResult ShowYesNo(IWin32Window owner, string title, string message)
         {
-            return MessageBox.Show(owner, message, title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
+        public static DialogResult ShowWarning(string message, IWin32Window owner)
+        {
+            return MessageBox.Show(owner, message, Locale._T("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+    
         public static DialogResult ShowClose(string title, string message, IWin32Window owner)
         {
             return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        }
+
+        public static DialogResult ShowYesNoCancel(IWin32Window owner, string title, string message)
+        {
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
         }
     }
 }

@@ -41,14 +41,14 @@ namespace Mitero.RevitXT.Library
             }
         }
 
-        internal static string SettingsFile()
-        {
-            return Msg.DefaultDataFolder() + "settings.json";
-        }
-
         internal static string LicenseFile()
         {
             return Msg.DefaultDataFolder() + "license.lic";
+        }
+
+        internal static string SettingsFile()
+        {
+            return Msg.DefaultDataFolder() + "settings.json";
         }
     }
 }
