@@ -11,10 +11,11 @@ using Mitero.RevitXT.Family.Models;
 using Telerik.WinControls.UI;
 using Xunit;
 using Form = System.Windows.Forms.Form;
-using View = Autodesk.Revit.DB.View;
 
 namespace Mitero.RevitXT.Tests
 {
+    using View = Autodesk.Revit.DB.View;
+
     public class FamilyCleanupTests
     {
         private static UIApplication App(Document doc)

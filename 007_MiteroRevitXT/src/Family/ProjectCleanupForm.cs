@@ -17,10 +17,11 @@ using Telerik.WinControls.UI;
 using static Telerik.WinControls.RadThemeManager;
 using SelectionMode = Telerik.WinControls.UI.SelectionMode;
 using Form = System.Windows.Forms.Form;
-using View = Autodesk.Revit.DB.View;
 using Messages = Mitero.Library.Messages;
 
 namespace Mitero.RevitXT.Family;
+
+using View = Autodesk.Revit.DB.View;
 
 public partial class ProjectCleanupForm : Form
 {

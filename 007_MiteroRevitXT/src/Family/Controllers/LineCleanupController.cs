@@ -14,6 +14,8 @@ using System.Linq;
 
 namespace Mitero.RevitXT.Family.Controllers
 {
+    using View = Autodesk.Revit.DB.View;
+
     internal class LineCleanupController : RvtController
     {
         private CleanupEnum _cleanupType;
