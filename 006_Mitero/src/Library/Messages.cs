@@ -61,5 +61,10 @@ namespace Mitero.Library
         {
             return MessageBox.Show(text ?? string.Empty, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
+
+        public static DialogResult ShowYesNoCancel(IWin32Window owner, string title, string message)
+        {
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+        }
     }
 }

@@ -221,5 +221,13 @@ namespace Mitero.RevitXT.Properties
             get { return (int)this["LineAlignment"]; }
             set { this["LineAlignment"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiDimensionCleanupModel
+        {
+            get { return (string)this["UiDimensionCleanupModel"]; }
+            set { this["UiDimensionCleanupModel"] = value; }
+        }
     }
 }

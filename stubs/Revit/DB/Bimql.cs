@@ -48,11 +48,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class View
-    {
-        public ElementId GetPrimaryViewId() { return ElementId.InvalidElementId; }
-    }
-
     public enum MaterialFunctionAssignment
     {
         None = 0,

@@ -61,5 +61,10 @@ namespace Mitero.RevitXT.Library
         {
             return Msg.DefaultDataFolder() + "license.lic";
         }
+
+        internal static string SettingsFile()
+        {
+            return Msg.DefaultDataFolder() + "settings.json";
+        }
     }
 }

@@ -3,6 +3,7 @@ using Autodesk.Revit.UI;
 using Mitero.Library;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Family.Models;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Controllers;
 using Mitero.RevitXT.Library.Data;
 using Mitero.RevitXT.Library.Extensions;
@@ -13,6 +14,8 @@ using System.Linq;
 
 namespace Mitero.RevitXT.Family.Controllers
 {
+    using View = Autodesk.Revit.DB.View;
+
     internal class LineCleanupController : RvtController
     {
         private CleanupEnum _cleanupType;
