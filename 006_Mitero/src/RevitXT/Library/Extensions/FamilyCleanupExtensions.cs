@@ -1,12 +1,11 @@
 /*
  * Helpers that the 007 Family cleanup jobs and RoomData call (absent from the sources, written
- * from their callers): whether a room, space or area is placed, DistinctBy (not in .NET
- * Framework) and the active selection kept one element at a time.
+ * from their callers): whether a room, space or area is placed, and DistinctBy (not in .NET
+ * Framework).
  */
 using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 
 namespace Mitero.RevitXT.Library.Extensions
 {
