@@ -26,5 +26,10 @@ namespace Mitero.Library
         {
             return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
+
+        public static DialogResult ShowYesNo(string title, string message)
+        {
+            return MessageBox.Show(message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
     }
 }

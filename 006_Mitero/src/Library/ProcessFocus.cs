@@ -11,5 +11,13 @@ namespace Mitero.Library
         {
             return new WindowHandle(Process.GetCurrentProcess().MainWindowHandle);
         }
+
+        /// <summary>
+        /// Opens the file or folder with the program the system gives it.
+        /// </summary>
+        public static void ProcessStartEx(string path)
+        {
+            Process.Start(new ProcessStartInfo(path) { UseShellExecute = true, Verb = "open" });
+        }
     }
 }

@@ -19,6 +19,7 @@ using ApplicationServices = Autodesk.Revit.ApplicationServices;
 
 namespace Mitero.RevitXT.Geometry
 {
+    using Family = Autodesk.Revit.DB.Family;
     public partial class SelectionFilterForm : System.Windows.Forms.Form
     {
         private Dictionary<string, SelectionFilterData> _selectionElements = new Dictionary<string, SelectionFilterData>();

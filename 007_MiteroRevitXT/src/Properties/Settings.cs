@@ -37,5 +37,53 @@ namespace Mitero.RevitXT.Properties
             get { return (bool)this["BQViewProperties"]; }
             set { this["BQViewProperties"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string SourceFolder
+        {
+            get { return (string)this["SourceFolder"]; }
+            set { this["SourceFolder"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string DestinationFolder
+        {
+            get { return (string)this["DestinationFolder"]; }
+            set { this["DestinationFolder"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool RecurseSubfolders
+        {
+            get { return (bool)this["RecurseSubfolders"]; }
+            set { this["RecurseSubfolders"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiTagQaQcModel
+        {
+            get { return (string)this["UiTagQaQcModel"]; }
+            set { this["UiTagQaQcModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string SelectionString
+        {
+            get { return (string)this["SelectionString"]; }
+            set { this["SelectionString"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool SelectAnnotationCategories
+        {
+            get { return (bool)this["SelectAnnotationCategories"]; }
+            set { this["SelectAnnotationCategories"] = value; }
+        }
     }
 }

@@ -22,6 +22,7 @@ using FamilyUtility = Mitero.RevitXT.Library.Family;
 
 namespace Mitero.RevitXT.UpgradeFamilies
 {
+	using Family = Autodesk.Revit.DB.Family;
 	public class UpgradeFamilies
 	{
 		/// <summary>

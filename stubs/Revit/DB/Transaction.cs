@@ -24,6 +24,7 @@ namespace Autodesk.Revit.DB
         {
             if (_doc.OpenTransaction != null) throw new Autodesk.Revit.Exceptions.InvalidOperationException("A transaction is already open.");
             _doc.OpenTransaction = this;
+            Started();
             return _status = TransactionStatus.Started;
         }
         public TransactionStatus Start(string name) { Name = name; return Start(); }
@@ -35,6 +36,7 @@ namespace Autodesk.Revit.DB
         {
             if (_status != TransactionStatus.Started) throw new Autodesk.Revit.Exceptions.InvalidOperationException("The transaction has not been started.");
             _doc.OpenTransaction = null;
+            if (status == TransactionStatus.Committed) Committed();
             return _status = status;
         }
 

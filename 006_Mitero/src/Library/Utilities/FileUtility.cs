@@ -15,6 +15,14 @@ namespace Mitero.Library.Utilities
         }
 
         /// <summary>
+        /// True when the folder holds no file and no subfolder.
+        /// </summary>
+        public static bool IsEmptyDirectory(string path)
+        {
+            return !Directory.EnumerateFileSystemEntries(path).Any();
+        }
+
+        /// <summary>
         /// True only for an existing folder marked read-only.
         /// </summary>
         public static bool IsDirectoryReadOnly(string path)

@@ -480,7 +480,7 @@ namespace Mitero.RevitXT.Library
             return elems;
         }
 
-        public static List<FillPatternElement> GetFillPatterns(Document doc)
+        public static List<FillPatternElement> GetFillPatterns(this Document doc)
         {
             List<FillPatternElement> elems = new List<FillPatternElement>();
             var filter = new FilteredElementCollector(doc);

@@ -167,6 +167,47 @@ namespace Mitero.RevitXT.WPF
                 }
         }
 
+        #region FilterMethod
+
+        private ModelessFilter.ModelessForm _filterForm;
+
+        public void ShowFilterForm(UIApplication uiapp)
+        {
+            if (_filterForm == null || _filterForm.IsDisposed)
+            {
+                _filterForm = new ModelessFilter.ModelessForm(uiapp);
+                _filterForm.Show();
+
+                uiapp.Idling += FilterIdlingHandler;
+            }
+        }
+
+        // Carries out the filter form's request when Revit goes idle, as ClashForm_Idling does.
+        public void FilterIdlingHandler(object sender, Autodesk.Revit.UI.Events.IdlingEventArgs args)
+        {
+            UIApplication uiapp = sender as UIApplication;
+            if (_filterForm == null || _filterForm.IsDisposed)
+            {
+                uiapp.Idling -= FilterIdlingHandler;
+                return;
+            }
+
+            ModelessFilter.RequestId request = _filterForm.Request.Take();
+            if (request != ModelessFilter.RequestId.None)
+            {
+                try
+                {
+                    ModelessFilter.RequestHandler.Execute(uiapp, request, _filterForm.Request.SelectedElements, _filterForm.Request.PaintColor);
+                }
+                finally
+                {
+                    _filterForm.WakeUp();
+                }
+            }
+        }
+
+        #endregion
+
         public static void ProcessCommandDuplicateGraphics(Autodesk.Revit.DB.Document document)
         {
             if (_thisApp != null)

@@ -9,7 +9,6 @@ using Mitero.Licensing;
 using Mitero.RevitXT.Library.Extensions;
 
 using Newtonsoft.Json;
-using Mitero.Interop;
 using Mitero.Library.Extensions;
 namespace Mitero.RevitXT.Geometry.Models
 {

@@ -1,5 +1,6 @@
 using SourceGrid.Cells.Models; 
 using SourceGrid.Cells; 
+using SourceGrid;
 using Autodesk.Revit.DB; 
 
 namespace Mitero.RevitXT.Library.Properties 

@@ -1,6 +1,7 @@
 using System.Linq; 
 using SourceGrid.Cells.Models; 
 using SourceGrid.Cells; 
+using SourceGrid;
 using Mitero.RevitXT.Library.Data; 
 using System.Collections.Generic; 
 

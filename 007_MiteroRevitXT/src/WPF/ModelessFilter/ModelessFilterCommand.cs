@@ -4,10 +4,8 @@ using System.Linq;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using Mitero.Commands;
 using Mitero.Library;
 using Mitero.Library.Extensions;
-using Mitero.Licensing.Helpers;
 using Mitero.RevitXT.Geometry;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Data;
@@ -211,8 +209,6 @@ namespace Mitero.RevitXT.WPF.ModelessFilter
             }
             else
             {
-                ActiveView = Doc.ActiveView;
-
                 read = (ActiveView.Id.GetHashCode() != PreviousViewId.GetHashCode()) | forceRead;
                 if (read)
                 {
@@ -236,7 +232,6 @@ namespace Mitero.RevitXT.WPF.ModelessFilter
         {
             if (!IsDocumentNull())
             {
-                RvtSelection = UiDoc.Selection;
                 List<Element> sel = RvtSelection.GetElements(Doc);
                 if ((sel.Count != _lastCount) || ((sel.Count == _lastCount) && (_lastCount > 0) && CheckIds(sel)))
                 {

@@ -166,11 +166,11 @@ namespace Mitero.RevitXT.WPF.ModelessFilter
             {
                 //check that bounding box is not straight plane
                 if (ZoomAndCenterMinX.EQ(ZoomAndCenterMaxX))
-                    ZoomAndCenterMinX -= Mitero.Library.Math.Eps * 2;
+                    ZoomAndCenterMinX -= Mitero.Library.Math.EPS * 2;
                 if (ZoomAndCenterMinY.EQ(ZoomAndCenterMaxY))
-                    ZoomAndCenterMinY -= Mitero.Library.Math.Eps * 2;
+                    ZoomAndCenterMinY -= Mitero.Library.Math.EPS * 2;
                 if (ZoomAndCenterMinZ.EQ(ZoomAndCenterMaxZ))
-                    ZoomAndCenterMinZ -= Mitero.Library.Math.Eps * 2;
+                    ZoomAndCenterMinZ -= Mitero.Library.Math.EPS * 2;
                 XYZ pMin = new XYZ(ZoomAndCenterMinX, ZoomAndCenterMinY, ZoomAndCenterMinZ);
                 XYZ pMax = new XYZ(ZoomAndCenterMaxX, ZoomAndCenterMaxY, ZoomAndCenterMaxZ);
                 uiView.ZoomAndCenterRectangle(pMin, pMax);

@@ -6,6 +6,7 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.Attributes;
 using Mitero.Library;
 using Mitero.Library.Extensions;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.WPF.TagQa.Controllers;
 

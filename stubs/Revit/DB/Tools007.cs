@@ -1,0 +1,73 @@
+/*
+ * Part of the Revit stand-in (not Revit): the members the 007 tools of issue 8 call (InPlaceFamily,
+ * UpgradeFamilies, the modeless filter). The document-changed event is raised when a transaction
+ * commits, with the ids of the elements added since it started.
+ */
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB.Events;
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        public event EventHandler<DocumentChangedEventArgs> DocumentChanged;
+
+        internal void RaiseDocumentChanged(Autodesk.Revit.DB.Document doc, ICollection<Autodesk.Revit.DB.ElementId> added)
+        {
+            var handler = DocumentChanged;
+            if (handler != null) handler(this, new DocumentChangedEventArgs(added));
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Transaction
+    {
+        private HashSet<long> _idsAtStart;
+
+        private void Started()
+        {
+            _idsAtStart = new HashSet<long>(_doc.All.Select(e => e.Id.Value));
+        }
+
+        private void Committed()
+        {
+            var added = _doc.All.Where(e => !_idsAtStart.Contains(e.Id.Value)).Select(e => e.Id).ToList();
+            if (_doc.Application != null) _doc.Application.RaiseDocumentChanged(_doc, added);
+        }
+    }
+
+    public partial class OverrideGraphicSettings
+    {
+        public Color CutLineColor { get; private set; }
+        public Color CutBackgroundPatternColor { get; private set; }
+        public ElementId CutBackgroundPatternId { get; private set; } = ElementId.InvalidElementId;
+        public Color SurfaceBackgroundPatternColor { get; private set; }
+        public ElementId SurfaceBackgroundPatternId { get; private set; } = ElementId.InvalidElementId;
+        public OverrideGraphicSettings SetCutLineColor(Color c) { CutLineColor = c; return this; }
+        public OverrideGraphicSettings SetCutBackgroundPatternColor(Color c) { CutBackgroundPatternColor = c; return this; }
+        public OverrideGraphicSettings SetCutBackgroundPatternId(ElementId id) { CutBackgroundPatternId = id; return this; }
+        public OverrideGraphicSettings SetSurfaceBackgroundPatternColor(Color c) { SurfaceBackgroundPatternColor = c; return this; }
+        public OverrideGraphicSettings SetSurfaceBackgroundPatternId(ElementId id) { SurfaceBackgroundPatternId = id; return this; }
+    }
+}
+
+namespace Autodesk.Revit.UI.Events
+{
+    /// <summary>A task dialog about to show; DialogBoxShowing hands it to its handlers.</summary>
+    public partial class TaskDialogShowingEventArgs : DialogBoxShowingEventArgs
+    {
+    }
+}
+
+namespace Autodesk.Windows
+{
+    public partial class RibbonControl
+    {
+        /// <summary>Keeps the ribbon's state; the stand-in's ribbon has none to keep.</summary>
+        public void SaveState() { }
+    }
+}
