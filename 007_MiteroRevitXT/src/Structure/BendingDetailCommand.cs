@@ -26,6 +26,12 @@ internal class BendingDetailCommand : IExternalCommand
             return Result.Failed;
         }
 
+        return Draw(commandData);
+    }
+
+    // What the command does once the licence is granted.
+    internal static Result Draw(ExternalCommandData commandData)
+    {
         var doc = commandData.Application.ActiveUIDocument.Document;
         var uidoc = commandData.Application.ActiveUIDocument;
 

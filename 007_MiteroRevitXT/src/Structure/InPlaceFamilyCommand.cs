@@ -19,6 +19,7 @@ internal class InPlaceFamilyCommand : IExternalCommand
 
     public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
     {
+        commandData.Application.Application.DocumentChanged += OnDocumentChanged;
         return Result.Succeeded;
     }
 

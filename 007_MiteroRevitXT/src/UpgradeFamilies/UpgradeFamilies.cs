@@ -10,7 +10,7 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Windows;
+using System.Windows.Forms;
 
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
