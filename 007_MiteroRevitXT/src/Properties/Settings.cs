@@ -85,5 +85,21 @@ namespace Mitero.RevitXT.Properties
             get { return (bool)this["SelectAnnotationCategories"]; }
             set { this["SelectAnnotationCategories"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool MultiJoinOverride
+        {
+            get { return (bool)this["MultiJoinOverride"]; }
+            set { this["MultiJoinOverride"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool MultiJoinOnlyIfOverlapped
+        {
+            get { return (bool)this["MultiJoinOnlyIfOverlapped"]; }
+            set { this["MultiJoinOnlyIfOverlapped"] = value; }
+        }
     }
 }

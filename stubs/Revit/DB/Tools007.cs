@@ -40,6 +40,53 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    public partial class Document
+    {
+        // Pairs of joined elements (ids), the first one cutting the second.
+        internal readonly List<long[]> JoinedPairs = new List<long[]>();
+    }
+
+    /// <summary>Joins kept as pairs of element ids on the document; no geometry is computed.</summary>
+    public static partial class JoinGeometryUtils
+    {
+        private static long[] Find(Document doc, Element a, Element b)
+        {
+            return doc.JoinedPairs.FirstOrDefault(p => (p[0] == a.Id.Value && p[1] == b.Id.Value) || (p[0] == b.Id.Value && p[1] == a.Id.Value));
+        }
+
+        public static bool AreElementsJoined(Document doc, Element a, Element b) { return Find(doc, a, b) != null; }
+
+        public static void JoinGeometry(Document doc, Element a, Element b)
+        {
+            doc.RequireTransaction();
+            if (Find(doc, a, b) != null) throw new Autodesk.Revit.Exceptions.ArgumentException("The elements are already joined.");
+            doc.JoinedPairs.Add(new[] { a.Id.Value, b.Id.Value });
+        }
+
+        public static void UnjoinGeometry(Document doc, Element a, Element b)
+        {
+            doc.RequireTransaction();
+            var pair = Find(doc, a, b);
+            if (pair == null) throw new Autodesk.Revit.Exceptions.ArgumentException("The elements are not joined.");
+            doc.JoinedPairs.Remove(pair);
+        }
+
+        public static void SwitchJoinOrder(Document doc, Element a, Element b)
+        {
+            doc.RequireTransaction();
+            var pair = Find(doc, a, b);
+            if (pair == null) throw new Autodesk.Revit.Exceptions.ArgumentException("The elements are not joined.");
+            var first = pair[0]; pair[0] = pair[1]; pair[1] = first;
+        }
+
+        public static bool IsCuttingElementInJoin(Document doc, Element a, Element b)
+        {
+            var pair = Find(doc, a, b);
+            if (pair == null) throw new Autodesk.Revit.Exceptions.ArgumentException("The elements are not joined.");
+            return pair[0] == a.Id.Value;
+        }
+    }
+
     public partial class OverrideGraphicSettings
     {
         public Color CutLineColor { get; private set; }

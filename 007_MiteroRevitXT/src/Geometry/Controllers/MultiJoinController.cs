@@ -13,6 +13,7 @@ using Mitero.Library;
 
 namespace Mitero.RevitXT.Geometry.Controllers
 {
+    using Settings = Mitero.RevitXT.Properties.Settings;
     internal class MultiJoinController : RvtController
     {
         public List<CategoryData> MainCategories { get; set; }
