@@ -66,7 +66,7 @@ namespace Mitero.RevitXT.Geometry
             _uiApplication = app;
             _doc = app.ActiveUIDocument.Document;
             var uiDocument = app.ActiveUIDocument;
-            _pud = new ProjectUnitData(_doc.MyUnits());
+            _pud = new ProjectUnitData(_doc.MyUnits(), app);
 
 
 

@@ -87,6 +87,12 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    public partial class ElementType
+    {
+        /// <summary>The type's preview image: the stand-in has none to draw.</summary>
+        public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) { return null; }
+    }
+
     public partial class OverrideGraphicSettings
     {
         public Color CutLineColor { get; private set; }
