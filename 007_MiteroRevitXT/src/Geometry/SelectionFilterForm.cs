@@ -19,6 +19,7 @@ using ApplicationServices = Autodesk.Revit.ApplicationServices;
 
 namespace Mitero.RevitXT.Geometry
 {
+    using Family = Autodesk.Revit.DB.Family;
     public partial class SelectionFilterForm : System.Windows.Forms.Form
     {
         private Dictionary<string, SelectionFilterData> _selectionElements = new Dictionary<string, SelectionFilterData>();
@@ -65,7 +66,7 @@ namespace Mitero.RevitXT.Geometry
             _uiApplication = app;
             _doc = app.ActiveUIDocument.Document;
             var uiDocument = app.ActiveUIDocument;
-            _pud = new ProjectUnitData(_doc.MyUnits());
+            _pud = new ProjectUnitData(_doc.MyUnits(), app);
 
 
 

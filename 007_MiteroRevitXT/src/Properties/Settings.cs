@@ -229,5 +229,69 @@ namespace Mitero.RevitXT.Properties
             get { return (string)this["UiDimensionCleanupModel"]; }
             set { this["UiDimensionCleanupModel"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string SourceFolder
+        {
+            get { return (string)this["SourceFolder"]; }
+            set { this["SourceFolder"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string DestinationFolder
+        {
+            get { return (string)this["DestinationFolder"]; }
+            set { this["DestinationFolder"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool RecurseSubfolders
+        {
+            get { return (bool)this["RecurseSubfolders"]; }
+            set { this["RecurseSubfolders"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiTagQaQcModel
+        {
+            get { return (string)this["UiTagQaQcModel"]; }
+            set { this["UiTagQaQcModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string SelectionString
+        {
+            get { return (string)this["SelectionString"]; }
+            set { this["SelectionString"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool SelectAnnotationCategories
+        {
+            get { return (bool)this["SelectAnnotationCategories"]; }
+            set { this["SelectAnnotationCategories"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool MultiJoinOverride
+        {
+            get { return (bool)this["MultiJoinOverride"]; }
+            set { this["MultiJoinOverride"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool MultiJoinOnlyIfOverlapped
+        {
+            get { return (bool)this["MultiJoinOnlyIfOverlapped"]; }
+            set { this["MultiJoinOnlyIfOverlapped"] = value; }
+        }
     }
 }

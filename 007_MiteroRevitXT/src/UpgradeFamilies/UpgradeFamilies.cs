@@ -10,7 +10,7 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Windows;
+using System.Windows.Forms;
 
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -22,6 +22,7 @@ using FamilyUtility = Mitero.RevitXT.Library.Family;
 
 namespace Mitero.RevitXT.UpgradeFamilies
 {
+	using Family = Autodesk.Revit.DB.Family;
 	public class UpgradeFamilies
 	{
 		/// <summary>

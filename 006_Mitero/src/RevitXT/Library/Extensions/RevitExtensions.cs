@@ -84,6 +84,11 @@ namespace Mitero.RevitXT.Library
             return e.Document.GetElement(e.GroupId) as Group;
         }
     
+        public static List<FillPatternElement> GetFillPatterns(this Document doc)
+        {
+            return Selection.GetFillPatterns(doc);
+        }
+
         public static FillPatternElement GetCutPattern(this Autodesk.Revit.DB.Material material)
         {
             return material.Document.GetElement(material.CutForegroundPatternId) as FillPatternElement;
