@@ -9,6 +9,8 @@ using Mitero.RevitXT.Annotation.Models;
 using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Properties;
 using Mitero.RevitXT.View.Models;
+using Messages = Mitero.Library.Messages;
+using Settings = Mitero.RevitXT.Properties.Settings;
 
 namespace Mitero.RevitXT.Loader
 {

@@ -293,5 +293,109 @@ namespace Mitero.RevitXT.Properties
             get { return (bool)this["MultiJoinOnlyIfOverlapped"]; }
             set { this["MultiJoinOnlyIfOverlapped"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool CheckForNewVersionOnStartup
+        {
+            get { return (bool)this["CheckForNewVersionOnStartup"]; }
+            set { this["CheckForNewVersionOnStartup"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool DismissAttachFloorDialog
+        {
+            get { return (bool)this["DismissAttachFloorDialog"]; }
+            set { this["DismissAttachFloorDialog"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool UpdateValuesOnSave
+        {
+            get { return (bool)this["UpdateValuesOnSave"]; }
+            set { this["UpdateValuesOnSave"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool UpdateValuesOnSync
+        {
+            get { return (bool)this["UpdateValuesOnSync"]; }
+            set { this["UpdateValuesOnSync"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool CalculateWindowSwing
+        {
+            get { return (bool)this["CalculateWindowSwing"]; }
+            set { this["CalculateWindowSwing"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool ReportPlacement
+        {
+            get { return (bool)this["ReportPlacement"]; }
+            set { this["ReportPlacement"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool ReveresedInstanceFlipHand
+        {
+            get { return (bool)this["ReveresedInstanceFlipHand"]; }
+            set { this["ReveresedInstanceFlipHand"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool BQReportRoom
+        {
+            get { return (bool)this["BQReportRoom"]; }
+            set { this["BQReportRoom"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool BQReportSpace
+        {
+            get { return (bool)this["BQReportSpace"]; }
+            set { this["BQReportSpace"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool BQReportYesNo
+        {
+            get { return (bool)this["BQReportYesNo"]; }
+            set { this["BQReportYesNo"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool BQReportPhase
+        {
+            get { return (bool)this["BQReportPhase"]; }
+            set { this["BQReportPhase"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool BQExportNumbersAsText
+        {
+            get { return (bool)this["BQExportNumbersAsText"]; }
+            set { this["BQExportNumbersAsText"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool BQIncludeRevitSchedules
+        {
+            get { return (bool)this["BQIncludeRevitSchedules"]; }
+            set { this["BQIncludeRevitSchedules"] = value; }
+        }
     }
 }

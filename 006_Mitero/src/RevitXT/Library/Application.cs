@@ -62,6 +62,14 @@ namespace Mitero.RevitXT.Library
             return Msg.DefaultDataFolder() + "license.lic";
         }
 
+        /// <summary>
+        /// The translations file (lang.xml) in the shared data folder.
+        /// </summary>
+        internal static string LanguageFile()
+        {
+            return ApplicationDataFolder + "lang.xml";
+        }
+
         internal static string SettingsFile()
         {
             return Msg.DefaultDataFolder() + "settings.json";
