@@ -19,6 +19,8 @@ using AppServices = Autodesk.Revit.ApplicationServices;
 
 namespace Mitero.RevitXT.Tests
 {
+    using View = Autodesk.Revit.DB.View;
+
     public class LanroviaTests
     {
         // Two views on two sheets: plan 3 on A101, drafting view 4 on A102; detail line 10 lies in view 4 only.

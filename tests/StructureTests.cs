@@ -6,6 +6,8 @@ using Xunit;
 
 namespace Mitero.RevitXT.Tests
 {
+    using View = Autodesk.Revit.DB.View;
+
     public class StructureTests
     {
         [Fact]

@@ -11,6 +11,8 @@ using Xunit;
 
 namespace Mitero.RevitXT.Tests
 {
+    using View = Autodesk.Revit.DB.View;
+
     public class Tools006Tests
     {
         static UIApplication App(Document doc, params long[] selected)

@@ -17,6 +17,11 @@ namespace Mitero.Library
             return MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        public static DialogResult ShowYesNo(IWin32Window owner, string title, string message)
+        {
+            return MessageBox.Show(owner, message, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
         public static DialogResult ShowWarning(string message, IWin32Window owner)
         {
             return MessageBox.Show(owner, message, Locale._T("Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -123,6 +123,11 @@ namespace Mitero.RevitXT
             return string.Format(Mitero.Library.Locale._T("No license for {0}. Please contact your dealer."), ProductName);
         }
 
+        internal static string NotWorkingInFamilyDocument()
+        {
+            return Mitero.Library.Locale._T("This command does not work in a family document.");
+        }
+
 
 
         #endregion Common

@@ -37,5 +37,53 @@ namespace Mitero.RevitXT.Properties
             get { return (bool)this["BQViewProperties"]; }
             set { this["BQViewProperties"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiAssemblyCreateModel2
+        {
+            get { return (string)this["UiAssemblyCreateModel2"]; }
+            set { this["UiAssemblyCreateModel2"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiAssemblyViewCreateModel
+        {
+            get { return (string)this["UiAssemblyViewCreateModel"]; }
+            set { this["UiAssemblyViewCreateModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiAssemblyViewCreateModel2
+        {
+            get { return (string)this["UiAssemblyViewCreateModel2"]; }
+            set { this["UiAssemblyViewCreateModel2"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UIDuplicateSheetModel
+        {
+            get { return (string)this["UIDuplicateSheetModel"]; }
+            set { this["UIDuplicateSheetModel"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UIDuplicateSheetModel2
+        {
+            get { return (string)this["UIDuplicateSheetModel2"]; }
+            set { this["UIDuplicateSheetModel2"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string UiTagModel
+        {
+            get { return (string)this["UiTagModel"]; }
+            set { this["UiTagModel"] = value; }
+        }
     }
 }

@@ -38,14 +38,14 @@ namespace Mitero.RevitXT.View
             chkIncludeHosted.Checked = Controller.UiModel.IncludeHosted;
             chkIncludeBoundingBox.Checked = Controller.UiModel.IncludeBoundingBox;
             chkSelect.Checked = Controller.UiModel.SelectOnly;
-            numOffset.Value = Controller.Pud.ConvertLengthFromAPI(Controller.UiModel.Offset.ToDouble()).ToDecimal();
+            numOffset.Value = (decimal)Controller.Pud.ConvertLengthFromAPI((double)Controller.UiModel.Offset);
             txtFromParameter.Text = Controller.UiModel.FromParameter;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
         {
             Controller.UiModel.SelectOnly = chkSelect.Checked;
-            Controller.UiModel.Offset = Controller.Pud.ConvertLengthToAPI(numOffset.Value.ToDouble()).ToDecimal();
+            Controller.UiModel.Offset = (decimal)Controller.Pud.ConvertLengthToAPI((double)numOffset.Value);
             Controller.UiModel.IncludeHosted = chkIncludeHosted.Checked;
             Controller.UiModel.IncludeBoundingBox = chkIncludeBoundingBox.Checked;
             Controller.UiModel.IncludedCategories.Clear();

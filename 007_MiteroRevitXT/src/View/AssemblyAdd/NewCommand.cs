@@ -34,7 +34,7 @@ namespace Mitero.RevitXT.View.AssemblyAdd
             UIApplication uiApp = commandData.Application;
             Document doc = uiApp.ActiveUIDocument.Document;
 
-            Process currentProcess = ProcessFocus.GetCurrentProcessHandle();
+            WindowHandle currentProcess = ProcessFocus.GetCurrentProcessHandle();
             using (Transaction transaction = new(doc))
             {
                 transaction.Start(Msg.ProductName + ": Empty Command");

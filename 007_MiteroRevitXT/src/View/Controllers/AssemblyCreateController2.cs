@@ -14,6 +14,7 @@ using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.View.Models;
 using Mitero.RevitXT.Properties;
 using Selection = Mitero.RevitXT.Library.Selection;
+using Settings = Mitero.RevitXT.Properties.Settings;
 
 #endregion
 
@@ -27,6 +28,8 @@ internal class AssemblyCreateController2 : RvtController
     public List<CategoryData2> CategoriesToInclude { get; set; }
     public string AssemblyName { get; private set; }
     public static AssemblyInstance AssemblyInst { get; private set; }
+    public ProjectUnitData Pud => _pud ??= new ProjectUnitData(Doc.MyUnits(), UiApp);
+    private ProjectUnitData _pud;
 
     /// <summary>
     ///     Documentation see <see cref="RvtController(UIApplication)" />

@@ -14,6 +14,9 @@ using static Mitero.RevitXT.Library.Views;
 
 namespace Mitero.RevitXT.View.Controllers
 {
+    using Family = Autodesk.Revit.DB.Family;
+    using Settings = Mitero.RevitXT.Properties.Settings;
+
     internal class AssemblyViewCreateController : RvtController
     {
         public List<AssemblyModel> Assemblies { get; set; }

@@ -5,12 +5,15 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Mitero.Library.Extensions;
+using Mitero.RevitXT.Library;
 using Mitero.RevitXT.Library.Extensions;
 using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.View.Controllers
 {
 	using View = Autodesk.Revit.DB.View;
+	using Family = Autodesk.Revit.DB.Family;
+	using Math = System.Math;
 
 	internal class AssemblyViewCreateController2 : Library.Controllers.RvtController
 	{
@@ -41,6 +44,8 @@ namespace Mitero.RevitXT.View.Controllers
 		public Create.Tags.Controllers.TagController TaggingController { get; set; }
 		public Models.UiAssemblyViewCreateModel2 UiModel { get; set; }
 		public List<View> ViewTemplates { get; set; }
+		public ProjectUnitData Pud => _pud ??= new ProjectUnitData(Doc.MyUnits(), UiApp);
+		private ProjectUnitData _pud;
 		/// <summary>
 		/// load data from settings.
 		/// </summary>
@@ -170,7 +175,7 @@ namespace Mitero.RevitXT.View.Controllers
 				List<View> allSheets = Library.Views.GetAllSheets(Doc);
 				if (allSheets.Count > 0)
 				{
-					var asmSheets = allSheets.Where(o => o.AssemblyInstanceId == asm.RvtAssembly.Id);
+					var asmSheets = allSheets.Where(o => o.AssociatedAssemblyInstanceId == asm.RvtAssembly.Id);
 					var exnm = asmSheets.Where(o => o.Name.IsEqualTo(definition.SheetName)).FirstOrDefault();
 					if (exnm == null)
 						sheetName = definition.SheetName;

@@ -43,7 +43,7 @@ namespace Mitero.RevitXT.View.Controllers
 
         public override void Execute()
         {
-            var titleblocks = Library.Selection.GetSymbols(Doc, OST_TitleBlocks);
+            var titleblocks = Library.Selection.GetSymbols(Doc, new[] { OST_TitleBlocks });
             if (titleblocks.Count > 0)
             {
                 NewSheet = Doc.CreateNewViewSheet(titleblocks[0]);
@@ -51,7 +51,7 @@ namespace Mitero.RevitXT.View.Controllers
                 var titleBlocks = Vsd.GetTitleBlocks();
 
                 foreach (Autodesk.Revit.DB.FamilyInstance fi in Views.GetTitleBlocks(Doc, NewSheet,
-                             NewSheet.ParseParameter(BuiltInParameter.SHEET_NUMBER)))
+                             NewSheet.ParseParameter(BuiltInParameter.SHEET_NUMBER)?.ToString()))
                 {
                     Doc.Delete(fi.Id);
                 }

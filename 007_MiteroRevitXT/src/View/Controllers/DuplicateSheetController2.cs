@@ -92,7 +92,7 @@ namespace Mitero.RevitXT.View.Controllers
                                 NewSheet = Doc.CreateNewViewSheet(titleFamilySymbols[0]);
                             }
                             var refplane = Vsd.GetTitleBlocks();
-                            var existingElems = Views.GetTitleBlocks(Doc, NewSheet, NewSheet.ParseParameter(BuiltInParameter.SHEET_NUMBER));
+                            var existingElems = Views.GetTitleBlocks(Doc, NewSheet, NewSheet.ParseParameter(BuiltInParameter.SHEET_NUMBER)?.ToString());
 
                             foreach (FamilyInstance viewElem in existingElems)
                             {
@@ -250,7 +250,7 @@ namespace Mitero.RevitXT.View.Controllers
                         ElementId vpid = ElementId.InvalidElementId;
                         if (view.ViewType == ViewType.Schedule)
                         {
-                            var si = NewSheet.CreateScheduleInstance(uiView as ViewSchedule) as ScheduleSheetInstance;
+                            var si = NewSheet.CreateScheduleInstance(uiView as ViewSchedule, XYZ.Zero) as ScheduleSheetInstance;
                             si.UpdateGraphics(Doc);
                             if (si != null)
                             {
@@ -264,7 +264,7 @@ namespace Mitero.RevitXT.View.Controllers
                         else
                         {
                             Autodesk.Revit.DB.Viewport vp = null;
-                            vp = NewSheet.CreateNewViewport(uiView) as Viewport;
+                            vp = NewSheet.CreateNewViewport(uiView, XYZ.Zero) as Viewport;
 
                             vp.SetIdParameter(BuiltInParameter.VIEWPORT_ATTACHED_DETAIL_GROUP, vpd.ViewportObj.get_Parameter(BuiltInParameter.VIEWPORT_ATTACHED_DETAIL_GROUP).AsElementId());
 

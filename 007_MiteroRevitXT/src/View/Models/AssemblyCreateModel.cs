@@ -102,7 +102,7 @@ namespace Mitero.RevitXT.View.Models
                         XYZ ptS = lineObj.GetStartPoint();
                         XYZ ptE = lineObj.GetLastPoint();
 
-                        Geometry.CreateModelLine(RvtElement.Document, ptS, ptE);
+                        Library.Geometry.CreateModelLine(RvtElement.Document, ptS, ptE);
 
                         double rotAngle = XYZ.BasisX.AngleOnPlaneTo(ptE - ptS, XYZ.BasisZ);
                         Transform rotTrans = Transform.CreateRotationAtPoint(XYZ.BasisZ, rotAngle, XYZ.Zero);
@@ -116,7 +116,7 @@ namespace Mitero.RevitXT.View.Models
 
             if (RvtElement.Category != null && RvtElement.Category.ToBuiltinCategory() == BuiltInCategory.OST_CurtainWallPanels)
             {
-                double panelArea = RvtElement.ParseParameter(BuiltInParameter.HOST_AREA_COMPUTED);
+                double panelArea = System.Convert.ToDouble(RvtElement.ParseParameter(BuiltInParameter.HOST_AREA_COMPUTED));
                 this.SkipInstance = panelArea.EQ(0);
             }
 

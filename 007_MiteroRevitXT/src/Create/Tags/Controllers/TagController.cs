@@ -12,12 +12,14 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using Mitero.RevitXT.Library.Ui;
 
 using p = Mitero.RevitXT.Properties;
 using Newtonsoft.Json;
 
 namespace Mitero.RevitXT.Create.Tags.Controllers;
+
+using View = Autodesk.Revit.DB.View;
+using Messages = Mitero.Library.Messages;
 
 internal class TagController : RvtController
 {

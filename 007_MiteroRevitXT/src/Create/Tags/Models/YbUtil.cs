@@ -7,6 +7,8 @@ using Autodesk.Revit.UI;
 
 namespace Mitero.RevitXT.Create.Tags.Models;
 
+using View = Autodesk.Revit.DB.View;
+
 public static class YbUtil
 {
   /// <summary>
