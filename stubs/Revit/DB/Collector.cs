@@ -17,7 +17,7 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector(Document document, ElementId viewId)
         {
-            _elements = document.All.Where(e => e.OwnerViewId == viewId || (!e.ViewSpecific && !(e is ElementType) && !(e is View) && e.Category != null));
+            _elements = document.All.Where(e => e.OwnerViewId == viewId || (!e.ViewSpecific && !(e is ElementType) && !(e is Family) && !(e is View) && e.Category != null));
         }
 
         public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)

@@ -21,7 +21,7 @@ namespace Autodesk.Revit.DB
 
         public bool Equals(ElementId other) { return !ReferenceEquals(other, null) && other.Value == Value; }
         public override bool Equals(object obj) { return Equals(obj as ElementId); }
-        public override int GetHashCode() { return Value.GetHashCode(); }
+        public override int GetHashCode() { return unchecked((int)Value); }
         public int Compare(ElementId other) { return Value.CompareTo(other.Value); }
         public int CompareTo(ElementId other) { return Value.CompareTo(other.Value); }
         public override string ToString() { return Value.ToString(); }

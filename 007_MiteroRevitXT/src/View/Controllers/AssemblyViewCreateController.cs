@@ -184,7 +184,8 @@ namespace Mitero.RevitXT.View.Controllers
                 {
                     var view = AssemblyViewUtils.Create3DOrthographic(Doc, ad.RvtElement.Id);
                     view.Name = asvm.Name;
-                    view.ApplyViewTemplateParameters(asvm.ViewTemplate[0]);
+                    if (asvm.ViewTemplate[0] != null)
+                        view.ApplyViewTemplateParameters(asvm.ViewTemplate[0]);
                     view.UpdateGraphics(Doc);
 
                     if (view is View3D v3d)

@@ -41,6 +41,7 @@ internal class TagController : RvtController
     Orientations = [];
     TagFamilies = [];
     TagSymbols = [];
+    SelectedTagModels = [];
     LoadSettings();
     ReadData();
 
