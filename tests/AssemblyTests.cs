@@ -18,7 +18,7 @@ namespace Mitero.RevitXT.Tests
         private const string Elements =
             "{ \"id\": 1, \"class\": \"Level\", \"category\": \"OST_Levels\", \"name\": \"Level 1\" }," +
             "{ \"id\": 3, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 1\", \"level\": 1 }," +
-            "{ \"id\": 4, \"class\": \"View3D\", \"category\": \"OST_Views\", \"name\": \"{3D}\" }," +
+            "{ \"id\": 4, \"class\": \"View3D\", \"category\": \"OST_Views\", \"name\": \"{3D}\", \"ViewType\": \"ThreeD\" }," +
             "{ \"id\": 20, \"class\": \"Family\", \"category\": \"OST_TitleBlocks\", \"name\": \"A3\" }," +
             "{ \"id\": 21, \"class\": \"FamilySymbol\", \"category\": \"OST_TitleBlocks\", \"name\": \"A3 Landscape\", \"FamilyId\": 20, \"bbox\": { \"min\": [0,0,0], \"max\": [3,2,0] } }," +
             "{ \"id\": 30, \"class\": \"FamilyInstance\", \"category\": \"OST_GenericModel\", \"name\": \"Box\", \"location\": [1,1,0]," +
