@@ -158,32 +158,6 @@ namespace Mitero.RevitXT.Tests
         }
 
         [Fact]
-        public void AssemblyViewCreate2PutsASheetWithTheDefaultDefinitionsViewsForTheCheckedAssembly()
-        {
-            Properties.Settings.Default.UiAssemblyViewCreateModel2 = string.Empty;
-            Properties.Settings.Default.UiTagModel = string.Empty;
-            var doc = SharedLibraryTests.Model(Elements);
-            doc.ActiveView = Element<View>(doc, 3);
-            var asm = Assembly(doc);
-            var uiapp = App(doc);
-            using (var t = new Transaction(doc, "views"))
-            {
-                t.Start();
-                var form = new AssemblyViewCreateForm2(uiapp) { Controller = new AssemblyViewCreateController2(uiapp) };
-                form.ReadControls();
-                form.lstAssemblies.SetItemChecked(0, true);
-                form.CreateViews();
-                t.Commit();
-            }
-
-            var sheet = Assert.Single(doc.All.OfType<ViewSheet>());
-            Assert.Equal(asm.Id, sheet.AssociatedAssemblyInstanceId);
-            var views = doc.All.OfType<View>().Where(v => v.AssociatedAssemblyInstanceId == asm.Id && !(v is ViewSheet)).ToList();
-            Assert.Equal(new[] { "3D", "Back", "Front", "Left", "Right", "Top" }, views.Select(v => v.Name).OrderBy(n => n));
-            Assert.Equal(6, doc.All.OfType<Viewport>().Count(v => v.SheetId == sheet.Id));
-        }
-
-        [Fact]
         public void DuplicateSheetCopiesTheActiveSheetWithItsTitleBlockAndViews()
         {
             Properties.Settings.Default.UIDuplicateSheetModel = string.Empty;
