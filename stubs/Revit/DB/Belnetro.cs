@@ -167,13 +167,6 @@ namespace Autodesk.Revit.DB
         public ProjectPosition GetProjectPositionFromLocation(XYZ point) { return GetProjectPosition(point); }
     }
 
-    public partial class ReferenceWithContext
-    {
-        public double Proximity { get; internal set; }
-        internal Reference Reference { get; set; }
-        public Reference GetReference() { return Reference; }
-    }
-
     public partial class SharedParameterElement
     {
         public static SharedParameterElement Lookup(Document document, Guid guid)
@@ -199,15 +192,6 @@ namespace Autodesk.Revit.DB
     public partial class ScheduleField
     {
         public ScheduleDefinition Definition { get; internal set; }
-    }
-
-    public partial class View
-    {
-        public ElementId Duplicate(ViewDuplicateOption duplicateOption)
-        {
-            Document.RequireTransaction();
-            return Document.CopyElement(this).Id;
-        }
     }
 }
 

@@ -20,7 +20,7 @@ namespace Autodesk.Revit.DB
             // Legend views show no model elements, only their own.
             var view = document.GetElement(viewId) as View;
             bool showsModel = view == null || view.ViewType != ViewType.Legend;
-            _elements = document.All.Where(e => e.OwnerViewId == viewId || (showsModel && !e.ViewSpecific && !(e is ElementType) && !(e is View) && e.Category != null));
+            _elements = document.All.Where(e => e.OwnerViewId == viewId || (showsModel && !e.ViewSpecific && !(e is ElementType) && !(e is Family) && !(e is View) && e.Category != null));
             var schedule = document.GetElement(viewId) as ViewSchedule;
             if (schedule != null && schedule.Definition.CategoryId != ElementId.InvalidElementId) _elements = schedule.Contents();
         }

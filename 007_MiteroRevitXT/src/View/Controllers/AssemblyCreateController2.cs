@@ -14,6 +14,7 @@ using Mitero.RevitXT.Library.Extensions;
 using Mitero.RevitXT.View.Models;
 using Mitero.RevitXT.Properties;
 using Selection = Mitero.RevitXT.Library.Selection;
+using Settings = Mitero.RevitXT.Properties.Settings;
 
 #endregion
 
