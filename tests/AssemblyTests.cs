@@ -130,6 +130,33 @@ namespace Mitero.RevitXT.Tests
         }
 
         [Fact]
+        public void DuplicateSheetCopiesTheActiveSheetWithItsTitleBlockAndViews()
+        {
+            Properties.Settings.Default.UIDuplicateSheetModel = string.Empty;
+            var doc = SharedLibraryTests.Model(Elements + "," + Sheet);
+            doc.ActiveView = Element<View>(doc, 5);
+            var controller = new DuplicateSheetController(App(doc));
+            using (var t = new Transaction(doc, "duplicate"))
+            {
+                t.Start();
+                controller.ReadData();
+                var form = new DuplicateSheetForm { Controller = controller };
+                form.chkDuplicateViewports.Checked = true;
+                form.btnOK_Click(null, null);
+                controller.Execute();
+                t.Commit();
+            }
+
+            var sheet = controller.NewSheet;
+            Assert.NotEqual(5, sheet.Id.Value);
+            Assert.Equal("A3 Landscape", Assert.Single(doc.All.OfType<FamilyInstance>(), f => f.OwnerViewId == sheet.Id).Name);
+            var viewport = Assert.Single(doc.All.OfType<Viewport>(), v => v.SheetId == sheet.Id);
+            Assert.Equal("Level 1 Copy 1", doc.GetElement(viewport.ViewId).Name);
+            // Placed by its top left corner where the source viewport's is.
+            Assert.True(viewport.GetBoxCenter().IsAlmostEqualTo(new XYZ(0.5, 1.5, 0)));
+        }
+
+        [Fact]
         public void AssemblyAddTemplateRunsItsControllerWithoutChangingTheModel()
         {
             var doc = SharedLibraryTests.Model(Elements);

@@ -200,6 +200,16 @@ namespace Autodesk.Revit.DB
         public void AssociateWithGlobalParameter(ElementId gpId) { _globalParameterId = gpId; }
     }
 
+    public partial class Viewport
+    {
+        // Every viewport has its rotation on the sheet and its attached detail group (kept as ids, as the add-in reads them).
+        public Viewport()
+        {
+            foreach (var bip in new[] { BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET, BuiltInParameter.VIEWPORT_ATTACHED_DETAIL_GROUP })
+                AddParameter(new InternalDefinition(bip.ToString(), SpecTypeId.Reference.Material) { BuiltInParameter = bip, Id = new ElementId(bip) }, ElementId.InvalidElementId);
+        }
+    }
+
     public partial class ReferenceWithContext
     {
         internal Reference Reference { get; set; }
