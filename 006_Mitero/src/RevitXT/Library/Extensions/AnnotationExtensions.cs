@@ -97,7 +97,7 @@ namespace Mitero.RevitXT.Library
         public static void MoveElementX(this Element e, Document doc, XYZ translation)
         {
             if (!translation.IsZeroLength())
-                ElementTransformUtils.MoveElement(doc, e.Id, translation);
+                e.MoveElement(doc, translation);
         }
     }
 
@@ -125,7 +125,7 @@ namespace Mitero.RevitXT.Library.Extensions
     {
         public static void MoveElement(Element e, Document doc, XYZ translation)
         {
-            ElementTransformUtils.MoveElement(doc, e.Id, translation);
+            RevitExtensions.MoveElement(e, doc, translation);
         }
     }
 
