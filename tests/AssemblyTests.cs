@@ -130,6 +130,60 @@ namespace Mitero.RevitXT.Tests
         }
 
         [Fact]
+        public void AssemblyViewCreatePutsASheetWithTheDefinitionsViewsForTheCheckedAssembly()
+        {
+            Properties.Settings.Default.UiAssemblyViewCreateModel = string.Empty;
+            var doc = SharedLibraryTests.Model(Elements);
+            doc.ActiveView = Element<View>(doc, 3);
+            var asm = Assembly(doc);
+            using (var t = new Transaction(doc, "views"))
+            {
+                t.Start();
+                var form = new AssemblyViewCreateForm(App(doc));
+                form.lstAssemblies.SetItemChecked(0, true);
+                form.CreateViews();
+                t.Commit();
+            }
+
+            var sheet = Assert.Single(doc.All.OfType<ViewSheet>());
+            Assert.Equal(asm.Id, sheet.AssociatedAssemblyInstanceId);
+            var views = doc.All.OfType<View>().Where(v => v.AssociatedAssemblyInstanceId == asm.Id && !(v is ViewSheet)).ToList();
+            Assert.Equal(new[] { "3D", "Back", "Facade 1", "Left", "Right", "Top" }, views.Select(v => v.Name).OrderBy(n => n));
+            Assert.Single(views.OfType<View3D>());
+            var viewports = doc.All.OfType<Viewport>().Where(v => v.SheetId == sheet.Id).ToList();
+            Assert.Equal(views.Select(v => v.Id).OrderBy(id => id.Value), viewports.Select(v => v.ViewId).OrderBy(id => id.Value));
+            // "Facade 1" is centred 0.5 ft right of and 0.35 ft below the title block's top left corner.
+            var front = viewports.Single(v => doc.GetElement(v.ViewId).Name == "Facade 1");
+            Assert.True(front.GetBoxCenter().IsAlmostEqualTo(new XYZ(0.5, 2 - 0.35, 0)));
+        }
+
+        [Fact]
+        public void AssemblyViewCreate2PutsASheetWithTheDefaultDefinitionsViewsForTheCheckedAssembly()
+        {
+            Properties.Settings.Default.UiAssemblyViewCreateModel2 = string.Empty;
+            Properties.Settings.Default.UiTagModel = string.Empty;
+            var doc = SharedLibraryTests.Model(Elements);
+            doc.ActiveView = Element<View>(doc, 3);
+            var asm = Assembly(doc);
+            var uiapp = App(doc);
+            using (var t = new Transaction(doc, "views"))
+            {
+                t.Start();
+                var form = new AssemblyViewCreateForm2(uiapp) { Controller = new AssemblyViewCreateController2(uiapp) };
+                form.ReadControls();
+                form.lstAssemblies.SetItemChecked(0, true);
+                form.CreateViews();
+                t.Commit();
+            }
+
+            var sheet = Assert.Single(doc.All.OfType<ViewSheet>());
+            Assert.Equal(asm.Id, sheet.AssociatedAssemblyInstanceId);
+            var views = doc.All.OfType<View>().Where(v => v.AssociatedAssemblyInstanceId == asm.Id && !(v is ViewSheet)).ToList();
+            Assert.Equal(new[] { "3D", "Back", "Front", "Left", "Right", "Top" }, views.Select(v => v.Name).OrderBy(n => n));
+            Assert.Equal(6, doc.All.OfType<Viewport>().Count(v => v.SheetId == sheet.Id));
+        }
+
+        [Fact]
         public void DuplicateSheetCopiesTheActiveSheetWithItsTitleBlockAndViews()
         {
             Properties.Settings.Default.UIDuplicateSheetModel = string.Empty;
@@ -154,6 +208,39 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("Level 1 Copy 1", doc.GetElement(viewport.ViewId).Name);
             // Placed by its top left corner where the source viewport's is.
             Assert.True(viewport.GetBoxCenter().IsAlmostEqualTo(new XYZ(0.5, 1.5, 0)));
+        }
+
+        [Fact]
+        public void DuplicateSheet2NumbersTheCopyAndRenamesItsViews()
+        {
+            Properties.Settings.Default.UIDuplicateSheetModel2 = string.Empty;
+            var doc = SharedLibraryTests.Model(Elements + "," + Sheet);
+            doc.ActiveView = Element<View>(doc, 5);
+            var controller = new DuplicateSheetController2(App(doc));
+            using (var t = new Transaction(doc, "duplicate"))
+            {
+                t.Start();
+                controller.ReadData();
+                var form = new DuplicateSheetForm2 { Controller = controller };
+                form.ReadControls();
+                form.txtViewNamePrefix.Text = "New ";
+                form.btnOK_Click(null, null);
+                controller.Execute();
+                t.Commit();
+            }
+            Assert.True(controller.ShouldRename());
+            using (var t = new Transaction(doc, "rename"))
+            {
+                t.Start();
+                controller.RenameViewports();
+                t.Commit();
+            }
+
+            var sheet = controller.NewSheet;
+            Assert.Equal("A102", sheet.SheetNumber);
+            Assert.Equal("Plans", sheet.Name);
+            var viewport = Assert.Single(doc.All.OfType<Viewport>(), v => v.SheetId == sheet.Id);
+            Assert.Equal("New Level 1", doc.GetElement(viewport.ViewId).Name);
         }
 
         [Fact]

@@ -207,6 +207,10 @@ namespace Autodesk.Revit.DB
         {
             foreach (var bip in new[] { BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET, BuiltInParameter.VIEWPORT_ATTACHED_DETAIL_GROUP })
                 AddParameter(new InternalDefinition(bip.ToString(), SpecTypeId.Reference.Material) { BuiltInParameter = bip, Id = new ElementId(bip) }, ElementId.InvalidElementId);
+            // "View Name" (-1005112): the name of the view it shows.
+            var name = AddParameter(new InternalDefinition("View Name", SpecTypeId.String.Text) { BuiltInParameter = (BuiltInParameter)(-1005112), Id = new ElementId(-1005112) }, null);
+            name.Read = () => Document.GetElement(ViewId)?.Name;
+            name.Write = v => Document.GetElement(ViewId).Name = (string)v;
         }
     }
 

@@ -50,7 +50,11 @@ namespace Autodesk.Revit.DB
 
     public partial class Parameter
     {
-        private object _value;
+        private object _stored;
+        // A parameter may stand for a property of its element (a viewport's view name): read and written through it.
+        internal Func<object> Read;
+        internal Action<object> Write;
+        private object _value { get { return Read != null ? Read() : _stored; } set { if (Write != null) Write(value); else _stored = value; } }
 
         internal Parameter(Element element, Definition definition)
         {

@@ -273,7 +273,7 @@ namespace Mitero.RevitXT.View.Controllers
             viewPoint.CenterX = 1.5;
             viewPoint.CenterY = 0.7;
             viewPoint.Name = "Top";
-            viewPoint.ViewDirection = Orientation1.Where(o => o.Orientation == AssemblyDetailViewOrientation.ElevationTop).FirstOrDefault();
+            viewPoint.ViewDirection = Orientation1.Where(o => o.Orientation == AssemblyDetailViewOrientation.ElevationTop).LastOrDefault();
             definition.Viewports.Add(viewPoint);
 
             viewPoint = new AssemblyViewportModel();
