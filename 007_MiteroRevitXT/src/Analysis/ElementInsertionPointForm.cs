@@ -41,7 +41,8 @@ namespace Mitero.RevitXT.Analysis
             ControlLocalizator.Localize(this);
             _position = position;
             _application = application;
-            _projectInfo = RevitXT.Library.Document.get_ProjectInfo(_application.ActiveUIDocument.Document);
+            // The document's ProjectInformation (a Mitero.RevitXT.Library.Document class would hide Revit's Document in 51 library files).
+            _projectInfo = _application.ActiveUIDocument.Document.ProjectInformation;
 
             if (_position)
             {

@@ -8,6 +8,7 @@ using Autodesk.Revit.UI;
 using DevComponents.DotNetBar;
 using Mitero.Library;
 using Mitero.Library.Extensions;
+using static Mitero.RevitXT.Library.BelnetroExtensions;
 
 namespace Mitero.RevitXT.Analysis
 {

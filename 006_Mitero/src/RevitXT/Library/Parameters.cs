@@ -41,6 +41,12 @@ namespace Mitero.RevitXT.Library
             return p != null && SetParameterValue(p, value);
         }
 
+        /// <summary>A value of the parameter's storage type (a number, an id) or text.</summary>
+        public static bool set_Parameter(Element element, Mitero_Parameter parameter, object value)
+        {
+            return AnnotationElementExtensions.set_Parameter(element, parameter, value);
+        }
+
         /// <summary>
         /// Makes the add-in's parameter an instance parameter of its category in the project,
         /// unless the project has it already and overwrite is off.

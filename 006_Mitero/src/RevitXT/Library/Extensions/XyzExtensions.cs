@@ -13,6 +13,9 @@ namespace Mitero.RevitXT.Library.Extensions
     // Info: Defines XYZ Extensions
     public static class XyzExtensions 
     {
+        // The coordinate system a point is given in (1 and 2 as ConvertPointTo takes them).
+        public enum CoordinateSystemE { Project = 1, Shared = 2 }
+
         public static RDB.Transform GetTranslationTransform(this RDB.XYZ vector)
         {
             return RDB.Transform.CreateTranslation(vector);
