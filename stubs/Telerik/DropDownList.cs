@@ -24,7 +24,7 @@ namespace Telerik.WinControls.UI
         UpDownAndRightBottom = RightBottom | UpDown
     }
 
-    public class RadListDataItem
+    public partial class RadListDataItem
     {
         public RadListDataItem()
         {
@@ -301,7 +301,7 @@ namespace Telerik.WinControls.UI
                     e.Graphics.DrawImage(item.Image, x, e.Bounds.Y, e.Bounds.Height, e.Bounds.Height);
                     x += e.Bounds.Height + 2;
                 }
-                var color = item.Enabled ? e.ForeColor : SystemColors.GrayText;
+                var color = !item.Enabled ? SystemColors.GrayText : item.ForeColor.IsEmpty || (e.State & DrawItemState.Selected) != 0 ? e.ForeColor : item.ForeColor;
                 TextRenderer.DrawText(e.Graphics, item.Text, item.Font ?? e.Font, new Point(x, e.Bounds.Y), color);
             }
             e.DrawFocusRectangle();

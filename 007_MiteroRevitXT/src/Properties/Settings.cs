@@ -445,5 +445,13 @@ namespace Mitero.RevitXT.Properties
             get { return (string)this["UiTagModel"]; }
             set { this["UiTagModel"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string SectionBoxModel
+        {
+            get { return (string)this["SectionBoxModel"]; }
+            set { this["SectionBoxModel"] = value; }
+        }
     }
 }

@@ -29,6 +29,10 @@ using UiExtensions = Mitero.Library.Extensions.UiExtensions;
 using ViewExtensions = Mitero.RevitXT.Library.Extensions.ViewExtensions;
 using Views = Mitero.RevitXT.Library.Views;
 using XyzExtensions = Mitero.RevitXT.Library.Extensions.XyzExtensions;
+using Settings = Mitero.RevitXT.Properties.Settings;
+using Math = System.Math;
+using Application = System.Windows.Forms.Application;
+using InputBox = Mitero.Library.Components.InputBox;
 
 namespace Mitero.RevitXT.View
 {
@@ -96,7 +100,7 @@ namespace Mitero.RevitXT.View
             FillGrids();
             _vd = new List<ViewSheetData>();
 
-            foreach (Autodesk.Revit.DB.View v in _uiapp.ActiveUIDocument.Document.GetAllViews())
+            foreach (Autodesk.Revit.DB.View v in Views.GetAllViews(_uiapp.ActiveUIDocument.Document))
             {
                 if (!v.IsTemplate && v.IsPlanView())
                 {
