@@ -159,7 +159,7 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public class GridViewRowInfo
+    public partial class GridViewRowInfo
     {
         internal GridViewRowInfo(RadGridView grid, object item, int index)
         {

@@ -11,6 +11,14 @@ namespace Mitero.Library
         {
             return MessageBox.Show(owner, message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
+
+        /// <summary>
+        /// Tells that a typed value is not accepted.
+        /// </summary>
+        public static DialogResult ShowErrorInput(string message)
+        {
+            return MessageBox.Show(message, Locale._T("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
     
         /// <summary>
         /// Writes the error to the log and shows it.

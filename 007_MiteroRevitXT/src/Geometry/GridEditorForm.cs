@@ -159,7 +159,7 @@ namespace Mitero.RevitXT.Geometry
 
         private void ShowToast(string msg)
         {
-            Messages.ShowError("Error".Translate(), msg, new WindowHandle(this.Handle));
+            Mitero.Library.Messages.ShowError("Error".Translate(), msg, new WindowHandle(this.Handle));
         }
 
         private int ToastX()
@@ -322,7 +322,7 @@ namespace Mitero.RevitXT.Geometry
             {
                 if (_names.Where(n => string.Compare(n, value, false) == 0).ToList().Count > 0)
                 {
-                    Messages.ShowErrorInput(Locale._T(string.Format("Grid with name {0} already exists.", value)));
+                    Mitero.Library.Messages.ShowErrorInput(Locale._T(string.Format("Grid with name {0} already exists.", value)));
                     value = _g.Name;
                 }
                 else

@@ -445,5 +445,45 @@ namespace Mitero.RevitXT.Properties
             get { return (string)this["UiTagModel"]; }
             set { this["UiTagModel"] = value; }
         }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string FloorFamily
+        {
+            get { return (string)this["FloorFamily"]; }
+            set { this["FloorFamily"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool JoinSelectedFloors
+        {
+            get { return (bool)this["JoinSelectedFloors"]; }
+            set { this["JoinSelectedFloors"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool TakeDoorIntoAccount
+        {
+            get { return (bool)this["TakeDoorIntoAccount"]; }
+            set { this["TakeDoorIntoAccount"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string BoundaryLocation
+        {
+            get { return (string)this["BoundaryLocation"]; }
+            set { this["BoundaryLocation"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public double OffsetFromFloor
+        {
+            get { return (double)this["OffsetFromFloor"]; }
+            set { this["OffsetFromFloor"] = value; }
+        }
     }
 }

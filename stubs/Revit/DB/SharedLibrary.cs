@@ -118,7 +118,7 @@ namespace Autodesk.Revit.DB
 
     public partial class Floor
     {
-        public FloorType FloorType { get { return Document.GetElement(TypeId) as FloorType; } }
+        public FloorType FloorType { get { return Document.GetElement(TypeId) as FloorType; } set { ChangeTypeId(value.Id); } }
     }
 
     public partial class CurtainGridSet : List<Element> { }

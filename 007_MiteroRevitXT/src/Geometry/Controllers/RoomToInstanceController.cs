@@ -151,7 +151,7 @@ namespace Mitero.RevitXT.Geometry.Controllers
                 if (this.TakeDoorIntoAccount || JoinSelectedFloors)
                 {
                     List<Polygon> polygons = new List<Polygon>();
-                    polygons.AddRange(result.Polygon);
+                    polygons.AddRange(result.get_Polygon());
                     Doc.DeleteElement(result);
                     Doc.RegenerateDocument();
                     foreach (Element door in room.Doors)
@@ -162,7 +162,7 @@ namespace Mitero.RevitXT.Geometry.Controllers
                             {
                                 if( wall.WallType.Kind == WallKind.Basic || wall.WallType.Kind == WallKind.Stacked )
                                 { 
-                                    polygons.Add(doorInstance.PolygonFromDoor);
+                                    polygons.Add(doorInstance.get_PolygonFromDoor());
                                 }
 
                             }
@@ -187,7 +187,7 @@ namespace Mitero.RevitXT.Geometry.Controllers
                 List<Polygon> polygons = new List<Polygon>();
                 foreach (Floor floor in allBoundaries)
                 {
-                    polygons.AddRange(floor.Polygon);
+                    polygons.AddRange(floor.get_Polygon());
                     polygons = JoinPolygons(polygons);
                     Doc.DeleteElement(floor);
                 }

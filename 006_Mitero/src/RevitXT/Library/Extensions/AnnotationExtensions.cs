@@ -256,5 +256,35 @@ namespace Mitero.Library.Extensions
             }
             return new string(chars);
         }
+
+        /// <summary>
+        /// The previous mark: B gives A, AA gives Z, B0 gives A9, A gives an empty text.
+        /// </summary>
+        public static string Decrement(this string value)
+        {
+            if (string.IsNullOrEmpty(value))
+                return value;
+            var chars = value.ToCharArray();
+            for (int i = chars.Length - 1; i >= 0; i--)
+            {
+                char c = chars[i];
+                if (c == 'A' || c == 'a' || c == '0')
+                {
+                    chars[i] = c == 'A' ? 'Z' : c == 'a' ? 'z' : '9';
+                    if (i == 0)
+                        return new string(chars, 1, chars.Length - 1);
+                }
+                else if (char.IsLetterOrDigit(c))
+                {
+                    chars[i] = (char)(c - 1);
+                    return new string(chars);
+                }
+                else
+                {
+                    return value.Substring(0, value.Length - 1);
+                }
+            }
+            return new string(chars);
+        }
     }
 }
