@@ -95,5 +95,28 @@ namespace Mitero.RevitXT.Tests
             Assert.True(InstanceVoidCutUtils.InstanceVoidCutExists(doc.GetElement(new ElementId(40)), doc.GetElement(new ElementId(50))));
             Assert.Equal(10, Assert.Single(controller.Logs).FailingElementId.Value);
         }
+
+        // The duct crosses wall 10; wall 11 stands beyond its end.
+        [Fact]
+        public void FaceOpeningCutsAnOpeningAsLargeAsTheDuctInTheWallItCrosses()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 3, \"class\": \"View3D\", \"category\": \"OST_Views\", \"name\": \"{3D}\", \"ViewType\": \"ThreeD\" }," +
+                "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W1\", \"location\": { \"start\": [4.75,-5,0], \"end\": [4.75,5,0] }, \"bbox\": { \"min\": [4.5,-5,0], \"max\": [5,5,10] } }," +
+                "{ \"id\": 11, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W2\", \"location\": { \"start\": [20.25,-5,0], \"end\": [20.25,5,0] }, \"bbox\": { \"min\": [20,-5,0], \"max\": [20.5,5,10] } }," +
+                "{ \"id\": 40, \"class\": \"Duct\", \"category\": \"OST_DuctCurves\", \"name\": \"D\", \"location\": { \"start\": [0,0,3], \"end\": [10,0,3] }, \"bbox\": { \"min\": [0,-0.5,2.75], \"max\": [10,0.5,3.25] } }");
+
+            using (var t = new Transaction(doc, "openings"))
+            {
+                t.Start();
+                Mitero.RevitXT.Geometry.FaceOpeningCommand.CutOpenings(doc, (Autodesk.Revit.DB.Mechanical.Duct)doc.GetElement(new ElementId(40)));
+                t.Commit();
+            }
+
+            var opening = Assert.Single(doc.All.OfType<Opening>());
+            Assert.Equal(10, opening.Host.Id.Value);
+            Assert.True(opening.BoundaryRect[0].IsAlmostEqualTo(new XYZ(4.5, -0.5, 2.75)));
+            Assert.True(opening.BoundaryRect[1].IsAlmostEqualTo(new XYZ(4.5, 0.5, 3.25)));
+        }
     }
 }

@@ -46,6 +46,8 @@ namespace Autodesk.Revit.DB
     {
         public Element Host { get; internal set; }
         public CurveArray BoundaryCurves { get; internal set; }
+        public bool IsRectBoundary { get; internal set; }
+        public IList<XYZ> BoundaryRect { get; internal set; }
     }
 }
 
@@ -65,6 +67,13 @@ namespace Autodesk.Revit.Creation
         {
             _doc.RequireTransaction();
             return _doc.AddElement(new Opening { Host = hostElement, BoundaryCurves = profile });
+        }
+
+        /// <summary>A rectangular opening in the wall between the two corners.</summary>
+        public Opening NewOpening(Wall wall, XYZ pntStart, XYZ pntEnd)
+        {
+            _doc.RequireTransaction();
+            return _doc.AddElement(new Opening { Host = wall, IsRectBoundary = true, BoundaryRect = new List<XYZ> { pntStart, pntEnd } });
         }
     }
 }
