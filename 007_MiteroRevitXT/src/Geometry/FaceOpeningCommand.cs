@@ -69,11 +69,12 @@ namespace Mitero.RevitXT.Geometry
                     // The duct's box around each hit, flattened onto the wall, gives the opening
                     var box = duct.get_BoundingBox( null );
                     var half = ( box.Max - box.Min ) / 2;
+                    var length = start.DistanceTo( end );
                     var cut = new List<ElementId>();
                     foreach ( var r in refs )
                     {
                         var wall = doc.GetElement( r.GetReference() ) as Wall;
-                        if ( wall == null || r.Proximity > start.DistanceTo( end ) || cut.Contains( wall.Id ) )
+                        if ( wall == null || r.Proximity > length || cut.Contains( wall.Id ) )
                             continue;
 
                         cut.Add( wall.Id );

@@ -1,5 +1,6 @@
 /*
- * The box sizes and the view refresh that the 007 section box editor reads (not Revit members).
+ * The box sizes and the view refresh that the 007 section box editor reads (not Revit members),
+ * handed on to the library's get_DX/DY/DZ and Views.RefreshViews.
  */
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -11,15 +12,14 @@ namespace Mitero.RevitXT.Library.Extensions
         extension(BoundingBoxXYZ bb)
         {
             // The box's size along X, Y and Z.
-            public double DX => bb.Max.X - bb.Min.X;
-            public double DY => bb.Max.Y - bb.Min.Y;
-            public double DZ => bb.Max.Z - bb.Min.Z;
+            public double DX => bb.get_DX();
+            public double DY => bb.get_DY();
+            public double DZ => bb.get_DZ();
         }
 
-        // Redraws the open views of the active document.
         public static void RefreshViews(this UIApplication uiapp)
         {
-            uiapp.ActiveUIDocument?.UpdateAllOpenViews();
+            Views.RefreshViews(uiapp);
         }
     }
 }
