@@ -29,13 +29,16 @@ namespace Mitero.RevitXT.Tests
             "  \"bbox\": { \"min\": [9,-1,0], \"max\": [11,1,2] } }," +
             "{ \"id\": 40, \"class\": \"FamilyInstance\", \"name\": \"No category\", \"location\": [20,0,0] }";
 
-        // Sheet A101 with the plan in a viewport and a title block on it.
+        // Sheet A101 with the plan in a viewport, a title block and a schedule on it.
         private const string Sheet =
             "{ \"id\": 5, \"class\": \"ViewSheet\", \"category\": \"OST_Sheets\", \"name\": \"Plans\", \"SheetNumber\": \"A101\" }," +
             "{ \"id\": 6, \"class\": \"Viewport\", \"category\": \"OST_Viewports\", \"name\": \"Level 1\", \"OwnerViewId\": 5, \"ViewId\": 3," +
             "  \"bbox\": { \"min\": [0.5,0.5,0], \"max\": [1.5,1.5,0] } }," +
             "{ \"id\": 7, \"class\": \"FamilyInstance\", \"category\": \"OST_TitleBlocks\", \"name\": \"A3 Landscape\", \"type\": 21, \"OwnerViewId\": 5," +
-            "  \"location\": [0,0,0], \"parameters\": { \"SHEET_NUMBER\": \"A101\" } }";
+            "  \"location\": [0,0,0], \"parameters\": { \"SHEET_NUMBER\": \"A101\" } }," +
+            "{ \"id\": 8, \"class\": \"ViewSchedule\", \"category\": \"OST_Views\", \"name\": \"Doors\", \"ViewType\": \"Schedule\" }," +
+            "{ \"id\": 9, \"class\": \"ScheduleSheetInstance\", \"category\": \"OST_ScheduleGraphics\", \"name\": \"Doors\", \"OwnerViewId\": 5, \"ScheduleId\": 8," +
+            "  \"bbox\": { \"min\": [2,1,0], \"max\": [2.8,1.8,0] } }";
 
         private static UIApplication App(Document doc, params long[] selected)
         {
@@ -208,6 +211,10 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("Level 1 Copy 1", doc.GetElement(viewport.ViewId).Name);
             // Placed by its top left corner where the source viewport's is.
             Assert.True(viewport.GetBoxCenter().IsAlmostEqualTo(new XYZ(0.5, 1.5, 0)));
+            // The schedule is copied and placed the same way.
+            var schedule = Assert.Single(doc.All.OfType<ScheduleSheetInstance>(), s => s.OwnerViewId == sheet.Id);
+            Assert.Equal("Doors Copy 1", doc.GetElement(schedule.ScheduleId).Name);
+            Assert.True(schedule.get_BoundingBox(sheet).Max.IsAlmostEqualTo(new XYZ(2, 1.8, 0)));
         }
 
         [Fact]
@@ -224,6 +231,7 @@ namespace Mitero.RevitXT.Tests
                 var form = new DuplicateSheetForm2 { Controller = controller };
                 form.ReadControls();
                 form.txtViewNamePrefix.Text = "New ";
+                form.chkDuplicateSchedules.Checked = true;
                 form.btnOK_Click(null, null);
                 controller.Execute();
                 t.Commit();
@@ -241,6 +249,9 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("Plans", sheet.Name);
             var viewport = Assert.Single(doc.All.OfType<Viewport>(), v => v.SheetId == sheet.Id);
             Assert.Equal("New Level 1", doc.GetElement(viewport.ViewId).Name);
+            var schedule = Assert.Single(doc.All.OfType<ScheduleSheetInstance>(), s => s.OwnerViewId == sheet.Id);
+            Assert.Equal("New Doors", doc.GetElement(schedule.ScheduleId).Name);
+            Assert.True(schedule.get_BoundingBox(sheet).Max.IsAlmostEqualTo(new XYZ(2, 1.8, 0)));
         }
 
         [Fact]

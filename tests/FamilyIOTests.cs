@@ -182,11 +182,15 @@ namespace Mitero.RevitXT.Tests
                 Click(form, "TreeView_SelectionChanged");
                 var row = Enumerable.Range(0, grid.RowsCount).Single(r => grid[r, 0] != null && Equals(grid[r, 0].Value, "ALL_MODEL_DESCRIPTION"));
                 grid[row, 1].Value = "new";
+                // "Duplicate Type" copies the type into its family and the tree shows the copy beside it.
+                Click(form, "mnuDuplicate_Click");
+                Assert.Equal(new[] { "A 80", "A 80 2" }, tree.Nodes[0].Nodes[0].Nodes.Cast<DevComponents.AdvTree.Node>().Select(n => n.Text));
                 t.Commit();
                 form.Close();
             }
 
             Assert.Equal("new", doc.GetElement(new ElementId(21)).get_Parameter(BuiltInParameter.ALL_MODEL_DESCRIPTION).AsString());
+            Assert.Equal("Door A", doc.All.OfType<FamilySymbol>().Single(s => s.Name == "A 80 2").Family.Name);
         }
             [Fact]
         public void CategorySelectionChecksTheFilteredCategoriesAndOkSavesTheCheckedOnes()

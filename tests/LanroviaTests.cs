@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Analysis;
 using Autodesk.Revit.UI;
@@ -9,6 +10,7 @@ using Mitero.LANROVIA.RevitTools.LinestyleCleanup.ViewModels;
 using Mitero.LANROVIA.RevitTools.ListSheetsContainingElement.ViewModels;
 using Mitero.LANROVIA.RevitTools.Service.LinestyleCleanupDomain;
 using Mitero.LANROVIA.RevitTools.Shared.Models;
+using Mitero.LANROVIA.SlopeAnalyzer;
 using Mitero.LANROVIA.SlopeAnalyzer.AVF;
 using Mitero.LANROVIA.SlopeAnalyzer.Services;
 using Mitero.LANROVIA.SlopeAnalyzer.ViewModels;
@@ -32,7 +34,7 @@ namespace Mitero.RevitXT.Tests
             { 'id': 7, 'class': 'Viewport', 'category': 'OST_Viewports', 'name': 'Level 1', 'OwnerViewId': 5, 'ViewId': 3 },
             { 'id': 8, 'class': 'Viewport', 'category': 'OST_Viewports', 'name': 'Detail 1', 'OwnerViewId': 6, 'ViewId': 4 },
             { 'id': 10, 'class': 'DetailLine', 'category': 'OST_Lines', 'name': 'Lines', 'OwnerViewId': 4 },
-            { 'id': 11, 'class': 'Wall', 'category': 'OST_Walls', 'name': 'Generic 200', 'level': 1 } ] }";
+            { 'id': 11, 'class': 'Wall', 'category': 'OST_Walls', 'name': 'Generic 200', 'level': 1, 'bbox': { 'min': [0, 0, 0], 'max': [4, 0.5, 3] } } ] }";
 
         // Line styles 21/22 are standard names, 23/24 are not; 24 is red. Line 30 uses 23, line 31 uses 24.
         const string LinesModel = @"{ 'title': 'Lines', 'activeView': 3, 'elements': [
@@ -198,6 +200,14 @@ namespace Mitero.RevitXT.Tests
 
             avf.ClearResultsFromView();
             Assert.Empty(Painted(view));
+
+            // The command takes wall 11's faces from its geometry (its box): one faces up; its four sides and its bottom (facing down) pass the limit.
+            var getAllFaces = typeof(SlopeAnalyzer_Command).GetMethod("GetAllFaces", BindingFlags.NonPublic | BindingFlags.Instance);
+            var wall = Doc(data).GetElement(Id(11));
+            Assert.Single((List<Face>)getAllFaces.Invoke(new SlopeAnalyzer_Command(), new object[] { wall, view, FacesOption.TopFacesOnly }));
+            var faces = (List<Face>)getAllFaces.Invoke(new SlopeAnalyzer_Command(), new object[] { wall, view, FacesOption.AllFaces });
+            avf.PaintAVF(faces);
+            Assert.Equal(new[] { 0.0, 1.0, 1.0, 1.0, 1.0, 1.0 }, SpatialFieldManager.GetSpatialFieldManager(view).Primitives.Values.Select(p => p.Values.Values[0].Values[0]).OrderBy(v => v));
         }
 
         [Fact]

@@ -181,7 +181,7 @@ namespace Mitero.RevitXT.Tests
             Assert.False(doc.GetElement(new ElementId(10)).Pinned);
         }
 
-        // EmptyTool: a direct shape of the selection's category and the painted analysis style in the active view.
+        // EmptyTool: a direct shape of the selection's category and the painted analysis style and faces in the active view.
         [Fact]
         public void EmptyToolMakesADirectShapeAndPaintsTheSelectionInTheActiveView()
         {
@@ -197,7 +197,10 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal(BuiltInCategory.OST_Walls, shape.Category.BuiltInCategory);
             var style = doc.GetElement(doc.ActiveView.AnalysisDisplayStyleId);
             Assert.Equal("Paint Solid", style.Name);
-            Assert.NotNull(SpatialFieldManager.GetSpatialFieldManager(doc.ActiveView));
+            // The wall's box is extruded; each face of its top face's area (top, bottom and the two 0.6 x 10 ends) gets a value.
+            var painted = SpatialFieldManager.GetSpatialFieldManager(doc.ActiveView).Primitives.Values.ToList();
+            Assert.Equal(4, painted.Count);
+            Assert.All(painted, p => Assert.Single(p.Values.Values));
         }
     }
 }

@@ -44,7 +44,14 @@ namespace Autodesk.Revit.DB
         public ElementId GetTypeId() { return TypeId; }
         public virtual void ChangeTypeId(ElementId typeId) { TypeId = typeId; }
         public virtual BoundingBoxXYZ get_BoundingBox(View view) { return BoundingBox; }
-        public GeometryElement get_Geometry(Options options) { return Geometry; }
+        /// <summary>
+        /// The element's geometry; a model element with a box and no geometry of its own gives its box as a solid.
+        /// </summary>
+        public GeometryElement get_Geometry(Options options)
+        {
+            if (Geometry != null) return Geometry;
+            return BoundingBox == null || ViewSpecific || this is View ? new GeometryElement() : new GeometryElement(new[] { GeometryCreationUtilities.Box(BoundingBox) });
+        }
 
         /// <summary>
         /// Adds a parameter to the element (the model file and the project's parameter bindings do).
@@ -70,6 +77,8 @@ namespace Autodesk.Revit.DB
         {
             var copy = (ElementType)Document.CopyElement(this);
             copy.Name = name;
+            // A duplicated type stays in its family.
+            if (copy is FamilySymbol) ((FamilySymbol)copy).FamilyId = ((FamilySymbol)this).FamilyId;
             return copy;
         }
     }

@@ -470,16 +470,46 @@ namespace Autodesk.Revit.DB
     {
         public static Solid CreateExtrusionGeometry(IList<CurveLoop> profile, XYZ direction, double distance)
         {
-            var area = profile.Count == 0 ? 0 : Math.Abs(PolygonArea(profile[0]));
-            return new Solid { Volume = area * distance };
+            if (profile.Count == 0) return new Solid();
+            return Extrude(profile[0].SelectMany(c => c.Tessellate().Take(c.Tessellate().Count - 1)).ToList(), direction.Normalize(), distance);
         }
 
-        private static double PolygonArea(CurveLoop loop)
+        /// <summary>
+        /// A box as a solid: its bottom extruded up by its height.
+        /// </summary>
+        internal static Solid Box(BoundingBoxXYZ b)
         {
-            var pts = loop.SelectMany(c => c.Tessellate().Take(c.Tessellate().Count - 1)).ToList();
-            double a = 0;
-            for (var i = 0; i < pts.Count; i++) { var p = pts[i]; var q = pts[(i + 1) % pts.Count]; a += p.X * q.Y - q.X * p.Y; }
-            return a / 2;
+            var corners = new List<XYZ> { b.Min, new XYZ(b.Max.X, b.Min.Y, b.Min.Z), new XYZ(b.Max.X, b.Max.Y, b.Min.Z), new XYZ(b.Min.X, b.Max.Y, b.Min.Z) };
+            return Extrude(corners, XYZ.BasisZ, b.Max.Z - b.Min.Z);
+        }
+
+        /// <summary>
+        /// The planar faces of a polygon swept along the unit normal n: its bottom, its top and a side per edge, with their areas and outward normals.
+        /// </summary>
+        private static Solid Extrude(IList<XYZ> pts, XYZ n, double distance)
+        {
+            var offset = n * distance;
+            double area = 0;
+            for (var i = 0; i < pts.Count; i++) area += pts[i].CrossProduct(pts[(i + 1) % pts.Count]).DotProduct(n) / 2;
+            var solid = new Solid { Volume = Math.Abs(area) * distance };
+            solid.Faces.Add(Face(pts, -n, Math.Abs(area)));
+            solid.Faces.Add(Face(pts.Select(p => p + offset).ToList(), n, Math.Abs(area)));
+            for (var i = 0; i < pts.Count; i++)
+            {
+                XYZ p = pts[i], q = pts[(i + 1) % pts.Count];
+                solid.Faces.Add(Face(new List<XYZ> { p, q, q + offset, p + offset }, (q - p).CrossProduct(n).Normalize() * Math.Sign(area), p.DistanceTo(q) * distance));
+            }
+            return solid;
+        }
+
+        private static PlanarFace Face(IList<XYZ> corners, XYZ normal, double area)
+        {
+            var x = (corners[1] - corners[0]).Normalize();
+            var face = new PlanarFace { Origin = corners[0], FaceNormal = normal, XVector = x, YVector = normal.CrossProduct(x), Area = area };
+            var loop = new EdgeArray();
+            for (var i = 0; i < corners.Count; i++) loop.Add(new Edge(Line.CreateBound(corners[i], corners[(i + 1) % corners.Count])));
+            face.EdgeLoops.Add(loop);
+            return face;
         }
     }
 }

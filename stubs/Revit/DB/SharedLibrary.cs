@@ -86,7 +86,8 @@ namespace Autodesk.Revit.DB
         public static ScheduleSheetInstance Create(Document document, ElementId viewSheetId, ElementId scheduleId, XYZ origin)
         {
             document.RequireTransaction();
-            return document.AddElement(new ScheduleSheetInstance { OwnerViewId = viewSheetId, ScheduleId = scheduleId, Point = origin, Name = document.GetElement(scheduleId).Name });
+            return document.AddElement(new ScheduleSheetInstance { OwnerViewId = viewSheetId, ScheduleId = scheduleId, Point = origin, Name = document.GetElement(scheduleId).Name,
+                BoundingBox = new BoundingBoxXYZ { Min = origin, Max = origin } });
         }
     }
 
