@@ -68,7 +68,8 @@ namespace Mitero.RevitXT.Tests
             "{ \"id\": 30, \"class\": \"FamilyInstance\", \"category\": \"OST_Windows\", \"name\": \"W 100\", \"type\": 21, \"level\": 1, \"location\": [0,0,0] }," +
             "{ \"id\": 31, \"class\": \"FamilyInstance\", \"category\": \"OST_Windows\", \"name\": \"W 80\", \"type\": 22, \"level\": 1, \"location\": [5,0,0] }," +
             "{ \"id\": 32, \"class\": \"FamilyInstance\", \"category\": \"OST_Windows\", \"name\": \"W 80\", \"type\": 22, \"level\": 1, \"location\": [9,0,0] }," +
-            "{ \"id\": 40, \"class\": \"Family\", \"name\": \"Legend Row\" }," +
+            "{ \"id\": 40, \"class\": \"Family\", \"name\": \"Legend Row\"," +
+            "  \"instanceParameters\": { \"Column1\": \"\", \"Count\": \"\", \"Symbol\": \"\", \"Is Header\": 0 } }," +
             "{ \"id\": 41, \"class\": \"AnnotationSymbolType\", \"category\": \"OST_GenericAnnotation\", \"name\": \"Legend Row\", \"FamilyId\": 40," +
             "  \"bbox\": { \"min\": [0,-1,0], \"max\": [4,0,0] } }";
 
@@ -101,6 +102,12 @@ namespace Mitero.RevitXT.Tests
             Assert.All(rows, r => Assert.Equal(new ElementId(41), r.GetTypeId()));
             var components = inView.Where(e => e.Category != null && e.Category.Id.IntegerValue == (int)BuiltInCategory.OST_LegendComponents).ToList();
             Assert.Equal(componentTypes, components.Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId().Value).OrderBy(v => v));
+            // The rows carry their family's instance parameters: the header's titles, then a window type and its count a row.
+            var header = Assert.Single(rows, r => r.LookupParameter("Is Header").AsInteger() == 1);
+            Assert.Equal(new[] { "Family and Type", "Count" }, new[] { "Column1", "Count" }.Select(n => header.LookupParameter(n).AsString()));
+            var body = rows.Where(r => r != header).ToList();
+            Assert.Equal(componentTypes.Select(t => t == 21 ? "Window: W 100" : "Window: W 80"), body.Select(r => r.LookupParameter("Column1").AsString()).OrderBy(n => n));
+            Assert.Equal(3, body.Sum(r => int.Parse(r.LookupParameter("Count").AsString())));
             Assert.Null(doc.GetElement(new ElementId(5)));
             Assert.Null(doc.GetElement(new ElementId(6)));
         }

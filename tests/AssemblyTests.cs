@@ -87,7 +87,7 @@ namespace Mitero.RevitXT.Tests
         {
             Properties.Settings.Default.UiAssemblyCreateModel2 = string.Empty;
             var doc = SharedLibraryTests.Model(Elements);
-            var controller = new AssemblyCreateController2(App(doc, 30));
+            var controller = new AssemblyCreateController2(App(doc, 30, 40));
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
@@ -130,6 +130,7 @@ namespace Mitero.RevitXT.Tests
             var asm = Assert.Single(doc.All.OfType<AssemblyInstance>());
             Assert.Equal(new long[] { 30, 31 }, asm.GetMemberIds().Select(id => id.Value).OrderBy(v => v));
             Assert.Equal("B-1", asm.AssemblyTypeName);
+            Assert.Equal("Can not read category: 40", Assert.Single(controller.Logs).Message);
         }
 
         [Fact]

@@ -4,7 +4,8 @@
  * It opens the model file, loads the add-in assembly, creates its IExternalApplication and calls
  * OnStartup, prints the ribbon that it built, then, for --run, creates the named command class as
  * a button press would, calls Execute with the document and selection, prints the Result and the
- * message, runs what waits for Revit to go idle, and prints the document's elements after.
+ * message (Failed and the exception's message when one escapes the command), runs what waits for
+ * Revit to go idle, and prints the document's elements after.
  */
 using System;
 using System.Collections.Generic;
@@ -50,7 +51,10 @@ namespace RevitHost
             {
                 var command = (IExternalCommand)Activator.CreateInstance(addIn.GetType(run, true), true);
                 var message = string.Empty;
-                var result = command.Execute(new ExternalCommandData(uiapp), ref message, new ElementSet());
+                Result result;
+                // As Revit does, an exception that escapes the command fails it and the session goes on.
+                try { result = command.Execute(new ExternalCommandData(uiapp), ref message, new ElementSet()); }
+                catch (Exception e) { result = Result.Failed; message = e.GetType().Name + ": " + e.Message; }
                 Console.WriteLine("Result: " + result);
                 Console.WriteLine("Message: " + message);
                 uiapp.RaiseIdling();

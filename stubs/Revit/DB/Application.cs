@@ -289,6 +289,9 @@ namespace Autodesk.Revit.Creation
             var instance = _doc.AddElement(symbol is AnnotationSymbolType ? new AnnotationSymbol() : new FamilyInstance());
             instance.Name = symbol.Name; instance.Category = symbol.Category; instance.Location = location; instance.HostId = hostId; instance.OwnerViewId = viewId; instance.StructuralType = structuralType;
             instance.TypeId = symbol.Id;
+            // The instance carries the instance parameters of its family and type.
+            foreach (var holder in new[] { symbol.Family?.InstanceParameters, symbol.InstanceParameters }.Where(h => h != null))
+                Autodesk.Revit.DB.Document.CopyParameters(holder, instance);
             return instance;
         }
 

@@ -79,8 +79,15 @@ namespace Autodesk.Revit.DB
             copy.TypeId = source.TypeId;
             copy.BoundingBox = source.BoundingBox;
             copy.Geometry = source.Geometry;
+            copy.InstanceParameters = source.InstanceParameters;
             copy.Location = source.Location is LocationPoint ? new LocationPoint(((LocationPoint)source.Location).Point)
                 : source.Location is LocationCurve ? new LocationCurve(((LocationCurve)source.Location).Curve) : source.Location;
+            CopyParameters(source, copy);
+            return AddElement(copy);
+        }
+
+        internal static void CopyParameters(Element source, Element copy)
+        {
             foreach (var p in source._parameters)
             {
                 var c = copy.AddParameter(p.Definition, null);
@@ -88,7 +95,6 @@ namespace Autodesk.Revit.DB
                 c.IsReadOnly = p.IsReadOnly;
                 if (p.HasValue) c.SetObject(p.StorageType == StorageType.String ? (object)p.AsString() : p.StorageType == StorageType.Double ? (object)p.AsDouble() : p.StorageType == StorageType.Integer ? (object)p.AsInteger() : p.AsElementId());
             }
-            return AddElement(copy);
         }
 
         /// <summary>

@@ -32,6 +32,10 @@ namespace Autodesk.Revit.DB
         internal ElementId TypeId { get; set; } = ElementId.InvalidElementId;
         internal BoundingBoxXYZ BoundingBox { get; set; }
         internal GeometryElement Geometry { get; set; }
+        /// <summary>
+        /// For a family or a type: an element holding the parameters that its instances carry (model key "instanceParameters").
+        /// </summary>
+        internal Element InstanceParameters { get; set; }
 
         public ParameterSet Parameters { get { var set = new ParameterSet(); set.AddRange(_parameters); return set; } }
         public IList<Parameter> GetOrderedParameters() { return _parameters.ToList(); }

@@ -8,6 +8,7 @@
  *       "parameters": { "Comments": "text", "ALL_MODEL_MARK": "W1",
  *                       "Length": {"value": 10.0, "spec": "Length", "readonly": true},
  *                       "Material": {"value": 7, "spec": "Reference.Material"} },
+ *       "instanceParameters": { ... the parameters, as above, that a family's or type's instances carry },
  *       "<Property>": value } ] }
  * Any other key sets the element's property of that name (e.g. "Elevation", "ViewType",
  * "SheetNumber", "Text", "OwnerViewId", "HostId", "FamilyId", "ViewId").
@@ -24,7 +25,7 @@ namespace Autodesk.Revit.DB
 {
     public static partial class ModelFile
     {
-        private static readonly string[] Known = { "id", "class", "category", "name", "type", "level", "location", "bbox", "parameters" };
+        private static readonly string[] Known = { "id", "class", "category", "name", "type", "level", "location", "bbox", "parameters", "instanceParameters" };
 
         public static Document Open(Autodesk.Revit.ApplicationServices.Application app, string path)
         {
@@ -45,6 +46,8 @@ namespace Autodesk.Revit.DB
                 else if (e["location"] != null) element.Location = new LocationCurve(Line.CreateBound(Point(e["location"]["start"]), Point(e["location"]["end"])));
                 if (e["bbox"] != null) element.BoundingBox = new BoundingBoxXYZ { Min = Point(e["bbox"]["min"]), Max = Point(e["bbox"]["max"]) };
                 foreach (var p in ((JObject)e["parameters"] ?? new JObject()).Properties()) AddParameter(element, p.Name, p.Value);
+                if (e["instanceParameters"] != null) element.InstanceParameters = new Element();
+                foreach (var p in ((JObject)e["instanceParameters"] ?? new JObject()).Properties()) AddParameter(element.InstanceParameters, p.Name, p.Value);
                 foreach (var p in e.Properties().Where(p => !Known.Contains(p.Name))) SetProperty(element, p.Name, p.Value);
                 doc.AddElement(element);
             }

@@ -203,7 +203,7 @@ internal class AssemblyCreateController2 : RvtController
         {
             if (o.Category is null)
             {
-                Logs.Add(new LogModel(string.Format(Locale._T("Can not read category: {0}", o.Id.ToString())),
+                Logs.Add(new LogModel(string.Format(Locale._T("Can not read category: {0}"), o.Id.ToString()),
                                       LogLevel.Information)
                              { FailingElementId = o.Id });
                 continue;
