@@ -187,6 +187,14 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal(6, doc.All.OfType<Viewport>().Count(v => v.SheetId == sheet.Id));
         }
 
+        // The name of the schedule on the copied sheet, checked to stand by its top left corner where the source's (9) does.
+        private static string CopiedSchedule(Document doc, ViewSheet sheet)
+        {
+            var schedule = Assert.Single(doc.All.OfType<ScheduleSheetInstance>(), s => s.OwnerViewId == sheet.Id);
+            Assert.True(schedule.get_BoundingBox(sheet).Max.IsAlmostEqualTo(new XYZ(2, 1.8, 0)));
+            return doc.GetElement(schedule.ScheduleId).Name;
+        }
+
         [Fact]
         public void DuplicateSheetCopiesTheActiveSheetWithItsTitleBlockAndViews()
         {
@@ -213,9 +221,7 @@ namespace Mitero.RevitXT.Tests
             // Placed by its top left corner where the source viewport's is.
             Assert.True(viewport.GetBoxCenter().IsAlmostEqualTo(new XYZ(0.5, 1.5, 0)));
             // The schedule is copied and placed the same way.
-            var schedule = Assert.Single(doc.All.OfType<ScheduleSheetInstance>(), s => s.OwnerViewId == sheet.Id);
-            Assert.Equal("Doors Copy 1", doc.GetElement(schedule.ScheduleId).Name);
-            Assert.True(schedule.get_BoundingBox(sheet).Max.IsAlmostEqualTo(new XYZ(2, 1.8, 0)));
+            Assert.Equal("Doors Copy 1", CopiedSchedule(doc, sheet));
         }
 
         [Fact]
@@ -250,9 +256,7 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("Plans", sheet.Name);
             var viewport = Assert.Single(doc.All.OfType<Viewport>(), v => v.SheetId == sheet.Id);
             Assert.Equal("New Level 1", doc.GetElement(viewport.ViewId).Name);
-            var schedule = Assert.Single(doc.All.OfType<ScheduleSheetInstance>(), s => s.OwnerViewId == sheet.Id);
-            Assert.Equal("New Doors", doc.GetElement(schedule.ScheduleId).Name);
-            Assert.True(schedule.get_BoundingBox(sheet).Max.IsAlmostEqualTo(new XYZ(2, 1.8, 0)));
+            Assert.Equal("New Doors", CopiedSchedule(doc, sheet));
         }
 
         [Fact]

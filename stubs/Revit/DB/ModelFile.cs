@@ -46,8 +46,11 @@ namespace Autodesk.Revit.DB
                 else if (e["location"] != null) element.Location = new LocationCurve(Line.CreateBound(Point(e["location"]["start"]), Point(e["location"]["end"])));
                 if (e["bbox"] != null) element.BoundingBox = new BoundingBoxXYZ { Min = Point(e["bbox"]["min"]), Max = Point(e["bbox"]["max"]) };
                 foreach (var p in ((JObject)e["parameters"] ?? new JObject()).Properties()) AddParameter(element, p.Name, p.Value);
-                if (e["instanceParameters"] != null) element.InstanceParameters = new Element();
-                foreach (var p in ((JObject)e["instanceParameters"] ?? new JObject()).Properties()) AddParameter(element.InstanceParameters, p.Name, p.Value);
+                if (e["instanceParameters"] != null)
+                {
+                    element.InstanceParameters = new Element();
+                    foreach (var p in ((JObject)e["instanceParameters"]).Properties()) AddParameter(element.InstanceParameters, p.Name, p.Value);
+                }
                 foreach (var p in e.Properties().Where(p => !Known.Contains(p.Name))) SetProperty(element, p.Name, p.Value);
                 doc.AddElement(element);
             }
