@@ -252,6 +252,8 @@ namespace Autodesk.Revit.DB
             if (b != null) e.BoundingBox = new BoundingBoxXYZ { Min = b.Min + translation, Max = b.Max + translation };
             var tag = e as IndependentTag;
             if (tag != null) tag.TagHeadPosition = tag.TagHeadPosition + translation;
+            var schedule = e as ScheduleSheetInstance;
+            if (schedule != null) schedule.Point = schedule.Point + translation;
         }
     }
 }
