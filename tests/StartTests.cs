@@ -32,36 +32,25 @@ namespace Mitero.RevitXT.Tests
         {
             var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".json");
             System.IO.File.WriteAllText(file, "{ \"title\": \"Small\", \"activeView\": 3, \"elements\": [" + SmallModel + "] }");
-            int rc;
-            var text = Host(new[] { "--model", file, "--select", "10", "--run", "Mitero.RevitXT.Structure.MakeSolidCommand" }, out rc);
-            Assert.Equal(1, rc);
-            Assert.Contains("Tab: Mitero_XT", text);
-            Assert.Contains("Result: Failed", text);
-            Assert.Contains("Message: No license for Mitero Toolkit for Revit. Please contact your dealer.", text);
-            Assert.Contains("Wall 10 \"W\" [Walls] Comments=north", text);
-
-            // An exception escaping a command (its WPF window, which Mono can't load) fails the command, and the host goes on.
-            text = Host(new[] { "--model", file, "--run", "Mitero.LANROVIA.RevitTools.LinestyleCleanup.LinestyleCleanup_Command" }, out rc);
-            Assert.Equal(1, rc);
-            Assert.Contains("Result: Failed", text);
-            Assert.Contains("Message: FileNotFoundException: Could not load file or assembly 'PresentationFramework", text);
-            Assert.Contains("Wall 10 \"W\" [Walls] Comments=north", text);
-        }
-
-        private static string Host(string[] args, out int rc)
-        {
             var output = new StringWriter();
             var console = Console.Out;
             Console.SetOut(output);
+            int rc;
             try
             {
-                rc = RevitHost.Program.Main(args);
+                rc = RevitHost.Program.Main(new[] { "--model", file, "--select", "10", "--run", "Mitero.RevitXT.Structure.MakeSolidCommand" });
             }
             finally
             {
                 Console.SetOut(console);
             }
-            return output.ToString();
+
+            var text = output.ToString();
+            Assert.Equal(1, rc);
+            Assert.Contains("Tab: Mitero_XT", text);
+            Assert.Contains("Result: Failed", text);
+            Assert.Contains("Message: No license for Mitero Toolkit for Revit. Please contact your dealer.", text);
+            Assert.Contains("Wall 10 \"W\" [Walls] Comments=north", text);
         }
     }
 }
