@@ -195,18 +195,20 @@ namespace Mitero.RevitXT.BELNETRO
         {
             var index = tree.TreeView.SelectedNode.Index;
 
-            var dialog = new OpenFileDialog();
-            dialog.Title = Locale._T("Import Calculated Parameter Definitions");
-            dialog.DefaultExt = "json";
-            dialog.Filter = Locale._T("Parameter Definition (*.json)|*.json");
-            dialog.AddExtension = true;
-            dialog.RestoreDirectory = true;
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (var dialog = new OpenFileDialog())
             {
-                Controller.ImportDefinitions(dialog.FileName);
-                DisplayDefinitions();
-                SetSelection(index);
-                CheckNodes();
+                dialog.Title = Locale._T("Import Calculated Parameter Definitions");
+                dialog.DefaultExt = "json";
+                dialog.Filter = Locale._T("Parameter Definition (*.json)|*.json");
+                dialog.AddExtension = true;
+                dialog.RestoreDirectory = true;
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    Controller.ImportDefinitions(dialog.FileName);
+                    DisplayDefinitions();
+                    SetSelection(index);
+                    CheckNodes();
+                }
             }
         }
 
@@ -321,16 +323,18 @@ namespace Mitero.RevitXT.BELNETRO
 
         private string GetFileName()
         {
-            var dialog = new SaveFileDialog();
-            dialog.Title = Locale._T("Save Calculated Parameter Definitions");
-            dialog.DefaultExt = "json";
-            dialog.Filter = Locale._T("Calculated Parameter Definition (*.json)|*.json");
-            dialog.AddExtension = true;
-            dialog.OverwritePrompt = true;
-            dialog.RestoreDirectory = true;
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (var dialog = new SaveFileDialog())
             {
-                return dialog.FileName;
+                dialog.Title = Locale._T("Save Calculated Parameter Definitions");
+                dialog.DefaultExt = "json";
+                dialog.Filter = Locale._T("Calculated Parameter Definition (*.json)|*.json");
+                dialog.AddExtension = true;
+                dialog.OverwritePrompt = true;
+                dialog.RestoreDirectory = true;
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    return dialog.FileName;
+                }
             }
             return string.Empty;
         }
