@@ -11,7 +11,15 @@ namespace Mitero.RevitXT.BELNETRO.Controllers {
 
         public List<MaterialsModel> Materials { get; set; }
 
-        internal Document Doc { get; set; }
+        private Document _doc;
+
+        internal Document Doc {
+            get { return _doc; }
+            set {
+                _doc = value;
+                LoadMaterials();
+            }
+        }
 
         #endregion DATA
 
@@ -29,6 +37,10 @@ namespace Mitero.RevitXT.BELNETRO.Controllers {
         }
 
         private MaterialController() {
+            LoadMaterials();
+        }
+
+        private void LoadMaterials() {
             if (this.Doc != null) {
                 this.Materials = new List<MaterialsModel>();
                 var materials = Selection.GetFromModel(this.Doc, BuiltInCategory.OST_Materials);
