@@ -264,7 +264,7 @@ namespace Mitero.RevitXT.BELNETRO.Controllers {
 
                                     if (data.OrderFirstList != null || data.OrderLastList != null) {
                                         var tmp = ParameterData.GetListOfParameters(doc, true);
-                                        foreach (string s in data.OrderFirstList) {
+                                        foreach (string s in data.OrderFirstList ?? Enumerable.Empty<string>()) {
                                             var first = tmp.Where(p => p.ParameterName.IsEqualTo(s)).FirstOrDefault();
                                             if (first != null) {
                                                 orderedParams.Add(first.FamilyParameterObj);
@@ -273,7 +273,7 @@ namespace Mitero.RevitXT.BELNETRO.Controllers {
                                         }
                                         var last = new List<FamilyParameter>();
 
-                                        foreach (string s in data.OrderLastList) {
+                                        foreach (string s in data.OrderLastList ?? Enumerable.Empty<string>()) {
                                             var lastitem = tmp.Where(p => p.ParameterName.IsEqualTo(s)).FirstOrDefault();
                                             if (lastitem != null) {
                                                 last.Add(lastitem.FamilyParameterObj);
