@@ -31,6 +31,8 @@ namespace Mitero.RevitXT.BELNETRO
 
         string _clicks;
 
+        System.Collections.Generic.List<System.Drawing.Image> _images = new System.Collections.Generic.List<System.Drawing.Image>();
+
         private System.ComponentModel.IContainer components;
         private DevComponents.DotNetBar.StyleManagerAmbient styleManagerAmbient1;
         private DevComponents.DotNetBar.StyleManager styleManager1;
@@ -112,17 +114,18 @@ namespace Mitero.RevitXT.BELNETRO
                     {
                         // Check for a preview file image
                         System.Drawing.Image img = null;
-                        string imgFile = f.FullName.Replace(".rfa", ".jpg");
+                        string imgFile = System.IO.Path.ChangeExtension(f.FullName, ".jpg");
 
                         if (System.IO.File.Exists(imgFile))
                         {
                             img = GetImage(imgFile);
                         }
 
-                        imgFile = f.FullName.Replace(".rfa", ".png");
+                        imgFile = System.IO.Path.ChangeExtension(f.FullName, ".png");
 
                         if (System.IO.File.Exists(imgFile))
                         {
+                            img?.Dispose();
                             img = GetImage(imgFile);
                         }
 
@@ -220,12 +223,23 @@ namespace Mitero.RevitXT.BELNETRO
 
         private System.Drawing.Image GetImage(string fileName)
         {
-            if(System.IO.File.Exists(fileName)) return System.Drawing.Image.FromFile(fileName);
+            if(System.IO.File.Exists(fileName))
+            {
+                System.Drawing.Image img;
+                using (var src = System.Drawing.Image.FromFile(fileName)) img = new System.Drawing.Bitmap(src);
+                _images.Add(img);
+                return img;
+            }
             return null;
         }
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                foreach (var i in _images) i.Dispose();
+                _images.Clear();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
