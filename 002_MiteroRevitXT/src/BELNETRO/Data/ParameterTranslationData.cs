@@ -38,7 +38,7 @@ namespace Mitero.RevitXT.BELNETRO.Data
 				string translated = GetCellValue(wsh, row, 1);
 				while (original.Length > 0)
 				{
-					_trans.Add(original, translated);
+					_trans[original] = translated;
 					row++;
 					original = GetCellValue(wsh, row, 0);
 					translated = GetCellValue(wsh, row, 1);
