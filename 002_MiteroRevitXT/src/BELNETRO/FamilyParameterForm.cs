@@ -182,9 +182,9 @@ namespace Mitero.RevitXT.BELNETRO
                         {
                             manager.RemoveParameter(pd.FamilyParameterObj);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-
+                            this._logs.Add(new LogModel(ex.Message, LogLevel.Error));
                         }
                     }
                 }
@@ -288,6 +288,7 @@ namespace Mitero.RevitXT.BELNETRO
                         _params = ParameterData.GetListOfParameters(_doc, true);
 
                         // Order first.
+                        if (familyProcessModel.OrderFirstList != null)
                         foreach (var s in familyProcessModel.OrderFirstList)
                         {
                             var first = _params.Where(p => p.ParameterName.IsEqualTo(s)).FirstOrDefault();
@@ -301,6 +302,7 @@ namespace Mitero.RevitXT.BELNETRO
 
                         // Order last.
                         List<FamilyParameter> lastList = new List<FamilyParameter>();
+                        if (familyProcessModel.OrderLastList != null)
                         foreach (var s in familyProcessModel.OrderLastList)
                         {
                             var last = _params.Where(p => p.ParameterName.IsEqualTo(s)).FirstOrDefault();
@@ -430,6 +432,7 @@ namespace Mitero.RevitXT.BELNETRO
 
             var group_descriptor = new GroupDescriptor();
             group_descriptor.GroupNames.Add("ParameterGroup", System.ComponentModel.ListSortDirection.Ascending);
+            this.grid.GroupDescriptors.Clear();
             this.grid.GroupDescriptors.Add(group_descriptor);
 
             this.grid.DataSource = this._params;
