@@ -39,8 +39,11 @@ namespace Mitero.RevitXT.BELNETRO.Models
     // a reference to a revit element, empty classes can be created
     // with calling the default constructor
     public Element RvtElement { get; set; }
+    [JsonProperty]
     public string Name { get; set; }
+    [JsonProperty]
     public string Number { get; set; }
+    [JsonProperty]
     public string Level { get; set; }
 
     public string Description
@@ -48,7 +51,9 @@ namespace Mitero.RevitXT.BELNETRO.Models
       get { return string.Format(@"{0} {1}", Number, Name); }
     }
 
+    [JsonProperty]
     public string PathName { get; set; }
+    [JsonProperty]
     public string FileName { get; set; }
   }
 }
