@@ -85,7 +85,7 @@ namespace Mitero.RevitXT.BELNETRO.Models
       return Points
         .Where(p => p.Name.IsEqualTo(pointName))
         .FirstOrDefault()
-        .GetValue(direction);
+        ?.GetValue(direction) ?? 0;
     }
   }
 }
