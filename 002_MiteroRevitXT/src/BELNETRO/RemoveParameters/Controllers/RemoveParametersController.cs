@@ -92,6 +92,8 @@ namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers
                 if (fam != null)
                 {
                     var doc = Doc.EditFamily(fam);
+                    try
+                    {
                     var path = doc.PathName;
 
                     if (!System.IO.File.Exists(path))
@@ -115,6 +117,8 @@ namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers
                                 if (fam2 != null)
                                 {
                                     var doc2 = doc.EditFamily(fam2);
+                                    try
+                                    {
                                     var path2 = doc2.PathName;
 
                                     if (!System.IO.File.Exists(path2))
@@ -175,7 +179,11 @@ namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers
                                         doc2.LoadFamily(doc, loadOpts);
                                         _logs.Add(new LogModel("Loaded component: " + path2 + " in family " + path, LogLevel.Information));
                                     }
-                                    doc2?.Close(false);
+                                    }
+                                    finally
+                                    {
+                                        doc2?.Close(false);
+                                    }
                                 }
                             }
                         }
@@ -224,7 +232,11 @@ namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Controllers
                         doc.LoadFamily(Doc, loadOptions);
                         _logs.Add(new LogModel("Loaded family: " + path + " in project " + Doc.PathName, LogLevel.Information));
                     }
-                    doc?.Close(false);
+                    }
+                    finally
+                    {
+                        doc?.Close(false);
+                    }
                 }
             }
 
