@@ -29,6 +29,7 @@ namespace Mitero.RevitXT.BELNETRO
                var form = new RemoveParametersForm() { Controller = controller };
                form.ShowDialog(hWindowHandle);
                if (form.DialogResult == DialogResult.OK) { controller.Execute(); }
+               form.Dispose();
                controller.Cleanup();
 
                return Result.Succeeded;
