@@ -203,6 +203,7 @@ namespace Autodesk.Revit.DB
         OST_ShaftOpening = -2000194,
         OST_Sheets = -2000195,
         OST_Signage = -2000196,
+        OST_SignageTags = -2001059,
         OST_Site = -2000197,
         OST_SitePropertyLineSegmentTags = -2000198,
         OST_SitePropertyTags = -2000199,

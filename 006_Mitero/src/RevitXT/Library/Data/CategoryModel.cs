@@ -116,7 +116,7 @@ namespace Mitero.RevitXT.Library.Data
                 BuiltInCategory.OST_VolumeOfInterest.GetHashCodeEx(),
                 BuiltInCategory.OST_SectionBox.GetHashCodeEx(),
                 BuiltInCategory.OST_Sections.GetHashCodeEx(),
-                ((BuiltInCategory)(-2001058)).GetHashCodeEx(),
+                BuiltInCategory.OST_SignageTags.GetHashCodeEx(),
                 BuiltInCategory.OST_SiteTags.GetHashCodeEx(),
                 BuiltInCategory.OST_SpecialityEquipmentTags.GetHashCodeEx(),
                 BuiltInCategory.OST_SpotCoordinates.GetHashCodeEx(),
