@@ -352,7 +352,7 @@ namespace Mitero.RevitXT.Library
         /// <summary>
         /// Parameter associated with arch column's real length
         /// </summary>
-        public static Mitero_Parameter Mitero_ARCHITECTURAL_COLUMN_LENGTH = new Mitero_Parameter("Real Length", Application.NorvovelParameterGroup, ParameterExtension.GetLength(), BuiltInCategory.OST_StructuralColumns, GroupTypeId.IdentityData, true);
+        public static Mitero_Parameter Mitero_ARCHITECTURAL_COLUMN_LENGTH = new Mitero_Parameter("Real Length", Application.NorvovelParameterGroup, ParameterExtension.GetLength(), BuiltInCategory.OST_Columns, GroupTypeId.IdentityData, true);
 
 
         /// <summary>
