@@ -53,7 +53,7 @@ namespace Mitero.RevitXT.Library
 
         public static T get_ElementByName<T> (this View v, string name) where T : Element
         {
-            return new FilteredElementCollector(v.Document, v.Id).Cast<T>().Where(element => element.Name == name).FirstOrDefault();
+            return new FilteredElementCollector(v.Document, v.Id).OfType<T>().Where(element => element.Name == name).FirstOrDefault();
         }
 
         public static List<Element> GetScheduleContents(this ViewSchedule viewSchedule)
