@@ -16,7 +16,7 @@ internal class CellExtendedProperties : Dictionary<string, object>
 	internal int SelectedIndex
 	{
 		get { return (int)this[selectedIndexKey]; }
-		set { Add(selectedIndexKey, value); }
+		set { this[selectedIndexKey] = value; }
 	}
 
 	internal ValidationPropertiesDialog.Properties ValidationProperties
@@ -28,7 +28,7 @@ internal class CellExtendedProperties : Dictionary<string, object>
 				return (ValidationPropertiesDialog.Properties)value;
 			return null;
 		}
-		set { Add(validationPropertiesKey, value); }
+		set { this[validationPropertiesKey] = value; }
 	}
 
 	internal HyperlinkPropertiesDialog.Properties HyperlinkProperties
@@ -40,7 +40,7 @@ internal class CellExtendedProperties : Dictionary<string, object>
 				return (HyperlinkPropertiesDialog.Properties)value;
 			return null;
 		}
-		set { Add(hyperlinkPropertiesKey, value); }
+		set { this[hyperlinkPropertiesKey] = value; }
 	}
 
 	#endregion
