@@ -32,8 +32,8 @@ internal abstract partial class ChartShapeControl
             bool placement_defined = false;
             bool move_enabled = false;
             bool visible_2 = true;
-            string text_0 = "&Move with cells";
-            string text_1 = "Move and &size with cells";
+            string text_0 = "Move and &size with cells";
+            string text_1 = "&Move with cells";
             bool printed = false;
             bool printed_defined = true;
             bool print_supported = false;
