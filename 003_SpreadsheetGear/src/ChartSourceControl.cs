@@ -83,7 +83,7 @@ internal abstract class ChartSourceControl : SpreadsheetGearFormControl
                     chart_type );
 
                 if ( !process_cmd( cmd ) )
-                    show_chart_type( the_category(), model__.chart_type() );
+                    show_chart_type( model__.chart_type() );
             }
         }
 
