@@ -36,6 +36,10 @@ internal int GetRowCount()
 {
 int itemCount = GetItemCount();
 int columnCount = GetColumnCount();
+if (columnCount == 0)
+{
+return 0;
+}
 int rowCount = itemCount / columnCount;
 if (itemCount % columnCount > 0)
 {
