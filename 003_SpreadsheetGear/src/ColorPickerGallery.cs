@@ -421,7 +421,7 @@ internal class ColorPickerGallery : GridLayoutBase<GalleryItem>
 					float s = color.GetModifierValue(0);
 					if (s < 0 || s > 1)
 						return false; // Not tinted.
-					tint = ((int)((s - 1) * 100000 + 0.5))/100000F;
+					tint = ((int)((s - 1) * 100000 - 0.5))/100000F;
 					break;
 				}
 				case 2: // Lighter tint.
