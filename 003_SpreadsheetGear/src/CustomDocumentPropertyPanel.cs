@@ -47,8 +47,11 @@ internal class CustomDocumentPropertyPanel : PanelBase
         this.textBoxValue.MaxLength = 32767;
         this.dateTimePickerValue.MinDate = DocumentProperty.MinDate;
         this.dateTimePickerValue.MaxDate = DocumentProperty.MaxDate;
-        DateTimeFormatInfo dtfi = ((WorkbookExplorerDialog)this.Dialog).Workbook.Culture.DateTimeFormat;
-        this.dateTimePickerValue.CustomFormat = dtfi.ShortDatePattern + " " + dtfi.LongTimePattern;
+        if (this.Dialog != null)
+        {
+            DateTimeFormatInfo dtfi = ((WorkbookExplorerDialog)this.Dialog).Workbook.Culture.DateTimeFormat;
+            this.dateTimePickerValue.CustomFormat = dtfi.ShortDatePattern + " " + dtfi.LongTimePattern;
+        }
     }
 
     private WorkbookImpl DocumentWorkbook
