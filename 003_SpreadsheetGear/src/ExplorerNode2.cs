@@ -865,7 +865,7 @@ internal abstract class ExplorerNode2 : ExplorerNode
 		internal CustomDocumentPropertiesNode(ExplorerBase explorer, IWorkbook workbook) : base(explorer) { this.workbook = (WorkbookImpl)workbook; Reset(); }
 		internal override string TreeNodeType { get { return "CustomDocumentProperties"; } }
 		internal override bool HasButtonAddCustomProperty { get { return true; } }
-		internal override bool ButtonAddCustomPropertyEnabled { get { return true; } }
+		internal override bool ButtonAddCustomPropertyEnabled { get { return CanEdit; } }
 		internal override void AddCustomProperty()
 		{
 			BeginUpdate();
