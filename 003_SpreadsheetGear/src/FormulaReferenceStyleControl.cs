@@ -289,6 +289,8 @@ class ShadingStyleLayout : GridLayoutBase<ShadingStyleCell>
 
 	internal override List<ShadingStyleCell> CreateCells()
 	{
+		if (m_currentCell != null)
+			m_currentCell.Release();
 		m_currentCell = new ShadingStyleCell(this, 0);
 		List<ShadingStyleCell> cells = new List<ShadingStyleCell>(CellCount);
 		for (int i = 0; i < CellCount; i++)
