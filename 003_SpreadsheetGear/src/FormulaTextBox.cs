@@ -21,6 +21,7 @@ class FormulaTextBox : TextBox, IFormulaEditControl, IFormulaBarPart
 
 	protected override void OnGotFocus(EventArgs e)
 	{
+		base.OnGotFocus(e);
 		CodeHelpers.Ignore(this.m_formulaBar.CheckActivateWorkbookView());
 		this.m_formulaBar.HandleGotFocus();
 	}
