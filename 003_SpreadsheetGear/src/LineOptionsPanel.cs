@@ -313,7 +313,7 @@ class LineOptionsPanel : PanelBase
     void setTransparencyTrackBarPos(TrackBar trackBar, double transparency, bool transparencyDefined)
     {
       if (transparencyDefined)
-        trackBar.Value = (int)(transparency * 100.0);
+        trackBar.Value = (int)Math.Round(transparency * 100.0);
       else
         trackBar.Value = 50;
     }
