@@ -57,8 +57,8 @@ class MenuItemRenderer : ToolStripProfessionalRenderer
 	{
 		if (e.Item is ToolStripMenuItem menuItem && menuItem.Checked)
 			Helpers.PaintCheckmark(e.Graphics, colorsCheckedColorRectangle);
-
-		base.OnRenderItemCheck(e);
+		else
+			base.OnRenderItemCheck(e);
 	}
 	#endregion
 }
