@@ -83,6 +83,8 @@ internal class PageSetupImagePanel : PanelBase
 		double epsilonWidth = pictureDrawn.GetEpsilonWidth();
 		double xBaseOne = pictureDrawn.Convert_Height_Points_To_Resolution_BaseOne(epsilonHeight);
 		double xBaseZero = pictureDrawn.Convert_Height_Points_To_Resolution_BaseZero(epsilonWidth);
+		_scaleSizeFactor = xBaseOne;
+		_scalePercent = xBaseZero;
 		decimal incrementHeight = (decimal)(0.1 * xBaseOne > 0.1 ? 0.1 * xBaseOne : 0.1);
 		this.numericUpDownCropBottom.Increment = incrementHeight;
 		this.numericUpDownCropTop.Increment = incrementHeight;
@@ -114,7 +116,7 @@ internal class PageSetupImagePanel : PanelBase
 		else if (sender == numericUpDownHeight)
 			_printableGraphic.Height = Utility.ConvertInchesToPoints(_heightDouble.GetValue());
 		else if (sender == numericUpDownCropTop)
-			_printableGraphic.CropTop = Utility.ConvertInchesToPoints(_cropTopDouble.GetValue() / _scalePercent);
+			_printableGraphic.CropTop = Utility.ConvertInchesToPoints(_cropTopDouble.GetValue() / _scaleSizeFactor);
 		else if (sender == numericUpDownCropBottom)
 			_printableGraphic.CropBottom = Utility.ConvertInchesToPoints(_cropBottomDouble.GetValue() / _scaleSizeFactor);
 		else if (sender == numericUpDownCropLeft)
@@ -398,7 +400,7 @@ internal class PageSetupImagePanel : PanelBase
 		this.numericUpDownCropBottom.Minimum = new decimal(new int[] { 2348, 0, 0, -2147483648 });
 		this.numericUpDownCropBottom.Name = "numericUpDownCropBottom";
 		this.numericUpDownCropBottom.Size = new Size(60, 20);
-		this.numericUpDownCropBottom.TabIndex = 6;
+		this.numericUpDownCropBottom.TabIndex = 7;
 		// 
 		// labelCropRight
 		// 
@@ -417,7 +419,7 @@ internal class PageSetupImagePanel : PanelBase
 		this.labelCropBottom.Location = new Point(122, 32);
 		this.labelCropBottom.Name = "labelCropBottom";
 		this.labelCropBottom.Size = new Size(40, 13);
-		this.labelCropBottom.TabIndex = 7;
+		this.labelCropBottom.TabIndex = 6;
 		this.labelCropBottom.Text = "&Bottom";
 		this.labelCropBottom.TextAlign = ContentAlignment.BottomRight;
 		// 
