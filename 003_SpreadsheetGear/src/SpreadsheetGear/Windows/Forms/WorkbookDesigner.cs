@@ -271,7 +271,7 @@ namespace SpreadsheetGear.Windows.Forms
 				__na6a636709932d061242f45c2.찻 windowInfoSetFreeze = (__na6a636709932d061242f45c2.찻)windowInfo;
 				if (freeze && this.ActiveValidator.졉()) {
 					bool rowAbsolute, columnAbsolute;
-					IRange selection = this.ActiveWorkbookView.__n932882536b75e578519126db().斁(out columnAbsolute, out rowAbsolute);
+					IRange selection = this.ActiveWorkbookView.__n932882536b75e578519126db().斁(out rowAbsolute, out columnAbsolute);
 					int row = selection.Row;
 					int column = selection.Column;
 					int freezeRowTopRow = rowAbsolute ? 0 : row;
