@@ -83,7 +83,7 @@ internal class WorksheetOptionsPanel : PanelBase
                 break;
             default:
                 this.radioButtonZoomCustom.Checked = true;
-                this.zoomInputValidator.Alert(WorkbookWindowInfo.Zoom.ToString());
+                this.numericUpDownZoom.Value = WorkbookWindowInfo.Zoom;
                 break;
         }
         ((InputValidator)zoomInputValidator).Finish();
@@ -582,7 +582,7 @@ internal class WorksheetOptionsPanel : PanelBase
 		this.tableLayoutPanelProtection.ColumnCount = 2;
 		this.tableLayoutPanelProtection.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
 		this.tableLayoutPanelProtection.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-		this.tableLayoutPanelProtection.Controls.Add(this.checkBoxHidden, 0, 0);
+		this.tableLayoutPanelProtection.Controls.Add(this.checkBoxHidden, 1, 0);
 		this.tableLayoutPanelProtection.Controls.Add(this.checkBoxProtectContents, 0, 0);
 		this.tableLayoutPanelProtection.Location = new System.Drawing.Point(11, 214);
 		this.tableLayoutPanelProtection.Name = "tableLayoutPanelProtection";
