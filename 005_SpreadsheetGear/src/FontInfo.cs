@@ -117,8 +117,8 @@ internal class FontInfo : IComparable, IEquatable<FontInfo>
         internal int ContainsDefaultFontsCount { get { return _defaultFontCount; } }
         internal int Count { get { return infos.Count; } }
         internal bool ContainsRichFonts { get { return _containsRichFonts; } }
-        internal bool ContainsDefaultFonts { get { return Count > 0; } }
-        internal bool ContainsMoreThanOneDefaultFont { get { return Count > 1; } }
+        internal bool ContainsDefaultFonts { get { return _defaultFontCount > 0; } }
+        internal bool ContainsMoreThanOneDefaultFont { get { return _defaultFontCount > 1; } }
 
         internal void Clear() { infos.Clear(); _infoDictionary.Clear(); _defaultFontCount = 0; _containsRichFonts = false; }
         internal void SetFontInfoAndIDs(__na6a636709932d061242f45c2 fontGetter, IRange range)
