@@ -524,8 +524,7 @@ namespace SpreadsheetGear.Windows.Controls.Implementation
 					IWorkbook workbook = Util.GetWorkbookFromFullName(WorkbookSet.GetWorkbookSet(Workbook), _fullName, false);
 					if (workbook != null && workbook != Workbook)
 						throw new Exception("A workbook with the same filename is already opened.  You must choose a different filename in order to save.");
-					if (!_readOnlyRecommended)
-						Workbook.SaveAs(_fullName, _fileFormat);
+					Workbook.SaveAs(_fullName, _fileFormat);
 				}
 				else
 					Workbook.Save();
