@@ -347,10 +347,11 @@ namespace SpreadsheetGear.Windows.Controls
 					}
 					else
 					{
-						int newTopRow = region.TopRow;
-						int firstRow = region.FirstRow;
-						int bottomRow = region.BottomRow;
-						int lastRow = region.LastRow;
+						LayoutRegion scrolledRegion = GetLayoutBuilder().Build(false, vertical).Region;
+						int newTopRow = scrolledRegion.TopRow;
+						int firstRow = scrolledRegion.FirstRow;
+						int bottomRow = scrolledRegion.BottomRow;
+						int lastRow = scrolledRegion.LastRow;
 						int offset = anchorRow - topRow;
 						row = newTopRow + offset;
 						if (row >= newTopRow && row <= bottomRow)
@@ -419,10 +420,11 @@ namespace SpreadsheetGear.Windows.Controls
 					}
 					else
 					{
-						int newLeftColumn = region.LeftColumn;
-						int firstColumn = region.FirstColumn;
-						int rightColumn = region.RightColumn;
-						int lastColumn = region.LastColumn;
+						LayoutRegion scrolledRegion = GetLayoutBuilder().Build(false, vertical).Region;
+						int newLeftColumn = scrolledRegion.LeftColumn;
+						int firstColumn = scrolledRegion.FirstColumn;
+						int rightColumn = scrolledRegion.RightColumn;
+						int lastColumn = scrolledRegion.LastColumn;
 						int offset = anchorColumn - leftColumn;
 						column = newLeftColumn + offset;
 						if (column >= newLeftColumn && column <= rightColumn)
