@@ -603,7 +603,7 @@ namespace SpreadsheetGear.Windows.Shapes.Sheet
 
         internal static void AddScrollInfo(ValueList<ScrollInfo> scrollInfoList, int startRow, int startColumn, int endRow, int endColumn, int scrollDeltaX, int scrollDeltaY)
         {
-            if (scrollDeltaX > 0 && scrollDeltaY > 0)
+            if (scrollDeltaX != 0 || scrollDeltaY != 0)
             {
                 ScrollInfo scrollInfo;
                 scrollInfo = new ScrollInfo();
