@@ -121,10 +121,10 @@ namespace Mitero.Common.Pbi
         private static void ExportImage(string encodedImage, List<PbiExportModelBase> filteredModels
             , IWorkbook wb, string fileName, List<double> bounds)
         {
-            string x = bounds[0].ToString();
-            string y = bounds[4].ToString();
-            string width = Math.Abs(bounds[3] - bounds[0]).ToString();
-            string height = Math.Abs(bounds[4] - bounds[1]).ToString();
+            string x = bounds[0].ToString(System.Globalization.CultureInfo.InvariantCulture);
+            string y = bounds[4].ToString(System.Globalization.CultureInfo.InvariantCulture);
+            string width = Math.Abs(bounds[3] - bounds[0]).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            string height = Math.Abs(bounds[4] - bounds[1]).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             SvgModel svg = new SvgModel
             {
@@ -149,7 +149,7 @@ namespace Mitero.Common.Pbi
                     {
                         if (geo.Points.Count > 0)
                         {
-                            string points = string.Join(" ", geo.Points.Select(p => $"{p.X},{p.Y.Negate()}"));
+                            string points = string.Join(" ", geo.Points.Select(p => FormattableString.Invariant($"{p.X},{p.Y.Negate()}")));
                             svg.Polygons.Add(new SvgPolygon
                             {
                                 points = points,
@@ -162,9 +162,9 @@ namespace Mitero.Common.Pbi
                     {
                         svg.Circles.Add(new SvgCircle
                         {
-                            cx = geo.Points.First().X.ToString(),
-                            cy = geo.Points.First().Y.Negate().ToString(),
-                            r = (geo.Diameter / 2).ToString(),
+                            cx = geo.Points.First().X.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                            cy = geo.Points.First().Y.Negate().ToString(System.Globalization.CultureInfo.InvariantCulture),
+                            r = (geo.Diameter / 2).ToString(System.Globalization.CultureInfo.InvariantCulture),
                             Id = modelElement.Id,
                             Name = modelElement.Name
                         });

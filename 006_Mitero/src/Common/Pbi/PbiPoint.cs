@@ -21,7 +21,7 @@ namespace Mitero.Common.Pbi
                 , Math.Round(X, 5), Math.Round(Y, 5), Math.Round(Z, 5));
 
             Point = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0};{1}"
-                , X.ToString(), Y.ToString());
+                , X, Y);
         }
 
         public static PbiPoint Zero { get { return new PbiPoint { X = 0, Y = 0, Z = 0 }; } }
@@ -45,19 +45,19 @@ namespace Mitero.Common.Pbi
                 }
             }
 
-            if (X < other.X)
+            if (X != other.X)
             {
-                return -1;
+                return X < other.X ? -1 : 1;
             }
 
-            if (Y < other.Y)
+            if (Y != other.Y)
             {
-                return -1;
+                return Y < other.Y ? -1 : 1;
             }
 
-            if (Z < other.Z)
+            if (Z != other.Z)
             {
-                return -1;
+                return Z < other.Z ? -1 : 1;
             }
 
             return 1;
