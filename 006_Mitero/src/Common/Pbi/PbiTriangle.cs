@@ -17,8 +17,11 @@ namespace Mitero.Common.Pbi
             RvtP3 = p3;
         }
 
+        [JsonProperty]
         public PbiPoint RvtP1 { get; set; }
+        [JsonProperty]
         public PbiPoint RvtP2 { get; set; }
+        [JsonProperty]
         public PbiPoint RvtP3 { get; set; }
     }
 }

@@ -150,8 +150,11 @@ namespace Mitero.RevitXT.WPF.PbiExportTool.Models
             RvtP3 = new PbiPoint(p3, pud);
         }
 
+        [JsonProperty]
         public PbiPoint RvtP1 { get; set; }
+        [JsonProperty]
         public PbiPoint RvtP2 { get; set; }
+        [JsonProperty]
         public PbiPoint RvtP3 { get; set; }
     }
 
