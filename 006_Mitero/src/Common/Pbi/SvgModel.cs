@@ -73,10 +73,10 @@ namespace Mitero.Common.Pbi
             new XElement(
               xmlns + "image",
               new XAttribute(xlink + "href", image.href ?? ""),
-                new XAttribute("x", image.x),
-                new XAttribute("y", image.y),
-                new XAttribute("width", image.width),
-                new XAttribute("height", image.height)
+                image.x != null ? new XAttribute("x", image.x) : null,
+                image.y != null ? new XAttribute("y", image.y) : null,
+                image.width != null ? new XAttribute("width", image.width) : null,
+                image.height != null ? new XAttribute("height", image.height) : null
 
             )
           );
