@@ -236,7 +236,7 @@ namespace Mitero.Library
             // keys; at i=3 it copies slot 3 into slot 2, then deletes slot 3's keys. Count becomes
             // 2.
             int count = GetCount(section, prefix);
-            if (count > 0)
+            if (count > 0 && id <= count)
             {
                 for (int i = id; i <= count; i++)
                 {

@@ -189,7 +189,7 @@ namespace Mitero.RevitXT.Library
         {
             int count = GetCount(section, prefix);
 
-            if (count > 0)
+            if (count > 0 && id <= count)
             {
                 for (int i = id; i <= count; i++)
                 {
