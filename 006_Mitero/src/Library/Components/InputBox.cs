@@ -68,6 +68,7 @@ namespace Mitero.Library.Components{
             if(dialogResult == DialogResult.OK) {
                 value = textBox.Text;
             }
+            form.Dispose();
             return dialogResult;
         }
     }
