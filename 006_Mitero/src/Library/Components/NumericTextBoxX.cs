@@ -156,7 +156,7 @@ namespace Mitero.Library.Components {
                     cleanString = cleanString.Replace(_groupSeparator, "");
 
                 if (_allowDecimal && _decimalSeparator != _defaultDecimalSeparator)
-                    cleanString = cleanString.Replace(_decimalSeparator, _defaultDecimalSeparator);
+                    cleanString = cleanString.Replace(_decimalSeparator, NumberFormatInfo.GetInstance(_provider).NumberDecimalSeparator);
 
                 return double.Parse(cleanString, _provider);
             }
