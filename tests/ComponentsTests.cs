@@ -142,7 +142,7 @@ namespace Mitero.RevitXT.Tests
         }
 
         [Fact]
-        public void GridLocalizationGivesTheEnglishTextOfEachKnownIdAndNothingForOthers()
+        public void GridLocalizationGivesTheEnglishTextOfEachKnownIdAndTheDefaultTextForOthers()
         {
             var localization = new RadGridLocalization();
 
@@ -151,7 +151,7 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("Selected dates", localization.GetLocalizedString("Filter by specific dates:"));
             Assert.Equal("Formatting condition", localization.GetLocalizedString("Condition"));
             Assert.Equal("No data to display", localization.GetLocalizedString("NoDataText"));
-            Assert.Equal(string.Empty, localization.GetLocalizedString("Filter by specific dates"));
+            Assert.Equal(new Telerik.WinControls.UI.Localization.RadGridLocalizationProvider().GetLocalizedString("Filter by specific dates"), localization.GetLocalizedString("Filter by specific dates"));
         }
 
         private static TreeViewToolbar2 Toolbar()

@@ -310,10 +310,9 @@ namespace Mitero.Library.Components {
                 return Locale._T("Rule applies on:");
                 case "starts with [Value1]":
                 return Locale._T("starts with [Value1]");
-                // Any id not listed gets an empty string, and the base provider's default English
-                // text is never consulted, so a missing case leaves that element without text.
+                // Any id not listed falls back to the base provider's default English text.
                 default:
-                return string.Empty;
+                return base.GetLocalizedString(id);
             }
         }
     }
