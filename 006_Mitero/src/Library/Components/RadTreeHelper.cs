@@ -70,6 +70,7 @@ namespace Mitero.Library.Components {
         }
 
         public void Dispose() {
+            _tree.NodeMouseClick -= _tree_NodeMouseClick;
             if (_multiCheck == false) {
                 _tree.NodeCheckedChanged -= _tree_NodeCheckedChanged;
             }
@@ -106,6 +107,7 @@ namespace Mitero.Library.Components {
             _tree.HideSelection = false;
             _tree.KeyboardSearchEnabled = true;
             _multiCheck = multiCheck;
+            _tree.NodeCheckedChanged -= _tree_NodeCheckedChanged;
             if (_multiCheck == false) {
                 _tree.NodeCheckedChanged += _tree_NodeCheckedChanged;
             }
