@@ -47,7 +47,8 @@ namespace Mitero.Library.Components
                 }
             }
 
-            SelectedIndex = 1;        
+            if (Items.Count > 1)
+                SelectedIndex = 1;        
         }
     }
 }
