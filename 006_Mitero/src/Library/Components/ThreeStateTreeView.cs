@@ -80,6 +80,7 @@ namespace Mitero.Library.Components
         #endregion
 
         List<int> _selected;
+        private Node _selectedParent;
         private bool _expandOnClick=true;
         public void Mitero_MultiSelectSameParent()
         {
@@ -96,6 +97,7 @@ namespace Mitero.Library.Components
                 foreach (Node n in this.SelectedNodes)
                 {
                     _selected.Add(n.Index);
+                    _selectedParent = n.Parent;
                 }
             }
         }
@@ -134,16 +136,16 @@ namespace Mitero.Library.Components
                 Node n = e.Cell.Parent;
                 _updating = true;
 
-                if(this.MultiSelect && _selected != null && _selected.Count>1)
+                if(this.MultiSelect && _selected != null && _selected.Count>1 && n.Parent == _selectedParent && _selected.Contains(n.Index))
                 {
                     NodeCollection nc;
-                    if(SelectedNode.Parent == null)
+                    if(n.Parent == null)
                     {
                         nc = this.Nodes;
                     }
                     else
                     {
-                        nc = SelectedNode.Parent.Nodes;
+                        nc = n.Parent.Nodes;
                     }
                     foreach (Node nn in nc)
                     {
