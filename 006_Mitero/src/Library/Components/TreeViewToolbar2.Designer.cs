@@ -151,6 +151,7 @@ namespace Mitero.Library.Components
             ButtonCollapseSelected.Tag = "CollapseSelected";
             ButtonCollapseSelected.Text = "CollapseSelected";
             ButtonCollapseSelected.ToolTipText = "CollapseSelected";
+            ButtonCollapseSelected.Visible = false;
             ButtonCollapseSelected.Click += new EventHandler(btnCollapseSelected_Click);
             //
             //ButtonExpandSelected
@@ -163,6 +164,7 @@ namespace Mitero.Library.Components
             ButtonExpandSelected.Tag = "ExpandSelected";
             ButtonExpandSelected.Text = "ExpandSelected";
             ButtonExpandSelected.ToolTipText = "ExpandSelected";
+            ButtonExpandSelected.Visible = false;
             ButtonExpandSelected.Click += new EventHandler(btnExpandSelected_Click);
             //
             //ButtonCollapseAll

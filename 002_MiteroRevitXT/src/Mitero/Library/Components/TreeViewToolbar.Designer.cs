@@ -137,6 +137,7 @@ namespace Mitero.Library.Components
             this.ButtonCollapseSelected.Tag = "CollapseSelected";
             this.ButtonCollapseSelected.Text = "CollapseSelected";
             this.ButtonCollapseSelected.ToolTipText = "CollapseSelected";
+            this.ButtonCollapseSelected.Visible = false;
             this.ButtonCollapseSelected.Click += new System.EventHandler(this.btnCollapseSelected_Click);
             // 
             // ButtonExpandSelected
@@ -149,6 +150,7 @@ namespace Mitero.Library.Components
             this.ButtonExpandSelected.Tag = "ExpandSelected";
             this.ButtonExpandSelected.Text = "ExpandSelected";
             this.ButtonExpandSelected.ToolTipText = "ExpandSelected";
+            this.ButtonExpandSelected.Visible = false;
             this.ButtonExpandSelected.Click += new System.EventHandler(this.btnExpandSelected_Click);
             // 
             // ButtonCollapseAll
