@@ -366,11 +366,10 @@ namespace Mitero.Library
         {
             switch(typeof(T).ToString())
             {
-                case "string":
-                    return def_value;
-                case "int":
-                    Convert.ChangeType(Int32.Parse(this.GetSetting(entry,savedName, setting,def_value.ToString())),typeof(T));
-                    break;
+                case "System.String":
+                    return (T)(object)this.GetSetting(entry, savedName, setting, (string)(object)def_value);
+                case "System.Int32":
+                    return (T)Convert.ChangeType(Int32.Parse(this.GetSetting(entry,savedName, setting,def_value.ToString())),typeof(T));
                 case "Color":
                     return def_value;
                 default:
