@@ -379,8 +379,8 @@ namespace Mitero.Library
         {
             // Places the window at the bottom-right of the full bounds of the screen that holds
             // it. Example: a 1920×1080 screen and a 730×210 window give Left 1190 and Top 870.
-            int w = Screen.GetBounds(this).Width;
-            int h = Screen.GetBounds(this).Height;
+            int w = Screen.GetBounds(this).Right;
+            int h = Screen.GetBounds(this).Bottom;
 
             this.Left = w - this.Width;
             this.Top = h - this.Height;
