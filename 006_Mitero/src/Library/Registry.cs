@@ -33,7 +33,7 @@ namespace Mitero.Library
     [StructLayout(LayoutKind.Sequential)]
     public struct ACL
     {
-        public UInt32 AclRevision; // Revision of the ACL format. Use ACL_REVISION.
+        public byte AclRevision;   // Revision of the ACL format. Use ACL_REVISION.
         public byte Sbz1;          // Zero (padding to align the next field on a DWORD boundary).
         public UInt16 AclSize;     // Size in bytes of this ACL structure.
         public UInt16 AceCount;    // The number of ACEs in the ACL.
