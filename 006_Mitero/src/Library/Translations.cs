@@ -71,13 +71,17 @@ namespace Mitero.Library
                 {
                     // A missing entry is filled from Locale._T, appended under the first doc
                     // element and saved at once, so each new id reaches the file on its first
-                    // request.
+                    // request; a read-only file keeps it in memory only.
                     var s = Locale._T(input);
                     XElement xe = new XElement("translation", new XAttribute("id", input), s);
                     _trans.Descendants("doc")
                         .Select(t => t).FirstOrDefault().Add(xe);
 
-                    _trans.Save(TranslationFile());
+                    var file = TranslationFile();
+                    if (!FileUtility.IsFileReadOnly(file))
+                    {
+                        _trans.Save(file);
+                    }
                     return s;
                 }
                 else
