@@ -247,7 +247,7 @@ namespace Mitero.RevitXT.Analysis
             else bb = _space.get_BoundingBox(null);
 
             // applique la transformation
-            if (transform != null)
+            if (transform != null && bb != null)
             {
                 // deplace la zone
                 bb.Transform = transform;

@@ -39,6 +39,7 @@ namespace Mitero.RevitXT.Analysis
         private Area _area; // Переменная для хранения ссылки на площадь
         private string _category; // Переменная для хранения категории помещения
         private double _heatingCoefficient; // Переменная для хранения коэффициента теплопотерь
+        private bool _heatingCoefficientSet; // Признак того, что коэффициент теплопотерь задан через свойство
         private double _estimatedHeatingPower; // Переменная для хранения потерь на нагрев воздуха
 
         #endregion Properties Fields
@@ -116,6 +117,7 @@ namespace Mitero.RevitXT.Analysis
         {
             get
             {
+                if (_category is not null) return _category;
                 if (_room is not null)
                 {
                     Parameter param = null;
@@ -189,6 +191,7 @@ namespace Mitero.RevitXT.Analysis
         {
             get
             {
+                if (_heatingCoefficientSet) return _heatingCoefficient;
                 if (_room is not null)
                 {
                     Parameter param = null;
@@ -206,6 +209,7 @@ namespace Mitero.RevitXT.Analysis
             set
             {
                 _heatingCoefficient = value;
+                _heatingCoefficientSet = true;
             }
         }
 
@@ -377,7 +381,7 @@ namespace Mitero.RevitXT.Analysis
                 bbox = _space.get_BoundingBox(null);
             }
 
-            if (t is not null)
+            if (t is not null && bbox is not null)
             {
                 bbox.Transform = t;
                 uiapp.ActiveUIDocument.Document.RegenerateDocument();
