@@ -819,6 +819,7 @@ namespace Mitero.RevitXT.Family.Controllers
 				else
 				{
 					var scopeBoxes = Selection.GetFromModel(Doc, BuiltInCategory.OST_VolumeOfInterest);
+					var found = false;
 
 					foreach (var s in scopeBoxes)
 					{
@@ -826,8 +827,12 @@ namespace Mitero.RevitXT.Family.Controllers
 						{
 							var bb = s.get_BoundingBox(null);
 							SetIdParam(p, range, s.Id, Colors.Green, true);
+							found = true;
 						}
 					}
+
+					if (!found)
+						MarkCell(range, Colors.Red, true);
 				}
 			}
 		}
