@@ -50,6 +50,17 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("south", doc.GetElement(new ElementId(10)).LookupParameter("Comments").AsString());
         }
 
+        // A numbered sheet is kept in the query; view templates are skipped only when asked.
+        [Fact]
+        public void BimqlKeepsNumberedSheets()
+        {
+            var doc = SharedLibraryTests.Model(Walls + "," +
+                "{ \"id\": 20, \"class\": \"ViewSheet\", \"category\": \"OST_Sheets\", \"name\": \"Plan\", \"SheetNumber\": \"A101\" }");
+            var sheet = doc.GetElement(new ElementId(20));
+            Assert.False(Mitero.RevitXT.Library.Data.DataLinkData.SkipElement(sheet, true));
+            Assert.True(Mitero.RevitXT.Library.Data.DataLinkData.SkipElement(sheet, false));
+        }
+
         // Checking a category in the data-link form lists its instance and type parameters; OK selects the category.
         [Fact]
         public void DataLinkCategoryFormListsTheParametersOfACheckedCategory()

@@ -161,7 +161,7 @@ namespace Mitero.RevitXT.Library.Data
             else
             {
                 IsMaterial = false;
-                Value = p.ParseParameter(_doc, true);
+                Value = p.ParseParameter(doc, true);
                 AddToList = true;
             }
                 
@@ -175,7 +175,7 @@ namespace Mitero.RevitXT.Library.Data
             if (el.Category.Id.GetHashCode() == BuiltInCategory.OST_Sheets.GetHashCodeEx())
             {
                 Parameter param = el.get_Parameter(BuiltInParameter.SHEET_NUMBER);
-                if (param != null && param.AsDouble() == 0)
+                if (param != null && string.IsNullOrEmpty(param.AsString()))
                     return true;
             }
 
