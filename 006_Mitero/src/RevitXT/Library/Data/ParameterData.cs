@@ -201,9 +201,9 @@ namespace Mitero.RevitXT.Library.Data
             ParameterName = param.Definition.Name;
             ParameterGroup = param.Definition.ParameterGroupEx().GetLabelForEx();
 
-            CanChangeValue = param.CanAssignFormula || 
-                             !param.IsValueReadOnly() || 
-                             !param.IsReadOnly || 
+            CanChangeValue = (param.CanAssignFormula || 
+                             !param.IsValueReadOnly()) && 
+                             !param.IsReadOnly && 
                              !param.IsReporting;
 
             IsShared = GetFamilyParameterShared(param);
