@@ -72,7 +72,7 @@ namespace Mitero.RevitXT.Library.Data
                 foreach (var element in allViewports)
                 {
                     var s = element as ScheduleSheetInstance;
-                    if (s != null && schedules.ContainsKey(s.Name))
+                    if (s != null && s.OwnerViewId == sheet.Id && schedules.ContainsKey(s.Name))
                     {
                         ViewsOnSheet.Add(schedules[s.Name].Id);
                     }
