@@ -525,9 +525,10 @@ namespace Mitero.RevitXT.Library.Extensions
 
             foreach (Reference reference in references)
             {
+                Document linkDoc = (doc.GetElement(reference.ElementId) as RevitLinkInstance)?.GetLinkDocument();
                 foreach (Document link in doc.GetUIApplication().Application.Documents)
                 {
-                    if (link.IsLinked)
+                    if (link.IsLinked && linkDoc != null && link.Equals(linkDoc))
                     {
                         Element elem = GetElementFromDocument(link, reference.LinkedElementId);
                         if (elem != null)
