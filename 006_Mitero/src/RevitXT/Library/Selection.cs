@@ -563,8 +563,8 @@ namespace Mitero.RevitXT.Library
                 var box = solid.GetBoundingBox(); // by model
                 if (box != null)
                 {
-                    XYZ bbMin = box.Min;
-                    XYZ bbMax = box.Max;
+                    XYZ bbMin = box.Transform.OfPoint(box.Min);
+                    XYZ bbMax = box.Transform.OfPoint(box.Max);
 
                     // get model minima and maxima
 

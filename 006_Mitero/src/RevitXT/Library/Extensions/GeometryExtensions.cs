@@ -24,6 +24,7 @@ namespace Mitero.RevitXT.Library.Extensions
         {
             GeometryElement geElement = elementA.get_Geometry(geOptions);
             List<Solid> solids = new List<Solid>();
+            if (geElement == null) return solids;
 
             foreach (GeometryObject gObj in geElement)
             {
@@ -143,6 +144,7 @@ namespace Mitero.RevitXT.Library.Extensions
             Instance inst = elem as Instance;
 
             List<Solid> solids = new List<Solid>();
+            if (geElement == null) return solids;
             if (inst != null)
             {
                 foreach (GeometryObject gObj in geElement)
@@ -248,6 +250,8 @@ namespace Mitero.RevitXT.Library.Extensions
                     var bb = s.GetBoundingBox();
                     if (bb != null)
                     {
+                        bb.Min = bb.Transform.OfPoint(bb.Min);
+                        bb.Max = bb.Transform.OfPoint(bb.Max);
                         if (bb.Min.X < minX)
                         {
                             minX = bb.Min.X;
