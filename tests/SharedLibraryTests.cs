@@ -41,6 +41,7 @@ namespace Mitero.RevitXT.Tests
                 Assert.True(Parameters.SetParameterValue(wall.LookupParameter("Comments"), "south"));
                 Assert.True(Parameters.SetParameterValue(wall.LookupParameter("Count"), "5"));
                 Assert.True(wall.LookupParameter("Length").SetParameterValue("3048", "."));
+                Assert.False(wall.LookupParameter("Length").SetParameterValue("abc", "."));
                 t.Commit();
             }
             Assert.Equal("south", Parameters.GetParameterValueString(wall.LookupParameter("Comments")));

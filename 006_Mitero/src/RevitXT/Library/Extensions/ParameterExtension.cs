@@ -259,17 +259,14 @@ namespace Mitero.RevitXT.Library.Extensions {
                         case var st when st == StorageType.Double:
                             if (val is string) {
                                 var v = val.ToString();
-                                p.SetValueString(v.GetRegionalNumber().Replace(
+                                return p.SetValueString(v.GetRegionalNumber().Replace(
                                     RegionalSettings.DecimalSeparator(), decimalSeparator));
-                                return true;
                             } else {
-                                p.Set((dynamic)val);
-                                return true;
+                                return p.Set((dynamic)val);
                             }
                         case var st when st == StorageType.ElementId:
                             if (val is ElementId) {
-                                p.Set((dynamic)val);
-                                return true;
+                                return p.Set((dynamic)val);
                             } else {
                                 int l = -2;
                                 if (val is int) {
@@ -280,8 +277,7 @@ namespace Mitero.RevitXT.Library.Extensions {
 
                                 var setId = ((long)l).NewElementIdEx();
                                 if (setId != null && setId.GetHashCode() > -2) {
-                                    p.Set(setId);
-                                    return true;
+                                    return p.Set(setId);
                                 }
                                 break;
                             }
@@ -289,20 +285,17 @@ namespace Mitero.RevitXT.Library.Extensions {
                             int i = 0;
                             var priceString = val.ToString();
                             if (int.TryParse(priceString.GetRegionalNumber(), out i)) {
-                                p.Set(i);
-                                return true;
+                                return p.Set(i);
                             } else {
                                 double d = 0d;
                                 if (double.TryParse(priceString.GetRegionalNumber(), out d)) {
                                     i = d.ToInt();
-                                    p.Set(i);
-                                    return true;
+                                    return p.Set(i);
                                 }
                             }
                             break;
                         default:
-                            p.Set((dynamic)val);
-                            return true;
+                            return p.Set((dynamic)val);
                     }
                 } catch (Exception) {
                     // no params  to set value
@@ -615,8 +608,8 @@ namespace Mitero.RevitXT.Library.Extensions {
                             : wall.WallType.GetAnyParameterByName(param);
                 case FamilyInstance instance:
                     return lookupOnly
-                            ? instance.GetParameterByName(param)
-                            : instance.GetAnyParameterByName(param);
+                            ? instance.Symbol.GetParameterByName(param)
+                            : instance.Symbol.GetAnyParameterByName(param);
                 case ExtrusionRoof roof:
                     return lookupOnly
                             ? roof.RoofType.GetParameterByName(param)
