@@ -239,7 +239,7 @@ namespace Mitero.RevitXT.Library.Extensions
                     {
                         if (el is RDB.ScheduleSheetInstance si)
                         {
-                            if (sheetInstance.Name.IsEqualTo(si.Name))
+                            if (sheetInstance.Id.Equals(si.Id))
                             {
                                 return vs;
                             }
