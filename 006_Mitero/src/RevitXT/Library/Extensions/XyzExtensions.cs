@@ -55,7 +55,7 @@ namespace Mitero.RevitXT.Library.Extensions
 
         public static RDB.XYZ GetLocationPoint(this RDB.Element element, RDB.View view)
         {
-            RDB.XYZ pt = element.GetMidPoint(view);
+            RDB.XYZ pt = (element.Location as RDB.LocationPoint)?.Point ?? element.GetMidPoint(view);
             if (element.Location is RDB.Location loc)
             {
                 if (loc is RDB.LocationPoint lp)
