@@ -207,10 +207,11 @@ namespace Mitero.RevitXT.Library
             if (fpr != null)
             {
                 if (fpr.CurtainGrids != null)
-                    famName = Locale._T("Basic Roof Type");
-                else
                     famName = Locale._T("Sloped Glazing Type");
+                else
+                    famName = Locale._T("Basic Roof Type");
             }
+            bool titleBlockFound = false;
             Autodesk.Revit.DB.ViewSheet viewSheet = instance as Autodesk.Revit.DB.ViewSheet;
             if (viewSheet != null)
             {
@@ -221,13 +222,16 @@ namespace Mitero.RevitXT.Library
                                                                             .SHEET_NUMBER)
                                                                             .ParseParameter(viewSheet.Document));
                 if (titleblocks.Count > 0)
+                {
                     famName = titleblocks[0].Symbol.Name;
+                    titleBlockFound = true;
+                }
             }
 
             View view = instance as View;
             // The view type's enum text goes through CamelCaseToString and TranslateEnums before
             // localization, so the label follows those extensions and not the raw enum name.
-            if (view != null)
+            if (view != null && !titleBlockFound)
                 famName = Locale._T(view.ViewType.ToString().CamelCaseToString().TranslateEnums());
 
             FabricationPart fabPart = instance as FabricationPart;
