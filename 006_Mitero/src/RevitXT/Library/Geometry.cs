@@ -100,8 +100,8 @@ namespace Mitero.RevitXT.Library
 
         public static ModelCurve CreateModelArc(Document doc, Arc arc)
         {
-            // Only the arc's two endpoints decide the plane, as in NewSketchPlanePassLine.
-            return doc.Create.NewModelCurve(arc, NewSketchPlanePassLine(doc, arc));
+            // The arc's own plane, through its center with its normal, is used.
+            return doc.Create.NewModelCurve(arc, doc.CreateNewSketchPlane(CreatePlane(doc, arc.Normal, arc.Center)));
         }
 
         /// <summary>
@@ -222,6 +222,10 @@ namespace Mitero.RevitXT.Library
                 // Boxes are read for the active view, so the result depends on which view is
                 // current.
                 bb_fi = fi.get_BoundingBox(doc.ActiveView);
+                if (null == bb_fi)
+                {
+                    continue;
+                }
 
                 if (null == bb)
                 {
@@ -252,6 +256,10 @@ namespace Mitero.RevitXT.Library
             foreach (Element fi in sel)
             {
                 bb_fi = fi.get_BoundingBox(doc.ActiveView);
+                if (null == bb_fi)
+                {
+                    continue;
+                }
 
                 if (null == bb)
                 {
@@ -331,8 +339,8 @@ namespace Mitero.RevitXT.Library
             XYZ normal;
 
             // Exact equality is used. A matching X gives the plane x = start.X and a matching Y
-            // gives y = start.Y, and both contain the two endpoints; otherwise the plane is
-            // horizontal at the start point's height.
+            // gives y = start.Y, and both contain the two endpoints; otherwise the normal is
+            // perpendicular to the line, so the plane contains both endpoints.
             if (startPoint.X == endPoint.X)
             {
                 normal = XYZ.BasisX;
@@ -343,7 +351,8 @@ namespace Mitero.RevitXT.Library
             }
             else
             {
-                normal = XYZ.BasisZ;
+                XYZ v = endPoint - startPoint;
+                normal = v.CrossProduct(v.CrossProduct(XYZ.BasisZ)).Normalize();
             }
 
             Plane plane = CreatePlane(doc, normal, startPoint);
