@@ -69,6 +69,12 @@ namespace Mitero.RevitXT.Library
                 return;
             }
 
+            if (geometry is GeometryInstance)
+            {
+                GetAllFaces(doc, (geometry as GeometryInstance).GetInstanceGeometry(), faces);
+                return;
+            }
+
             if (geometry is Solid)
             {
                 GetAllFaces(doc, geometry as Solid, faces);
@@ -98,6 +104,12 @@ namespace Mitero.RevitXT.Library
             if (geometry is GeometryElement)
             {
                 GetAllCurves(doc, geometry as GeometryElement, curves);
+                return;
+            }
+
+            if (geometry is GeometryInstance)
+            {
+                GetAllCurves(doc, (geometry as GeometryInstance).GetInstanceGeometry(), curves);
                 return;
             }
 
