@@ -46,7 +46,6 @@ namespace Autodesk.Revit.DB
         public double AngleOnPlaneTo(XYZ right, XYZ normal)
         {
             var a = Math.Atan2(normal.DotProduct(CrossProduct(right)), DotProduct(right));
-            a = -a;
             return a < 0 ? a + 2 * Math.PI : a;
         }
 

@@ -36,8 +36,8 @@ namespace Mitero.RevitXT.Library
             double delta = A1 * B2 - A2 * B1;
             if (!delta.EQ(0.0))
             {
-                double x = (B2 * C1 - B1 * C2) / delta;
-                double y = (A1 * C2 - A2 * C1) / delta;
+                double x = (B1 * C2 - B2 * C1) / delta;
+                double y = (A2 * C1 - A1 * C2) / delta;
                 result = new XYZ(x, y, 0);
             }
             return result;
@@ -107,7 +107,7 @@ namespace Mitero.RevitXT.Library
         public static double AngleToX(XYZ spt, XYZ ept)
         {
             var vec = ept - spt;
-            return vec.AngleOnPlaneTo(new XYZ(1, 0, 0), new XYZ(0, 0, 1));
+            return new XYZ(1, 0, 0).AngleOnPlaneTo(vec, new XYZ(0, 0, 1));
         }
 
         /// <summary>
