@@ -285,7 +285,7 @@ namespace Mitero.RevitXT.Library
         /// <summary>
         /// Mitero_ARCHITECTURAL_COLUMN_LENGTH
         /// </summary>
-        public static Mitero_Parameter Mitero_ARCHITECTURAL_COLUMN_LENGTH = new("Real Length", Application.NorvovelParameterGroup, Extensions.ParameterExtension.GetLength(), BuiltInCategory.OST_StructuralColumns, GroupTypeId.IdentityData, true);
+        public static Mitero_Parameter Mitero_ARCHITECTURAL_COLUMN_LENGTH = new("Real Length", Application.NorvovelParameterGroup, Extensions.ParameterExtension.GetLength(), BuiltInCategory.OST_Columns, GroupTypeId.IdentityData, true);
 
         /// <summary>
         /// Mitero_STRUCTURAL_FRAMING_LENGTH
