@@ -77,7 +77,7 @@ namespace Mitero.RevitXT.Library
                     case Autodesk.Revit.DB.DigitGroupingSymbol.Dot:
                         return ".";
                     case Autodesk.Revit.DB.DigitGroupingSymbol.Apostrophe:
-                        return "´";
+                        return "'";
                 }
                 return "";
             }
@@ -175,7 +175,7 @@ namespace Mitero.RevitXT.Library
 
         public bool CanConvert()
         {
-            return !_uiapp.ActiveUIDocument.Document.IsFamilyDocument || (_fm != null && _fm.Types.Size > 0 && _fm.CurrentType != null);
+            return _uiapp == null || !_uiapp.ActiveUIDocument.Document.IsFamilyDocument || (_fm != null && _fm.Types.Size > 0 && _fm.CurrentType != null);
 
         }
 
@@ -321,8 +321,10 @@ namespace Mitero.RevitXT.Library
         /// <returns></returns>
         public double Format(double value, Autodesk.Revit.DB.ForgeTypeId unitType)
         {
+            Autodesk.Revit.DB.ForgeTypeId unitId = _projectUnit.GetFormatOptions(unitType).GetUnitTypeId();
             double accurancy = _projectUnit.GetFormatOptions(unitType).Accuracy;
-            return System.Math.Round(value / accurancy, 0) * accurancy;
+            double displayValue = UnitUtils.ConvertFromInternalUnits(value, unitId);
+            return UnitUtils.ConvertToInternalUnits(System.Math.Round(displayValue / accurancy, 0) * accurancy, unitId);
         }
         public double FormatLength(double value)
         {
@@ -591,7 +593,11 @@ namespace Mitero.RevitXT.Library
             }
             if (dut == UnitTypeId.FractionalInches)
             {
-                return 1.0;
+                return 12.0;
+            }
+            if (dut == UnitTypeId.Inches)
+            {
+                return 12.0;
             }
             if (dut == UnitTypeId.FeetFractionalInches)
             {
@@ -632,6 +638,14 @@ namespace Mitero.RevitXT.Library
             if (dut == UnitTypeId.SquareMillimeters)
             {
                 return 92903.04;
+            }
+            if (dut == UnitTypeId.Degrees)
+            {
+                return 180.0 / System.Math.PI;
+            }
+            if (dut == UnitTypeId.CubicMeters)
+            {
+                return 0.028316846592;
             }
             if (dut == UnitTypeId.Fahrenheit)
             {
