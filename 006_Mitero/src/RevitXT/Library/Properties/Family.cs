@@ -20,7 +20,7 @@ namespace Mitero.RevitXT.Library.Properties
         ~Family()
         {
             if (IsInitialized)
-                Entity.Dispose();
+                Entity = null;
         }
     }
 }
