@@ -170,7 +170,7 @@ namespace Mitero.RevitXT.Library.Properties
             if (Entity != null)
                 p = Entity.Symbol.GetParameterByName(paramName);
             if (p == null)
-                p = Ent.GetObjectType().GetParameterByName(paramName);
+                p = Ent.GetObjectType()?.GetParameterByName(paramName);
             if (Entity != null)
                 if (p == null)
                     p = Entity.GetParameterByName(paramName);
@@ -186,7 +186,7 @@ namespace Mitero.RevitXT.Library.Properties
             if (Entity != null)
                 p = Entity.Symbol.get_Parameter(paramDefinition);
             if (p == null)
-                p = Ent.GetObjectType().get_Parameter(paramDefinition);
+                p = Ent.GetObjectType()?.get_Parameter(paramDefinition);
             if (Entity != null)
                 if (p == null)
                     p = Entity.get_Parameter(paramDefinition);
