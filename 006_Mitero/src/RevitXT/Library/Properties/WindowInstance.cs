@@ -21,7 +21,7 @@ namespace Mitero.RevitXT.Library.Properties
 
         public string Description => string.Format("{0}: {1}", FamilyName, FamilyType);
 
-        public bool IsPanel => ((((Wall)Entity.Host)).WallType.Kind == WallKind.Curtain);
+        public bool IsPanel => (Entity.Host as Wall)?.WallType.Kind == WallKind.Curtain;
 
         public Autodesk.Revit.DB.FamilySymbol Symbol
         {
@@ -41,7 +41,7 @@ namespace Mitero.RevitXT.Library.Properties
         ~WindowInstance()
         {
             if (IsInitialized)
-                Entity.Dispose();
+                Entity = null;
         }
 
         private void AddBlistData()

@@ -29,7 +29,7 @@ namespace Mitero.RevitXT.Library.Properties
         ~WindowSymbol()
         {
             if (IsInitialized)
-                Entity.Dispose();
+                Entity = null;
         }
         public static readonly BuiltInParameter pWidth = BuiltInParameter.FAMILY_WIDTH_PARAM;//-1001301
         public static readonly BuiltInParameter pHeight = BuiltInParameter.FAMILY_HEIGHT_PARAM;//-1001300
