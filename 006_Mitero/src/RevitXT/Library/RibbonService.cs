@@ -71,7 +71,7 @@ namespace Mitero.RevitXT.Library {
                         if ( nameKey.Length > 0) {
                             // If there are no tabs in RibbonControl, create a new tab
                             Autodesk.Windows.RibbonTab tab = GetExistingTab(tabName);
-                            createTab = tab == null;
+                            createTab = true;
 
                             if ( tab == null) {
                                 application.CreateRibbonTab(fullTabName);
@@ -244,8 +244,7 @@ namespace Mitero.RevitXT.Library {
                                         CreateOrGetPullDownButton(pulldown, current, rootFolder, ref pullDowns, false, out bd, helpStrings);
                                         if ( mm.Disabled.Contains(bd.Name) || mm.Disabled.Contains(bd.Text)) {
                                             // process not gathering push buttons.
-                                            bypass = true;
-                                            break;
+                                            continue;
                                         }
 
                                         dataExtra[buttonCount] = new List<PushButtonData>();
@@ -326,7 +325,9 @@ namespace Mitero.RevitXT.Library {
                                 current.AddSlideOut();
                                 foreach ( object xnode in btj.ChildNodes) {
                                     PushButtonData pdata = ParsePushButtonData(xnode as XmlNode, rootFolder, helpStrings);
-                                    SetRibbonItemToolTip(current.AddItem(pdata));
+                                    if ( pdata != null && !mm.Disabled.Contains(pdata.Name) && !mm.Disabled.Contains(pdata.Text)) {
+                                        SetRibbonItemToolTip(current.AddItem(pdata));
+                                    }
                                 }
                             }
                         }
