@@ -27,7 +27,7 @@ namespace Mitero.RevitXT.Library
 
             while (iterator.MoveNext())
             {
-                T elem = (T)Convert.ChangeType(iterator.Current, typeof(T));
+                T elem = (T)(object)iterator.Current;
                 if (elem != null)
                     elems.Add(elem);
             }
@@ -302,7 +302,7 @@ namespace Mitero.RevitXT.Library
         public static List<Element> GetHosted(UIApplication uiapp, List<Element> elems)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
-            ICollection<ElementId> selectedObjIds = uiapp.ActiveUIDocument.Selection.GetElementIds();
+            ICollection<ElementId> selectedObjIds = elems.Select(e => e.Id).ToList();
             var elements = GetFromBoundingBox(doc, elems);
 
             var hosted = new List<Element>();
