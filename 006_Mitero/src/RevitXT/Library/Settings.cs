@@ -17,11 +17,11 @@ namespace Mitero.RevitXT.Library
         {
             // Keys are exact label text, and the dictionary's default comparer is case-sensitive,
             // so a lookup must match spelling and case exactly; three labels share the same value.
-            _heatingCategories.Add("Heating Category Kids Room", 90);
-            _heatingCategories.Add("Heating Category Bedroom", 80);
-            _heatingCategories.Add("Heating Category Corridor", 60);
-            _heatingCategories.Add("Heating Category Living Room", 60);
-            _heatingCategories.Add("Heating Category Living Kitchen", 60);
+            _heatingCategories["Heating Category Kids Room"] = 90;
+            _heatingCategories["Heating Category Bedroom"] = 80;
+            _heatingCategories["Heating Category Corridor"] = 60;
+            _heatingCategories["Heating Category Living Room"] = 60;
+            _heatingCategories["Heating Category Living Kitchen"] = 60;
             
         }
 
