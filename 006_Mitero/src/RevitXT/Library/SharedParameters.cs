@@ -76,7 +76,7 @@ namespace Mitero.RevitXT.Library
                     // OpenSharedParameterFile reads whatever file SharedParametersFilename names,
                     // which is why the name is set first.
                     DefFile = _uiapp.Application.OpenSharedParameterFile();
-                    FileExists = true;
+                    FileExists = DefFile != null;
                 }
                 catch (Exception e1)
                 {
@@ -244,7 +244,8 @@ namespace Mitero.RevitXT.Library
                                 // 0 for visibility, so parameter "Width" of type "LENGTH" in the
                                 // second group, visible, becomes PARAM, the GUID, Width, LENGTH, 2
                                 // and 1.
-                                string newLine = $"PARAM\t{guid}\t{parameterName}\t{parameterType}\t{index}\t{(visible ? 1 : 0)}";
+                                int newIndex = DefFile.Groups.Cast<DefinitionGroup>().ToList().FindIndex(g => g.Name.IsEqualTo(groupName)) + 1;
+                                string newLine = $"PARAM\t{guid}\t{parameterName}\t{parameterType}\t{(newIndex > 0 ? newIndex : index)}\t{(visible ? 1 : 0)}";
                                 FileUtility.ReplaceLine(_defaultFile, $@"^.*{guid}.*$", newLine);
                             }
                         }
@@ -279,8 +280,13 @@ namespace Mitero.RevitXT.Library
             // Inherited and explicit rules are both read, with identities as security identifiers
             // so they compare directly with the user's SID and group SIDs.
             var accessRules = acl.GetAccessRules(true, true, typeof(SecurityIdentifier));
-            var groups = WindowsIdentity.GetCurrent().Groups;
-            var sidCurrentUser = WindowsIdentity.GetCurrent().User.Value;
+            IdentityReferenceCollection groups;
+            string sidCurrentUser;
+            using (var identity = WindowsIdentity.GetCurrent())
+            {
+                groups = identity.Groups;
+                sidCurrentUser = identity.User.Value;
+            }
             // Any Deny rule for the current user or one of their groups that covers CreateFiles,
             // which for a file is the same flag as WriteData, makes the file unwritable even if an
             // Allow rule also exists.
@@ -347,12 +353,18 @@ namespace Mitero.RevitXT.Library
             // When both values' text parses as a double under the current culture, they are
             // compared as numbers, so "10" sorts after "9" although a string comparison would
             // place it first.
-            if (double.TryParse(propertyDescriptor.GetValue(x).ToString(), out double xparsedValue) && double.TryParse(propertyDescriptor.GetValue(y).ToString(), out double yparsedValue))
+            bool xIsNumber = double.TryParse(Convert.ToString(propertyDescriptor.GetValue(x)), out double xparsedValue);
+            bool yIsNumber = double.TryParse(Convert.ToString(propertyDescriptor.GetValue(y)), out double yparsedValue);
+            if (xIsNumber && yIsNumber)
             {
                 return reverse * xparsedValue.CompareTo(yparsedValue);
             }
-            // If either value does not parse, both fall back to the typed default comparer built
-            // in the constructor.
+            if (xIsNumber != yIsNumber)
+            {
+                return reverse * (xIsNumber ? -1 : 1);
+            }
+            // A number sorts before a text; if neither value parses, both fall back to the typed
+            // default comparer built in the constructor.
             return reverse * comparer.Compare(this.propertyDescriptor.GetValue(x), this.propertyDescriptor.GetValue(y));
         }
 
