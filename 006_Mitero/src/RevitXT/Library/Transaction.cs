@@ -34,11 +34,11 @@ namespace Mitero.RevitXT.Library
         {
             // The sub-transaction is disposed before the enclosing transaction, because a
             // sub-transaction must be finished before the transaction that holds it ends.
-            if (_subTrans != null && _subTrans.HasStarted())
+            if (_subTrans != null)
             {
                 _subTrans.Dispose();
             }
-            if (_trans != null && _trans.HasStarted())
+            if (_trans != null)
             {
                 _trans.Dispose();
             }
@@ -74,6 +74,10 @@ namespace Mitero.RevitXT.Library
         {
             // Revit allows a sub-transaction only inside a started transaction, so Start must have
             // been called first; each call replaces any earlier sub-transaction object.
+            if (_subTrans != null)
+            {
+                _subTrans.Dispose();
+            }
             _subTrans = new SubTransaction(_doc);
             _subTrans.Start();
         }
@@ -111,7 +115,7 @@ namespace Mitero.RevitXT.Library
 
         public void Dispose()
         {
-            if (_subTrans != null && _subTrans.HasStarted())
+            if (_subTrans != null)
             {
                 _subTrans.Dispose();
             }
