@@ -238,7 +238,7 @@ namespace Mitero.RevitXT.Library
                 return doc.ActiveView; //Default the active view in case no 3D view found!
             }
 
-            return view3D;
+            return doc.ActiveView;
         }
 
         public static List<View> GetAllSheets(Document doc)
