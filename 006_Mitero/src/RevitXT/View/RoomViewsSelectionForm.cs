@@ -148,6 +148,8 @@ namespace Mitero.RevitXT.View
                 _filteredRD = _rd.OrderBy(r => r.Number, new NaturalSortComparer<string>(true)).ToList();
 
 
+            var previouslyChecked = new HashSet<object>(tree.TreeView.CheckedNodes.Select(n => n.Value).OfType<RoomData>());
+
             using(tree.TreeView.DeferRefresh())
             {
                 tree.TreeView.BeginUpdate();
@@ -163,6 +165,21 @@ namespace Mitero.RevitXT.View
 
                 _helper.SortAndUpdateCount(false);
                 tree.TreeView.EndUpdate();
+
+                RestoreChecked(tree.TreeView.Nodes, previouslyChecked);
+            }
+
+            btnOK.Enabled = tree.TreeView.CheckedNodes.Count > 0;
+        }
+
+        private static void RestoreChecked(RadTreeNodeCollection nodes, HashSet<object> values)
+        {
+            foreach (var node in nodes)
+            {
+                if (node.Value != null && values.Contains(node.Value))
+                    node.Checked = true;
+
+                RestoreChecked(node.Nodes, values);
             }
         }
         #endregion
