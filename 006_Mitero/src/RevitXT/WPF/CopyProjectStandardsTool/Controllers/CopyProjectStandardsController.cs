@@ -166,7 +166,8 @@ namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Controllers
                 var element = selected.Except(detailViews)
                     .Select(x => x.RvtElement.Id)
                     .ToList();
-                ElementTransformUtils.CopyElements(SelectedModelElement.RvtDoc, element, Doc, Transform.Identity, cpo);
+                if (element.Count > 0)
+                    ElementTransformUtils.CopyElements(SelectedModelElement.RvtDoc, element, Doc, Transform.Identity, cpo);
             }
             catch (Exception exception)
             {
