@@ -132,7 +132,7 @@ namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Models
 
         public override string ToString()
         {
-            return ProjectFileInfo != null && (!RvtDoc.PathName.IsEmpty())
+            return ProjectFileInfo != null && (RvtDoc == null || !RvtDoc.PathName.IsEmpty())
                 ? ProjectFileInfo.Name
                 : "<Unnamed>";
         }
