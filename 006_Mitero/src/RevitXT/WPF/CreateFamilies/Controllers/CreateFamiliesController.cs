@@ -28,7 +28,10 @@ namespace Mitero.RevitXT.WPF.CreateFamilies.Controllers
         {
             ModelElements = new List<CreateFamiliesModel>();
             LoadSettings();
-            UiModel.DwgPath = Path.GetDirectoryName(Doc.PathName).EnsureEndsWithBackslash().ConcatWith("parts\\");
+            if (!string.IsNullOrEmpty(Doc.PathName))
+            {
+                UiModel.DwgPath = Path.GetDirectoryName(Doc.PathName).EnsureEndsWithBackslash().ConcatWith("parts\\");
+            }
 
         }
 
@@ -53,6 +56,7 @@ namespace Mitero.RevitXT.WPF.CreateFamilies.Controllers
             {
                 if (!file.EndsWith(".dwg")) { continue; }
                 var doc = UiApp.Application.NewFamilyDocument(UiModel.Template);
+                var committed = false;
                 using (var t = new MyTransaction(doc))
                 {
                     try
@@ -106,6 +110,7 @@ namespace Mitero.RevitXT.WPF.CreateFamilies.Controllers
                             CleanupSubCategories(doc);
                         }
                         t.Commit();
+                        committed = true;
                     }
                     catch (Exception ex)
                     {
@@ -115,12 +120,21 @@ namespace Mitero.RevitXT.WPF.CreateFamilies.Controllers
                 }
                 if (doc != null)
                 {
-                    var fileInfo = new FileInfo(file);
-                    var saveAsPath = $"{fileInfo.DirectoryName.EnsureEndsWithBackslash()}{UiModel.Prefix}{fileInfo.Name.Replace(".dwg", "")}{UiModel.Suffix}.rfa";
-                    SaveAsOptions sao = new SaveAsOptions();
-                    sao.OverwriteExistingFile = true;
-                    doc.SaveAs(saveAsPath, sao);
-                    doc.Close(false);
+                    try
+                    {
+                        if (committed)
+                        {
+                            var fileInfo = new FileInfo(file);
+                            var saveAsPath = $"{fileInfo.DirectoryName.EnsureEndsWithBackslash()}{UiModel.Prefix}{fileInfo.Name.Replace(".dwg", "")}{UiModel.Suffix}.rfa";
+                            SaveAsOptions sao = new SaveAsOptions();
+                            sao.OverwriteExistingFile = true;
+                            doc.SaveAs(saveAsPath, sao);
+                        }
+                    }
+                    finally
+                    {
+                        doc.Close(false);
+                    }
                 }
             }
         }
