@@ -152,8 +152,8 @@ namespace Mitero.RevitXT.WPF.ExtractPartsTool.Controllers
                     }
                 }
 
-                int cols = standards.Union(_unique).Count();
-                sheet.Range[0, 0, row, cols].AutoFilter();
+                int cols = standards.Union(_unique).Count() + 3;
+                sheet.Range[0, 0, row, cols - 1].AutoFilter();
                 sheet.WindowInfo.SplitColumns = standards.Count() - 1;
                 sheet.WindowInfo.SplitRows = 1;
                 sheet.WindowInfo.FreezePanes = true;
