@@ -99,7 +99,7 @@ internal class CsvExport
         if (string.IsNullOrEmpty(s))
             s = "";
 
-        return "\"" + s + "\"";
+        return "\"" + s.Replace("\"", "\"\"") + "\"";
     }
 
     protected string Columnn(string s) => Quote(s);
