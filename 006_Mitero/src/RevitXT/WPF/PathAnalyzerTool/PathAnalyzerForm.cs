@@ -151,7 +151,7 @@ internal partial class PathAnalyzerForm : Form
     /// </summary>
     private void DgvPaths_OnCellContentClick(object sender, DataGridViewCellEventArgs e)
     {
-        if (DisableGridEvents) return;
+        if (DisableGridEvents || e.RowIndex < 0) return;
 
         // don't change current (empty) template in any case
         if (dgvPaths.Rows[e.RowIndex].Cells["Id"].Value.ToString() == "0") return;
@@ -380,6 +380,7 @@ internal partial class PathAnalyzerForm : Form
 
                     // change cell value
                     item.Include = !item.Include;
+                    Controller.UiModel.SetTemplateMode(Models.UiPathAnalyzerModel.Modify.Edit);
 
                     // reload datagrid
                     ReloadDatagridView(dgvPaths, Controller.GetPaths(), Controller.GetEmptyPath());
@@ -449,8 +450,8 @@ internal partial class PathAnalyzerForm : Form
     /// <summary>
     /// Wraps the drawing in a Controller transaction named "PathOfTravelDraw", using the chosen
     /// line style. An ArgumentException from Execute rolls back and shows its message in a Revit
-    /// TaskDialog. Any other exception rolls back silently and leaves the dialog open. Only a
-    /// successful Execute closes the form and commits.
+    /// TaskDialog. Any other exception rolls back, shows its message and leaves the dialog open.
+    /// Only a successful Execute closes the form and commits.
     /// </summary>
     private void BtnCreatePath_Click(object sender, EventArgs e)
     {
@@ -474,9 +475,10 @@ internal partial class PathAnalyzerForm : Form
             td.Show();
             return;
         }
-        catch
+        catch (Exception ex)
         {
             Controller.Rollback();
+            MessageBox.Show(this, ex.Message, "Error".Translate());
             return;
         }
 
@@ -585,11 +587,11 @@ internal partial class PathAnalyzerForm : Form
     }
 
     /// <summary>
-    /// The index is the active template's position in the full Templates list, across all levels.
-    /// After removal, that index picks the following template, clamped to the last one. For
-    /// example, with three templates, removing index 2 leaves two, so index becomes 1. If the list
-    /// becomes empty, a fresh template for the selected level is added, so Templates[index] always
-    /// exists.
+    /// The index is the active template's position in the full Templates list, across all levels;
+    /// it is turned into a position among the selected level's templates. After removal, that
+    /// position picks the level's following template, clamped to its last one. For example, with
+    /// three templates, removing index 2 leaves two, so index becomes 1. If the level has none
+    /// left, a fresh template for the selected level is added, so one always exists.
     /// </summary>
     private void RemoveTemplate()
     {
@@ -609,16 +611,21 @@ internal partial class PathAnalyzerForm : Form
         Controller.UiModel.Templates.Remove(Controller.UiModel.ActiveTemplate);
         Controller.UiModel.SetTemplateMode(Models.UiPathAnalyzerModel.Modify.Delete);
 
-        if (Controller.UiModel.Templates.Count == 0)
+        var levelId        = Controller.GetSelectedLevel().Id.IntegerValueEx();
+        var levelIndex     = Controller.UiModel.Templates.Take(index).Count(x => x.Level.Id == levelId);
+        var levelTemplates = Controller.UiModel.Templates.FindAll(x => x.Level.Id == levelId);
+
+        if (levelTemplates.Count == 0)
         {
             var newTemplate = new Models.PathAnalyzerTemplate(Controller.GetSelectedLevel());
             Controller.UiModel.Templates.Add(newTemplate);
+            levelTemplates.Add(newTemplate);
         }
 
-        if (Controller.UiModel.Templates.Count <= index && Controller.UiModel.Templates.Count > 0)
-            index = (Controller.UiModel.Templates.Count - 1);
+        if (levelTemplates.Count <= levelIndex && levelTemplates.Count > 0)
+            levelIndex = (levelTemplates.Count - 1);
 
-        Controller.UiModel.ActiveTemplate = Controller.UiModel.Templates[index];
+        Controller.UiModel.ActiveTemplate = levelTemplates[levelIndex];
         Controller.UiModel.SaveDefaultTemplateForCurrentLevel(Controller.UiModel.ActiveTemplate.Name);
         ReloadTemplates(Controller.UiModel.ActiveTemplate);
 
