@@ -169,7 +169,7 @@ namespace Mitero.RevitXT.WPF.PbiExportTool.Models
             Hash = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}/{1}/{2}",
                 Math.Round(pt.X, 5), Math.Round(pt.Y, 5), Math.Round(pt.Z, 5));
             Point = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0};{1}",
-                PbiExportModel.ApiToPbi(pt.X).ToString(), PbiExportModel.ApiToPbi(pt.Y).ToString());
+                PbiExportModel.ApiToPbi(pt.X), PbiExportModel.ApiToPbi(pt.Y));
 
         }
 
@@ -180,7 +180,7 @@ namespace Mitero.RevitXT.WPF.PbiExportTool.Models
             Hash = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}/{1}/{2}",
                 Math.Round(pt.X, 5), Math.Round(pt.Y, 5), Math.Round(pt.Z, 5));
             Point = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0};{1};{2}",
-                PbiExportModel.ApiToPbi(pt.X).ToString(), PbiExportModel.ApiToPbi(pt.Y).ToString(), PbiExportModel.ApiToPbi(pt.Z).ToString());
+                PbiExportModel.ApiToPbi(pt.X), PbiExportModel.ApiToPbi(pt.Y), PbiExportModel.ApiToPbi(pt.Z));
 
         }
 
