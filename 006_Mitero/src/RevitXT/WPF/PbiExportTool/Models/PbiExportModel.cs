@@ -190,7 +190,7 @@ namespace Mitero.RevitXT.WPF.PbiExportTool.Models
                         {
                             var geoOptions = RvtElement.Document.Application.Create.NewGeometryOptions();
                             geoOptions.DetailLevel = ViewDetailLevel.Fine;
-                            g = new MiteroGeometry { PbiType = "MiteroRectangle", Rotation = t.BasisX.AngleTo(XYZ.BasisX), Elevation = ApiToPbi(elevationZ), Height = ApiToPbi(height) };
+                            g = new MiteroGeometry { PbiType = "MiteroRectangle", Rotation = XYZ.BasisX.AngleOnPlaneTo(t.BasisX, XYZ.BasisZ), Elevation = ApiToPbi(elevationZ), Height = ApiToPbi(height) };
                             g.Points.Add(new(ApiToPbi(t.Origin.X), ApiToPbi(t.Origin.Y), ApiToPbi(t.Origin.Z)));
                             var b = RvtElement.GetBoundingBox(geoOptions, t.Inverse);
                             if (b != null)
