@@ -40,10 +40,17 @@ namespace Mitero.RevitXT.WPF.QTO
                 {
                     var controller = new QtoController(uiapp);
                     controller.ReadData();
-                    QtoForm form = new QtoForm { Controller = controller };
-                    
-                    form.ShowDialog(hwndMain);
-                    controller.Cleanup();
+                    using (QtoForm form = new QtoForm { Controller = controller })
+                    {
+                        try
+                        {
+                            form.ShowDialog(hwndMain);
+                        }
+                        finally
+                        {
+                            controller.Cleanup();
+                        }
+                    }
 
                     transaction.Commit();
                 }
