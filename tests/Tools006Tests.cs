@@ -245,19 +245,22 @@ namespace Mitero.RevitXT.Tests
                 "{ \"id\": 11, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"parameters\": { \"ALL_MODEL_MARK\": \"W2\", \"ALL_MODEL_INSTANCE_COMMENTS\": \"east\" } }");
             doc.ActiveView = (View)doc.GetElement(new ElementId(3));
 
-            void Run(string button)
+            R2SmartController Run(string button, int clicks = 1)
             {
+                var controller = new R2SmartController(App(doc));
                 using (var t = new Transaction(doc, "R2S"))
-                using (var form = new R2SmartForm { Controller = new R2SmartController(App(doc)) })
+                using (var form = new R2SmartForm { Controller = controller })
                 {
                     t.Start();
                     Drive(form, () =>
                     {
                         form.Controls.OfType<System.Windows.Forms.TextBox>().Single().Text = "local-key";
-                        form.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Name == button).PerformClick();
+                        for (var i = 0; i < clicks; i++)
+                            form.Controls.OfType<System.Windows.Forms.Button>().Single(b => b.Name == button).PerformClick();
                     });
                     t.Commit();
                 }
+                return controller;
             }
 
             Run("btnPush");
@@ -277,6 +280,9 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("south", doc.GetElement(new ElementId(10)).get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString());
             Assert.Equal("east", doc.GetElement(new ElementId(11)).get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString());
             Assert.Equal("W1", doc.GetElement(new ElementId(10)).get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString());
+
+            // pulling twice in one dialog keeps one element per sheet row
+            Assert.Equal(2, Run("btnPull", 2).Data.SmartElements.Count);
         }
     
 

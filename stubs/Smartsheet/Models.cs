@@ -16,6 +16,14 @@ namespace Smartsheet.Api.Models
         public IList<Sheet> Sheets { get; set; }
     }
 
+    public class PaginationParameters
+    {
+        public PaginationParameters(bool includeAll, int? pageSize, int? page) { IncludeAll = includeAll; PageSize = pageSize; Page = page; }
+        public bool IncludeAll { get; }
+        public int? PageSize { get; }
+        public int? Page { get; }
+    }
+
     public class PaginatedResult<T>
     {
         public IList<T> Data { get; set; }

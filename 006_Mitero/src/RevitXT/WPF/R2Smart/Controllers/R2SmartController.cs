@@ -129,7 +129,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Controllers
         void ListSheetsInRevit()
         {
 
-            foreach (var tmpSheet in _smartsheet.SheetResources.ListSheets(null, null).Data)
+            foreach (var tmpSheet in _smartsheet.SheetResources.ListSheets(null, new PaginationParameters(true, null, null)).Data)
             {
                 if (_sheets.Where(s => s.Name.IsEqualTo(tmpSheet.Name)).FirstOrDefault() == null)
                 {
@@ -260,8 +260,9 @@ namespace Mitero.RevitXT.WPF.R2Smart.Controllers
                 GetSectionData(SectionType.Body, sch);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logs.Add(new Mitero.Library.LogModel(ex.Message, Mitero.Library.LogLevel.Error));
             }
         }
         void GetSectionData(SectionType sectionType, ViewSchedule sch)
@@ -420,7 +421,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Controllers
         }
         void CreateSmartSheet(IWorksheet wsh, out Sheet sheet)
         {
-            var refSheets = _smartsheet.SheetResources.ListSheets(null, null);
+            var refSheets = _smartsheet.SheetResources.ListSheets(null, new PaginationParameters(true, null, null));
             sheet = refSheets.Data.Where(s => s.Name.IsEqualTo(Data.SelectedSchedule.Name)).FirstOrDefault();
             List<Column> columns;
             if (sheet != null)
@@ -455,7 +456,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Controllers
                 sheet = new Sheet.CreateSheetBuilder(Data.SelectedSchedule.Name, columns).Build();
                 sheet = _smartsheet.SheetResources.CreateSheet(sheet);
                 //re-read sheets
-                refSheets = _smartsheet.SheetResources.ListSheets(null, null);
+                refSheets = _smartsheet.SheetResources.ListSheets(null, new PaginationParameters(true, null, null));
                 sheet = refSheets.Data.Where(s => s.Name.IsEqualTo(Data.SelectedSchedule.Name)).FirstOrDefault();
                 var cols = _smartsheet.SheetResources.ColumnResources.ListColumns(sheet.Id.Value, null, null);
 
@@ -504,6 +505,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Controllers
                 var s = ReadStorage(view.Value);
                 Data.ColumnPairs = s.ColumnPairs;
                 Data.SelectedSchedule = s.SelectedSchedule;
+                Data.ResetSmartElements();
                 var sheet = _smartsheet.SheetResources.GetSheet(SheetId, null, null, null, null, null, null, null);
                 foreach (var item in sheet.Rows)
                 {
@@ -606,6 +608,9 @@ namespace Mitero.RevitXT.WPF.R2Smart.Controllers
                     catch (Exception ex)
                     {
                         Mitero.Library.MiteroLog.LogError(ex.Message);
+                        _token = null;
+                        _smartsheet = null;
+                        IsConnected = false;
                     }
 
                 }
