@@ -64,8 +64,8 @@ namespace Mitero.RevitXT.WPF.R2Smart.Models
             if (ColumnPairs.Count == 2)
             {
                 //At least we have the ElementId (headerless) and the editable Id
-                var headerModel = GetHeaders().Last();
-                var dataModel = GetData().First();
+                var headerModel = GetHeaders().LastOrDefault();
+                var dataModel = GetData().FirstOrDefault();
 
                 if (headerModel != null && dataModel != null)
                 {
@@ -78,8 +78,8 @@ namespace Mitero.RevitXT.WPF.R2Smart.Models
             }
             else
             {
-                var headerModel = GetHeaders().Last();
-                var dataModel = GetData().First();
+                var headerModel = GetHeaders().LastOrDefault();
+                var dataModel = GetData().FirstOrDefault();
 
                 if (headerModel != null && dataModel != null)
                 {
@@ -109,7 +109,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Models
                 IsNew = true,
             };
 
-            if (newColumn.RevitName.IsEmpty())
+            if (newColumn.RevitName.IsEmpty() && first.Parameters[i] != null)
             {
                 newColumn.RevitName = first.Parameters[i].Name;
             }
