@@ -157,7 +157,8 @@ namespace Mitero.RevitXT.WPF
                         }
                         catch (Exception e)
                         {
-
+                            _clashForm.Request.Make(RequestId.None);
+                            TaskDialog.Show("Error", e.Message);
                         }
                         finally
                         {
@@ -271,9 +272,23 @@ namespace Mitero.RevitXT.WPF
                 m_documents.Add(uidoc.Document);
                 uidoc.UpdateAllOpenViews();  //uidoc전부 show graphics
             }
-            catch (Exception)
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
             {
                 // nothing selected        
+            }
+            catch (Exception ex)
+            {
+                Autodesk.Revit.DB.ExternalService.MultiServerService multiServerService
+                    = Autodesk.Revit.DB.ExternalService.ExternalServiceRegistry.GetService(Autodesk.Revit.DB.ExternalService.ExternalServices.BuiltInExternalServices.DirectContext3DService) as Autodesk.Revit.DB.ExternalService.MultiServerService;
+                System.Collections.Generic.IList<System.Guid> activeServerIds = multiServerService.GetActiveServerIds();
+                foreach (RevitElementDrawingServer server in m_servers)
+                {
+                    if (!activeServerIds.Contains(server.GetServerId())) activeServerIds.Add(server.GetServerId());
+                }
+                multiServerService.SetActiveServers(activeServerIds);
+                m_documents.Add(uidoc.Document);
+                uidoc.UpdateAllOpenViews();
+                TaskDialog.Show("Error", ex.Message);
             }
         }
 
@@ -299,6 +314,7 @@ namespace Mitero.RevitXT.WPF
                         externalService.RemoveServer(guid); 
                 }
             }
+            InitThis();
             if (null != document)
             {
                 m_servers.RemoveAll(server => document.Equals(server.Document));
