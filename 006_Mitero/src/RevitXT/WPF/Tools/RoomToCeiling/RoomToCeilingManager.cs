@@ -67,8 +67,12 @@ namespace Mitero.RevitXT.WPF.Tools.RoomToCeiling
 
             if (loops.Any())
             {
-                GenerateFromCurves(loops, ceilingTypeId, levelId, offsetLevelinFeet);
-                Doc.Delete(rm.Id);
+                Ceiling createdCeiling = GenerateFromCurves(loops, ceilingTypeId, levelId, offsetLevelinFeet);
+                if (rm.IsValidObject)
+                {
+                    Doc.Delete(rm.Id);
+                }
+                return createdCeiling;
             }
 
             return null;
