@@ -107,7 +107,7 @@ namespace Mitero.RevitXTW.WPF.SelectBySystemTool.Controllers
 						}
 						if(sys is MechanicalSystem mecsys)
 						{
-							BuiltInParameter bip = BuiltInParameter.RBS_DUCT_SYSTEM_ABBREVIATION_PARAM;   // "System Abbreviation"
+							BuiltInParameter bip = BuiltInParameter.RBS_DUCT_SYSTEM_TYPE_PARAM;   // "System Type"
 
 							Parameter p = element.get_Parameter(bip);
 							if(p is not null)
