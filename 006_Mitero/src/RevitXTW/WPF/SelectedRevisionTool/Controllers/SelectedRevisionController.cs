@@ -141,8 +141,8 @@ internal partial class SelectedRevisionController : RvtController
             bbx.Min = new XYZ(minX, minY, minZ);
             bbx.Max = new XYZ(maxX, maxY, maxZ);
 
-            bbx.Min = min;
-            bbx.Max = max;
+            min = bbx.Min;
+            max = bbx.Max;
         }
 
         return bbx;
@@ -219,6 +219,7 @@ internal partial class SelectedRevisionController : RvtController
         catch (Exception)
         {
             UiModel = new UiSelectedRevisionModel();
+            SelectedRevision = SelectedRevision ?? RevisionElements.LastOrDefault();
         }
     }
 
