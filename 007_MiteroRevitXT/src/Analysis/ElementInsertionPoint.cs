@@ -146,9 +146,9 @@ namespace Mitero.RevitXT.Analysis
                         sx = tess[0].X;
                         sy = tess[0].Y;
                         sz = tess[0].Z;
-                        ex = tess[1].X;
-                        ey = tess[1].Y;
-                        ez = tess[1].Z;
+                        ex = tess[tess.Count - 1].X;
+                        ey = tess[tess.Count - 1].Y;
+                        ez = tess[tess.Count - 1].Z;
                         len = fi_ln.Curve.Length;
                     }
 
