@@ -47,10 +47,10 @@ namespace Mitero.RevitXT.Analysis
             if (_position)
             {
                 lblWarning.Text = Locale._T(
-                    "The values for the coordinates are not changed when the element is repositioned.") + @"<br />"
-                    + Locale._T("Please run the command again, after you modify/add elements.") + @"<br />"
+                    "The values for the coordinates are not changed when the element is repositioned.") + Environment.NewLine
+                    + Locale._T("Please run the command again, after you modify/add elements.") + Environment.NewLine
                     + string.Format(Locale._T("Values are updated on save. You can change the bahaviour in {0} settings."), 
-                        Msg.ProductName) + @"<br />"
+                        Msg.ProductName) + Environment.NewLine
                     + Locale._T("Start and end point for columns are calculated from analytical model.");
 
                 _param = Mitero_Parameters.Mitero_ANALYTICAL_BASE_POINT_TYPE;
@@ -58,8 +58,8 @@ namespace Mitero.RevitXT.Analysis
             else
             {
                 lblWarning.Text = Locale._T(
-                    "The values for total thickness and elevation are not changed when the element is repositioned or changed.") + @"<br />" 
-                    + Locale._T("Please run the command again, after you modify/add elements.") + @"<br />"
+                    "The values for total thickness and elevation are not changed when the element is repositioned or changed.") + Environment.NewLine
+                    + Locale._T("Please run the command again, after you modify/add elements.") + Environment.NewLine
                     + string.Format(Locale._T("Values are updated on save. You can change the bahaviour in {0} settings."),
                         Msg.ProductName);
 
