@@ -46,8 +46,7 @@ namespace Mitero.RevitXT.Analysis
             {
                 if (_room != null)
                 {
-                    Parameter param = null;
-                    if ((param = _room.get_Parameter(Mitero_Parameters.HEATING_CATEGORY)) != null) return param.AsString();
+                    return _category;
                 }
 
                 return "";
@@ -105,8 +104,7 @@ namespace Mitero.RevitXT.Analysis
             {
                 if (_room != null)
                 {
-                    Parameter param = null;
-                    if ((param = _room.get_Parameter(Mitero_Parameters.HEATING_COEFFICIENT)) != null) return param.AsDouble();
+                    return _heatingCoefficient;
                 }
 
                 return 0;
@@ -160,8 +158,9 @@ namespace Mitero.RevitXT.Analysis
 
             SetPathName();
 
-            _category = HeatingCategory;
-            _heatingCoefficient = HeatingCoefficient;
+            Parameter param = null;
+            _category = ((param = _room.get_Parameter(Mitero_Parameters.HEATING_CATEGORY)) != null) ? param.AsString() : "";
+            _heatingCoefficient = ((param = _room.get_Parameter(Mitero_Parameters.HEATING_COEFFICIENT)) != null) ? param.AsDouble() : 0;
             _estimatedHeatingPower = EstimatedHeatingPower;
         }
 
@@ -227,6 +226,7 @@ namespace Mitero.RevitXT.Analysis
             if (_room != null)
                 doc = _room.Document;
             else if (_space != null) doc = _space.Document;
+            else if (_area != null) doc = _area.Document;
 
             if (doc.IsLinked)
             {
@@ -244,7 +244,7 @@ namespace Mitero.RevitXT.Analysis
             }
 
             if (_room != null) bb = _room.get_BoundingBox(null);
-            else bb = _space.get_BoundingBox(null);
+            else bb = RvtElement.get_BoundingBox(null);
 
             // applique la transformation
             if (transform != null && bb != null)

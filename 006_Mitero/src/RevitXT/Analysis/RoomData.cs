@@ -362,6 +362,7 @@ namespace Mitero.RevitXT.Analysis
             if (_room is not null)
                 doc = _room.Document;
             else if (_space is not null) doc = _space.Document;
+            else if (_area is not null) doc = _area.Document;
 
             if (doc.IsLinked)
             {
@@ -378,7 +379,7 @@ namespace Mitero.RevitXT.Analysis
             }
             else
             {
-                bbox = _space.get_BoundingBox(null);
+                bbox = RvtElement.get_BoundingBox(null);
             }
 
             if (t is not null && bbox is not null)
