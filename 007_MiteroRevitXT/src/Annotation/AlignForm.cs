@@ -279,10 +279,10 @@ namespace Mitero.RevitXT.Annotation
             BoundingBoxXYZ alignedBoundingBox2 = this._elem.GetAlignedBoundingBox(activeGraphicalView);
             XYZ lineAlignmentPoint = this.GetLineAlignmentPoint(alignedBoundingBox1);
             XYZ textPnt = this.GetTextPnt(this._position, alignedBoundingBox2);
-            // Points from the text anchor to the line anchor; for example a line anchor at (5,2,0)
-            // and a text anchor at (3,1,0) give (2,1,0). That vector is passed through the view
-            // transform before it translates Coord.
-            XYZ vector = lineAlignmentPoint - textPnt;
+            // Points from the text anchor to the line anchor, shifted by the offsets; for example a
+            // line anchor at (5,2,0) and a text anchor at (3,1,0) give (2,1,0) with zero offsets.
+            // That vector is passed through the view transform before it translates Coord.
+            XYZ vector = lineAlignmentPoint - textPnt + new XYZ(this._offX, this._offY, 0.0);
             XYZ point = Autodesk.Revit.DB.Transform.CreateTranslation(activeGraphicalView.GetViewTransform().OfVector(vector)).OfPoint(((TextNote)this._elem).Coord);
             ((TextElement)(TextNote)this._elem).Coord = point;
             Mitero.RevitXT.Library.Views.RefreshViews(this._uiapp);
