@@ -55,6 +55,7 @@ namespace Mitero.RevitXT.Annotation.Controllers
             opt.IncludeNonVisibleObjects = true;
             var optDetail = UiApp.Application.Create.NewGeometryOptions();
             optDetail.DetailLevel = ViewDetailLevel.Fine;
+            optDetail.ComputeReferences = true;
             Func<long, bool> isDimensionCategory = x => x == BuiltInCategory.OST_Dimensions.GetHashCodeEx();
             var elems = Selection.FilterSelectionSet(RvtSelection,
                 isDimensionCategory, Doc);
