@@ -204,16 +204,12 @@ namespace Mitero.RevitXT.Annotation.Controllers
                     leaderDirection = kl.End.X < locP.X ? TextNoteLeaderTypes.TNLT_STRAIGHT_L : TextNoteLeaderTypes.TNLT_STRAIGHT_R;
                 }
                 var elbow = kl.Elbow;
-                var orient = TagOrientation.Horizontal;
+                var orient = TagOrientation.Vertical;
                 if (System.Math.Round(kl.Elbow.Y,5) == System.Math.Round(kl.Anchor.Y,5))
                 {
-                    orient = TagOrientation.Vertical;
+                    orient = TagOrientation.Horizontal;
                 }
-                Leader tagNewLeader = null;
-                if (txtNoteElement.LeaderCount > 0)
-                {
-                    tagNewLeader = txtNoteElement.AddLeader(leaderDirection);
-                }
+                Leader tagNewLeader = txtNoteElement.AddLeader(leaderDirection);
                 if (kl.LeaderOrientation == orient)
                 {
                     if (orient == TagOrientation.Horizontal)
@@ -233,7 +229,9 @@ namespace Mitero.RevitXT.Annotation.Controllers
                 }
 
 
-                SetLeader(txtNoteElement, true, elbow, kl.End, leaderDirection);
+                tagNewLeader.Elbow = elbow;
+                tagNewLeader.End = kl.End;
+                txtNoteElement.UpdateGraphics(Doc);
             }
         }
 
@@ -264,6 +262,14 @@ namespace Mitero.RevitXT.Annotation.Controllers
                 case AlignmentTypeT.Top:
                     p1 = new XYZ(0, box1.Max.Y, 0);
                     p2 = new XYZ(0, box2.Max.Y, 0);
+                    break;
+                case AlignmentTypeT.Center:
+                    p1 = new XYZ(box1.GetMidPoint().X, 0, 0);
+                    p2 = new XYZ(box2.GetMidPoint().X, 0, 0);
+                    break;
+                case AlignmentTypeT.Middle:
+                    p1 = new XYZ(0, box1.GetMidPoint().Y, 0);
+                    p2 = new XYZ(0, box2.GetMidPoint().Y, 0);
                     break;
                 
                 case AlignmentTypeT.Base:
