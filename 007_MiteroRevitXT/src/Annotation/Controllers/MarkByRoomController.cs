@@ -131,7 +131,7 @@ namespace Mitero.RevitXT.Annotation.Controllers
                 {
                     dm.RemoveAt(keys[i]);
                 }
-                if (dm.Count == 1 && UiModel.OmitIfSingle)
+                if (dm.Count == 1 && keys.Count == 0 && UiModel.OmitIfSingle)
                 {
                     dm[0].SetMark(rm.Number);
                 }
