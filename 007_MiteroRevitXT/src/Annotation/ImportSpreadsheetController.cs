@@ -34,6 +34,7 @@ namespace Mitero.RevitXT.Annotation
         public Autodesk.Revit.DB.ViewSheet ExistingSheet { get; set; }
         public Autodesk.Revit.DB.ViewSchedule NewSchedule { get; set; }
         public String LogMessage { get; set; }
+        private ImportSpreadsheetModel currentModel;
 
         public ObservableCollection<ImportSpreadsheetModel> Models { get; set; } = new ObservableCollection<ImportSpreadsheetModel>();
 
@@ -304,12 +305,12 @@ namespace Mitero.RevitXT.Annotation
             {
                 if (!isMerged)
                 {
-                    var columnWidth = width * UiModel.ColumnWidthFactor / 1000.0;
+                    var columnWidth = width * currentModel.ColumnWidthFactor / 1000.0;
                     tsd.SetColumnWidth(col, columnWidth);
                 }
                 if (height != 0)
                 {
-                    var rowHeight = height * UiModel.RowHeightFactor / 1000.0;
+                    var rowHeight = height * currentModel.RowHeightFactor / 1000.0;
                     tsd.SetRowHeight(row, rowHeight);
                 }
 
@@ -437,6 +438,7 @@ namespace Mitero.RevitXT.Annotation
 
         private void ExecuteImportOrUpdate(ImportSpreadsheetModel model, WindowHandle handle)
         {
+            currentModel = model;
             var worksheet = GetWorksheet(model, handle);
             if (worksheet == null)
             {
@@ -485,7 +487,7 @@ namespace Mitero.RevitXT.Annotation
             int rowsPerPage = model.RowsPerPage;
             if (rowsPerPage > 0 && rowsPerPage < range.RowCount)
             {
-                int startRow = range.Row < model.NumberOfHeaderRows ? model.NumberOfHeaderRows : range.Row;
+                int startRow = range.Row + model.NumberOfHeaderRows;
                 int startCol = range.Column;
                 int totalRows = range.RowCount - model.NumberOfHeaderRows;
                 int chunkSize = rowsPerPage;
@@ -493,7 +495,7 @@ namespace Mitero.RevitXT.Annotation
                 SpreadsheetGear.IRange headerRange = null;
                 if (model.NumberOfHeaderRows > 0)
                 {
-                    headerRange = worksheet.Cells[0, startCol, model.NumberOfHeaderRows - 1, startCol + range.ColumnCount - 1];
+                    headerRange = worksheet.Cells[range.Row, startCol, range.Row + model.NumberOfHeaderRows - 1, startCol + range.ColumnCount - 1];
                 }
 
                 for (int row = 0; row < totalRows; row += rowsPerPage)
@@ -662,7 +664,7 @@ namespace Mitero.RevitXT.Annotation
                                 }
                             }
 
-                            double colWidth = columnWidthSum * UiModel.ColumnWidthFactor / 1000.0;
+                            double colWidth = columnWidthSum * model.ColumnWidthFactor / 1000.0;
                             section_header.SetColumnWidth(0, colWidth);
 
                             section_body.RefreshData();
