@@ -217,8 +217,8 @@ internal class ImportSpreadsheetTemplateForm : Form
     {
         if (e.Button != MouseButtons.Right) return;
         if (grid.SelectedRows.Count != 1) return;
-        int x = Left + grid.Left + e.X;
-        int y = Top + grid.Top + e.Y - (ClientRectangle.Height - Height);
+        int x = grid.PointToScreen(e.Location).X;
+        int y = grid.PointToScreen(e.Location).Y;
         ctx.Show(new System.Drawing.Point(x, y));
     }
 
