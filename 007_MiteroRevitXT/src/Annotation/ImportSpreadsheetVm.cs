@@ -37,6 +37,7 @@ namespace Mitero.RevitXT.Annotation
       };
 
       var res = frm.ShowDialog(form);
+      frm.Dispose();
       if (res == System.Windows.Forms.DialogResult.OK)
       {
         foreach (var item in ctrl.Models)
