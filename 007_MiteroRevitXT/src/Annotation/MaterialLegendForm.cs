@@ -137,8 +137,10 @@ public class MaterialLegendForm : Form
 		}
 		else
 		{
-			Font font = new Font(e.Font, FontStyle.Bold | FontStyle.Underline);
-			e.Graphics.DrawString(materialLegend.Name, font, Brushes.DarkGray, e.Bounds);
+			using (Font font = new Font(e.Font, FontStyle.Bold | FontStyle.Underline))
+			{
+				e.Graphics.DrawString(materialLegend.Name, font, Brushes.DarkGray, e.Bounds);
+			}
 		}
 	}
 
@@ -235,10 +237,10 @@ public class MaterialLegendForm : Form
 		}
 		cmbView.DataSource = list;
 		cmbView.DisplayMember = "Name";
-		cmbView.SelectedIndex = ((list.Count > 0) ? 1 : 0);
+		cmbView.SelectedIndex = ((list.Count > 0) ? 1 : -1);
 		cmbScale.Text = "1:" + _doc.ActiveView.Scale;
-		txtHeaderText.Text = string.Format(Locale._T("{0}: Material Legend"), ((MaterialLegend)cmbView.SelectedItem).Name);
-		LoadSettings(((MaterialLegend)cmbView.SelectedItem).ViewElement);
+		txtHeaderText.Text = string.Format(Locale._T("{0}: Material Legend"), ((MaterialLegend)cmbView.SelectedItem)?.Name);
+		LoadSettings(((MaterialLegend)cmbView.SelectedItem)?.ViewElement);
 		cmbView.SelectedIndexChanged += cmbView_SelectedIndexChanged;
 		if (_matLegendSetting.DistanceBetweenRow == 0.0)
 		{
@@ -396,8 +398,8 @@ public class MaterialLegendForm : Form
 			filledRegionType = (((Autodesk.Revit.DB.ElementType)list.First()).Duplicate(expectedLenedName) as FilledRegionType);
 			if (createCutPattern)
 			{
-				filledRegionType.BackgroundPatternColor = item.Data.Material.CutForegroundPatternColor;
-				filledRegionType.BackgroundPatternId = item.Data.Material.CutForegroundPatternId;
+				filledRegionType.ForegroundPatternColor = item.Data.Material.CutForegroundPatternColor;
+				filledRegionType.ForegroundPatternId = item.Data.Material.CutForegroundPatternId;
 			}
 			else
 			{
