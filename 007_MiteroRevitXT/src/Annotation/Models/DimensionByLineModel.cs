@@ -116,7 +116,7 @@ namespace Mitero.RevitXT.Annotation.Models
                         references.Add( line.Reference );
                       }
 
-                      if (parallel)
+                      if (parallel && sett.WallDimensioningType != UiDimensonWallByLineT.CoreCenter)
                       {
                         if (!lastLineAdded && lastLine != null)
                         {
@@ -141,11 +141,11 @@ namespace Mitero.RevitXT.Annotation.Models
 
                 var actualCs = wall.WallType.GetCompoundStructure();
 
-                var materialLayersWithoutCore = ( actualCs.GetNumberOfShellLayers( ShellLayerType.Interior ) + actualCs.GetNumberOfShellLayers( ShellLayerType.Exterior ) );
-                var allMaterialLayers = actualCs.GetLayers().Count;
+                var materialLayersWithoutCore = ( actualCs?.GetNumberOfShellLayers( ShellLayerType.Interior ) + actualCs?.GetNumberOfShellLayers( ShellLayerType.Exterior ) );
+                var allMaterialLayers = actualCs?.GetLayers().Count;
 
-                var interiorComponentNumber = actualCs.GetNumberOfShellLayers( ShellLayerType.Interior );
-                if (actualCs.LayerCount > 6)
+                var interiorComponentNumber = actualCs?.GetNumberOfShellLayers( ShellLayerType.Interior );
+                if (actualCs != null && actualCs.LayerCount > 6)
                 {
                   actualCs.DeleteLayer( actualCs.LayerCount - 1 );
                   actualCs.DeleteLayer( 0 );
