@@ -109,6 +109,8 @@ namespace Mitero.RevitXT.Library
             {
                 filters.Add(new ElementCategoryFilter(bic));
             }
+            if (filters.Count == 0)
+                return new List<Element>();
             LogicalOrFilter catFilter = new LogicalOrFilter(filters);
 
             var collector = new FilteredElementCollector(doc, v.Id);

@@ -63,6 +63,11 @@ namespace Mitero.RevitXT.Annotation.Models {
                 filterList.Add(new ElementClassFilter(typeof(Grid)));
             }
 
+            if (filterList.Count == 0) {
+                // no element can be both a wall and a grid, so this matches nothing
+                return new LogicalAndFilter(new ElementClassFilter(typeof(Wall)), new ElementClassFilter(typeof(Grid)));
+            }
+
             LogicalOrFilter filter = new LogicalOrFilter(filterList);
             return filter;
         }
