@@ -392,7 +392,7 @@ namespace Mitero.RevitXT.Annotation
             else
             {
                 if (paramWidth > maxParameterRowWidth)
-                    maxParameterRowHeight = paramWidth;
+                    maxParameterRowWidth = paramWidth;
                 double rowHeight = paramHeight;
                 double snapHeight = ((Element)rowSymbol).get_DY(this._doc.ActiveView) / this._doc.ActiveView.Scale;
                 if (snapHeight > rowHeight)
