@@ -43,9 +43,9 @@ namespace Mitero.RevitXT.Annotation
 
                         if (legendComponentFound)
                         {
-                            WindowLegendForm tempform =
-                                new WindowLegendForm(commandData.Application, BuiltInCategory.OST_Windows);
-                            tempform.ShowDialog((IWin32Window)phWin);
+                            using (WindowLegendForm tempform =
+                                new WindowLegendForm(commandData.Application, BuiltInCategory.OST_Windows))
+                                tempform.ShowDialog((IWin32Window)phWin);
                         }
                         else
                         {
