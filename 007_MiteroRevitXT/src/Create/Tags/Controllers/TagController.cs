@@ -85,7 +85,7 @@ internal class TagController : RvtController
   {
     View v3d = Doc.GetDefault3DView(string.Empty);
 
-    if (v3d != null)
+    if (v3d != null || view is ViewPlan)
     {
       View3D view3D = v3d as View3D;
 
@@ -300,7 +300,17 @@ internal class TagController : RvtController
     if (result == DialogResult.OK)
     {
       // Write the string to a file.
-      var json = JsonConvert.SerializeObject(UiModel, Formatting.Indented);
+      TagComboModel blank = UiModel.TagCombos[0];
+      UiModel.TagCombos.RemoveAt(0);
+      string json;
+      try
+      {
+        json = JsonConvert.SerializeObject(UiModel, Formatting.Indented);
+      }
+      finally
+      {
+        UiModel.TagCombos.Insert(0, blank);
+      }
 
       using (StreamWriter wr = new StreamWriter(sfd.FileName))
       {
