@@ -61,6 +61,30 @@ namespace Mitero.RevitXT.Tests
             Assert.True(Mitero.RevitXT.Library.Data.DataLinkData.SkipElement(sheet, false));
         }
 
+        // A query that is only a schedule clause reads the schedule into a sheet named after it.
+        [Fact]
+        public void BimqlFormRefreshesAQueryThatStartsWithASchedule()
+        {
+            var doc = SharedLibraryTests.Model(Walls + "," +
+                "{ \"id\": 6, \"class\": \"ViewSchedule\", \"category\": \"OST_Views\", \"name\": \"Wall Schedule\", \"ViewType\": \"Schedule\" }," +
+                "{ \"id\": 3, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 1\", \"level\": 1, \"ViewType\": \"FloorPlan\" }");
+            doc.ActiveView = (Autodesk.Revit.DB.View)doc.GetElement(new ElementId(3));
+            var uiapp = new UIApplication(doc.Application) { ActiveUIDocument = new UIDocument(doc) };
+            using (var t = new MyTransaction(doc))
+            {
+                t.Start("BIM Query");
+                using (var form = new BIMQLForm(uiapp))
+                {
+                    Field<System.Windows.Forms.Control>(form, "txtBIMQL").Text = "Schedule(Wall Schedule)";
+                    form.GetType().GetMethod("btnRefresh_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+
+                    var view = Field<WorkbookView>(form, "xlsInst");
+                    Assert.Contains("Wall Schedule Schedule", view.ActiveWorkbook.Worksheets.Cast<IWorksheet>().Select(s => s.Name));
+                }
+                t.Commit();
+            }
+        }
+
         // Checking a category in the data-link form lists its instance and type parameters; OK selects the category.
         [Fact]
         public void DataLinkCategoryFormListsTheParametersOfACheckedCategory()

@@ -74,7 +74,7 @@ public partial class BIMQLForm : System.Windows.Forms.Form
                 RefreshMaterials();
             }
             string schedule = txtBIMQL.Text.GetBefore("Schedule(");
-            schedule = txtBIMQL.Text.Replace(schedule, "");
+            schedule = string.IsNullOrEmpty(schedule) ? txtBIMQL.Text : txtBIMQL.Text.Replace(schedule, "");
             var regex = new Regex(@"Schedule\(.*?\)+");
             var matches = regex.Matches(schedule);
             foreach (var match in matches)
