@@ -163,7 +163,7 @@ namespace Mitero.RevitXT.Family
                                 if (etype != null)
                                 {
                                     //
-                                    iname = $"{iname}-{etype}";
+                                    iname = $"{iname}-{etype.FamilyName}-{etype.Name}";
                                 }
                                 //
                                 if (!this.Controller.Families.Contains(iname))
@@ -484,7 +484,7 @@ namespace Mitero.RevitXT.Family
             long[] modelCategoriesPiping = CategoryModel.GetModelCategoriesPiping();
             long[] annotationCategoriesPiping = CategoryModel.GetAnnotationCategoriesPiping();
             long[] modelCategoriesElectrical = CategoryModel.GetModelCategoriesElectrical();
-            long[] annotationCategoriesElectrical = CategoryModel.GetAnnotationCategoriesPiping();
+            long[] annotationCategoriesElectrical = CategoryModel.GetAnnotationCategoriesElectrical();
             long[] documentationCategories = CategoryModel.GetDocumentationCategories();
             long[] documentationTemplateCategories = CategoryModel.GetDocumentationTemplateCategories();
 
