@@ -303,6 +303,7 @@ namespace Mitero.RevitXT.Family
                 {
                     // Log detailed errors while exporting families
                     Mitero.Library.MiteroLog.LogError(e.ToString());
+                    W.MessageBox.Show("Error while exporting family " + family.Name + ":\n" + e.Message);
                 }
                 finally
                 {
@@ -326,9 +327,9 @@ namespace Mitero.RevitXT.Family
                 if (path.Length <= 0)
                     return;
 
-                string dirName = Path.GetDirectoryName(path);
+                string dirName = Path.GetDirectoryName(FileUtility.EnsureBackslashAtEnd(path));
                 if (dirName == null)
-                    Path.GetPathRoot(path);
+                    dirName = Path.GetPathRoot(path);
 
                 if (dirName != null)
                 {
@@ -356,7 +357,10 @@ namespace Mitero.RevitXT.Family
                 preview = symbol.GetPreviewImage(size);
                 break;
             }
+            Image oldPreview = this.picPreview.Image;
             this.picPreview.Image = preview;
+            if (oldPreview != null)
+                oldPreview.Dispose();
             picPreview.Refresh();
         }
 
