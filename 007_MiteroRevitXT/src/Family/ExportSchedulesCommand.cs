@@ -45,12 +45,15 @@ namespace Mitero.RevitXT.Family
                     ExportSchedulesController controller = new ExportSchedulesController(uiApplication);
                     controller.ReadData();
 
-                    FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-                    folderBrowserDialog.SelectedPath = Path.GetDirectoryName(doc.PathName);
-                    if (folderBrowserDialog.ShowDialog(uiApplication.MainWindowHandle.ToIWin32Window()) == System.Windows.Forms.DialogResult.OK)
+                    using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
                     {
-                        controller.ExportDirectory = folderBrowserDialog.SelectedPath;
-                        controller.Execute();
+                        if (!string.IsNullOrEmpty(doc.PathName))
+                            folderBrowserDialog.SelectedPath = Path.GetDirectoryName(doc.PathName);
+                        if (folderBrowserDialog.ShowDialog(uiApplication.MainWindowHandle.ToIWin32Window()) == System.Windows.Forms.DialogResult.OK)
+                        {
+                            controller.ExportDirectory = folderBrowserDialog.SelectedPath;
+                            controller.Execute();
+                        }
                     }
 
                     transaction.Commit();
