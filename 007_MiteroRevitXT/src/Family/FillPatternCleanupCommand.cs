@@ -43,10 +43,12 @@ namespace Mitero.RevitXT.Family
                     controller.ReadData();
 
                     // Form
-                    var form = new CleanupForm { Text = _T("Fill Patterns"), Controller2 = controller };
-                    var result = form.ShowDialog((IWin32Window)controller.HWndRevit);
-                    if (result == DialogResult.OK)
-                        controller.Execute();
+                    using (var form = new CleanupForm { Text = _T("Fill Patterns"), Controller2 = controller })
+                    {
+                        var result = form.ShowDialog((IWin32Window)controller.HWndRevit);
+                        if (result == DialogResult.OK)
+                            controller.Execute();
+                    }
 
                     transaction.Commit();
                     return Result.Succeeded;
