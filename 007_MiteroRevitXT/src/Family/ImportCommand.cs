@@ -35,9 +35,16 @@ namespace Mitero.RevitXT.Family
                         throw new ArgumentNullException("commandData");
 
                     _importForm = new ImportForm(doc, uiApplication);
-
-                    WindowHandle hWndRevit = ProcessFocus.GetCurrentProcessHandle();
-                    _ = _importForm.ShowDialog((IWin32Window)hWndRevit);
+                    try
+                    {
+                        WindowHandle hWndRevit = ProcessFocus.GetCurrentProcessHandle();
+                        _ = _importForm.ShowDialog((IWin32Window)hWndRevit);
+                    }
+                    finally
+                    {
+                        _importForm.Dispose();
+                        _importForm = null;
+                    }
 
                     trans.Commit();
                     return Result.Succeeded;
