@@ -137,7 +137,7 @@ namespace Mitero.RevitXT.Family
                 _path = folderbrowserDialog.SelectedPath;
                 Mitero.RevitXT.Properties.Settings.Default.LastSelectedPath = _path;
 
-                if (!Mitero.RevitXT.Properties.Settings.Default.PathList.Contains(_path))
+                if (!Mitero.RevitXT.Properties.Settings.Default.PathList.Split(';').Contains(_path))
                     Mitero.RevitXT.Properties.Settings.Default.PathList += ";" + _path;
 
                 _path = _path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
@@ -439,10 +439,10 @@ namespace Mitero.RevitXT.Family
         {
             if (Directory.Exists(txtPath.Text))
             {
-                if (!Mitero.RevitXT.Properties.Settings.Default.PathList.Contains(_path))
+                _path = txtPath.Text;
+                if (!Mitero.RevitXT.Properties.Settings.Default.PathList.Split(';').Contains(_path))
                     Mitero.RevitXT.Properties.Settings.Default.PathList += ";" + _path;
 
-                _path = txtPath.Text;
                 _path = _path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
             }
         }

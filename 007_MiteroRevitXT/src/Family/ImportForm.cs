@@ -158,7 +158,7 @@ public class ImportForm : Form
 
             path = folderBrowserDialog.SelectedPath;
 
-            if (!Properties.Settings.Default.PathList.Contains(path))
+            if (!Properties.Settings.Default.PathList.Split(';').Contains(path))
                 Properties.Settings.Default.PathList += ";" + path;
 
             path = path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
@@ -282,9 +282,9 @@ public class ImportForm : Form
     {
         if (path != null && path.Length > 0)
         {
-            var dicrectoryName = Path.GetDirectoryName(path);
+            var dicrectoryName = Path.GetDirectoryName(path.EnsureEndsWith("\\"));
             if (dicrectoryName == null)
-                Path.GetPathRoot(path);
+                dicrectoryName = Path.GetPathRoot(path);
 
             if (dicrectoryName != null)
             {
@@ -376,7 +376,7 @@ public class ImportForm : Form
             if (!locked)
             {
                 // draw lock image
-                var g = Graphics.FromImage(familyImage);
+                using var g = Graphics.FromImage(familyImage);
                 g.DrawImage(Properties.Resources.SecurityLock_32, new Point(0, 0));
                 g.Save();
             }
@@ -384,7 +384,7 @@ public class ImportForm : Form
             // draw favicon
             if (_favIcon != null)
             {
-                var g = Graphics.FromImage(familyImage);
+                using var g = Graphics.FromImage(familyImage);
                 g.DrawImage(_favIcon, new Point(0, 0));
                 g.Save();
             }
@@ -395,7 +395,9 @@ public class ImportForm : Form
         listView1.BeginUpdate();
         listView1.Items.Clear();
         listView1.View = View.LargeIcon;
+        var previousImages = listView1.LargeImageList;
         listView1.LargeImageList = largeImages;
+        previousImages?.Dispose();
         for (var i = 0; i < largeImages.Images.Count; i++)
         {
             var item = new ListViewItem
@@ -414,9 +416,11 @@ public class ImportForm : Form
         listView1.EndUpdate();
 
         var folderInfoPath = $"{xpath}\\folder.png";
+        var previousFolderImage = picFolder.Image;
         if (File.Exists(folderInfoPath))
         {
-            picFolder.Image = new Bitmap(folderInfoPath);
+            using (var fileImage = new Bitmap(folderInfoPath))
+                picFolder.Image = new Bitmap(fileImage);
             splitPreview.Panel2Collapsed = false;
         }
         else
@@ -424,6 +428,8 @@ public class ImportForm : Form
             picFolder.Image = null;
             splitPreview.Panel2Collapsed = true;
         }
+
+        previousFolderImage?.Dispose();
     }
 
     private RadTreeHelper _helper;
@@ -432,9 +438,9 @@ public class ImportForm : Form
     {
         if (Directory.Exists(txtPath.Text))
         {
-            if (!Properties.Settings.Default.PathList.Contains(path))
-                Properties.Settings.Default.PathList += ";" + path;
             path = txtPath.Text;
+            if (!Properties.Settings.Default.PathList.Split(';').Contains(path))
+                Properties.Settings.Default.PathList += ";" + path;
             path = path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
             FillTreeView();
         }
@@ -626,7 +632,7 @@ public class ImportForm : Form
 
         if (_families.Count > 0)
         {
-            var dlg = new ImportSymbolForm(_doc, _families, loadOptions);
+            using var dlg = new ImportSymbolForm(_doc, _families, loadOptions);
             dlg.ShowDialog();
             if (dlg.DialogResult == DialogResult.Cancel) bImportFamilies = false;
         }
@@ -641,9 +647,9 @@ public class ImportForm : Form
 
                 var fi = new FileInfo(xpath);
 
-                var txtPath = xpath.Replace(".rfa", ".txt");
+                var txtPath = Path.ChangeExtension(xpath, ".txt");
 
-                if (fi.Extension == ".rfa" && !File.Exists(txtPath))
+                if (string.Equals(fi.Extension, ".rfa", StringComparison.OrdinalIgnoreCase) && !File.Exists(txtPath))
                     _doc.LoadFamily(xpath, loadOptions, out pf);
                 progressBar.Value = progressBar.Value + step;
             }
