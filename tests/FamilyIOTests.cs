@@ -192,6 +192,27 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("new", doc.GetElement(new ElementId(21)).get_Parameter(BuiltInParameter.ALL_MODEL_DESCRIPTION).AsString());
             Assert.Equal("Door A", doc.All.OfType<FamilySymbol>().Single(s => s.Name == "A 80 2").Family.Name);
         }
+
+        [Fact]
+        public void ManageFamilyShowsNoTypesOnceEveryCategoryIsDeselected()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 20, \"class\": \"Family\", \"category\": \"OST_Doors\", \"name\": \"Door A\" }," +
+                "{ \"id\": 21, \"class\": \"FamilySymbol\", \"category\": \"OST_Doors\", \"name\": \"A 80\", \"FamilyId\": 20 }");
+            Mitero.RevitXT.Properties.Settings.Default.BuiltInCategoryFilter = (int)BuiltInCategory.OST_Doors + ";";
+            var form = new ManageFamilyForm(doc);
+            form.Show();
+            Application.DoEvents();
+            var tree = Field<TreeViewToolbar>(form, "treeObj").TreeView;
+            Assert.Equal(1, tree.Nodes.Count);
+
+            // The category filter dialog is closed with no category checked; the tree is filled again.
+            Mitero.RevitXT.Properties.Settings.Default.BuiltInCategoryFilter = "";
+            form.GetType().GetMethod("FillTreeView", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { "" });
+
+            Assert.Equal(0, tree.Nodes.Count);
+            form.Close();
+        }
             [Fact]
         public void CategorySelectionChecksTheFilteredCategoriesAndOkSavesTheCheckedOnes()
         {

@@ -134,8 +134,8 @@ namespace Mitero.RevitXT.Family
 
         private void ButtonFilter_Click(object sender, EventArgs e)
         {
-            BuiltInCategorySelectionForm f = new BuiltInCategorySelectionForm(_document);
-            f.ShowDialog(this);
+            using (BuiltInCategorySelectionForm f = new BuiltInCategorySelectionForm(_document))
+                f.ShowDialog(this);
 
             treeObj.TreeView.SuspendLayout();
             _bs.Dispose();
@@ -293,27 +293,27 @@ namespace Mitero.RevitXT.Family
                                         GetUnitTypeId() == UnitTypeId.FeetFractionalInches ||
                                         _projectUnitData.ProjectUnitObj.GetFormatOptions(SpecTypeId.Length).
                                             GetUnitTypeId() == UnitTypeId.FractionalInches) 
-                                        c = new Cell(parame.Parameter.AsValueString(), typeof (string));
+                                        c = new Cell(p.AsValueString(), typeof (string));
                                     else
-                                    c = new Cell(parame.Parameter.AsDouble(), typeof(double));
+                                    c = new Cell(p.AsDouble(), typeof(double));
                                     grid[gRow, gCol] = c;
                                     isRO = parame.Parameter.IsReadOnly;
                                     break;
                                 case StorageType.Integer:
                                     Cell c1 = new Cell("IntCustom");
                                     SourceGridNumericEditor N = new SourceGridNumericEditor(typeof(int));
-                                    c1 = new Cell(parame.Parameter.AsInteger());
+                                    c1 = new Cell(p.AsInteger());
                                     ((SourceGrid.Cells.Virtual.CellVirtual)c1).Editor = N;
                                     grid[gRow, gCol] = c1;
                                     isRO = parame.Parameter.IsReadOnly;
                                     break;
                                 case StorageType.String:
-                                    string cValue = parame.Parameter.AsString();
+                                    string cValue = p.AsString();
                                     grid[gRow, gCol] = new Cell(cValue ?? string.Empty, typeof(string));
                                     isRO = parame.Parameter.IsReadOnly;
                                     break;
                                 case StorageType.None:
-                                    grid[gRow, gCol] = new Cell(parame.Parameter.AsString(), typeof(string));
+                                    grid[gRow, gCol] = new Cell(p.AsString(), typeof(string));
                                     hasValue = false;
                                     isRO = true;
                                     break;
@@ -328,12 +328,12 @@ namespace Mitero.RevitXT.Family
                                         editorComboBox.Control.AutoCompleteSource = AutoCompleteSource.ListItems;
                                         editorComboBox.Control.AutoCompleteMode = AutoCompleteMode.Append;
                                         editorComboBox.EditableMode = EditableMode.DoubleClick | EditableMode.SingleClick | EditableMode.AnyKey;
-                                        if (parame.Parameter.AsElementId() != null)
+                                        if (p.AsElementId() != null)
                                         {
-                                            if (parame.Parameter.AsElementId() == ElementId.InvalidElementId)
+                                            if (p.AsElementId() == ElementId.InvalidElementId)
                                                 cMat = new Cell(string.Empty, editorComboBox);
                                             else
-                                                cMat = new Cell(parame.Parameter.AsElementId(),
+                                                cMat = new Cell(p.AsElementId(),
                                                     editorComboBox);
                                             isRO = false;
                                             isMaterial = true;
@@ -393,9 +393,9 @@ namespace Mitero.RevitXT.Family
                     filamilyGroups.Add(new ElementCategoryFilter((BuiltInCategory)catid));
             }
 
+            _elements2.Clear();
             if (filamilyGroups.Count > 0)
             {
-                _elements2.Clear();
                 LogicalOrFilter lof = new LogicalOrFilter(filamilyGroups);
                 categories = categories.WherePasses(lof);
                 foreach (ElementType f in categories)
