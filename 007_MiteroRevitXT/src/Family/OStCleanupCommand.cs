@@ -42,8 +42,10 @@ namespace Mitero.RevitXT.Family
                     OStCleanupController controller = new OStCleanupController(uiApplication);
 
                     // Form
-                    var form = new OStCleanupForm { Controller = controller };
-                    var result = form.ShowDialog((IWin32Window)hWndRevit);
+                    using (var form = new OStCleanupForm { Controller = controller })
+                    {
+                        var result = form.ShowDialog((IWin32Window)hWndRevit);
+                    }
                     controller.Cleanup();
 
                     transaction.Commit();
