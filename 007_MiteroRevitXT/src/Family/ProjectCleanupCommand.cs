@@ -41,8 +41,8 @@ namespace Mitero.RevitXT.Family
                     WindowHandle hWndRevit = GetCurrentProcessHandle();
                     if (!doc.IsFamilyDocument)
                     {
-                        var form = new ProjectCleanupForm(uiApplication);
-                        form.ShowDialog((IWin32Window)hWndRevit);
+                        using (var form = new ProjectCleanupForm(uiApplication))
+                            form.ShowDialog((IWin32Window)hWndRevit);
                     }
 
                     transaction.Commit();
