@@ -257,6 +257,34 @@ namespace Mitero.RevitXT.Tests
         }
 
         [Fact]
+        public void ProjectCleanupKeepsTheChosenConfigurationAndChecksItsViews()
+        {
+            var doc = SharedLibraryTests.Model(
+                "{ \"id\": 3, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 1\", \"ViewType\": \"FloorPlan\" }," +
+                "{ \"id\": 4, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 2\", \"ViewType\": \"FloorPlan\" }," +
+                "{ \"id\": 5, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 3\", \"ViewType\": \"FloorPlan\" }");
+            doc.ActiveView = (View)doc.GetElement(new ElementId(3));
+
+            using (var form = new ProjectCleanupForm(App(doc)))
+            {
+                var tree = form.Controls.Find("treeView", true).OfType<TreeViewToolbar2>().Single().TreeView;
+                var level2 = Nodes(tree.Nodes).Single(n => n.Text == "Level 2");
+                // A saved configuration holding Level 2, in a settings file of its own.
+                var pcm = new Mitero.RevitXT.Family.Business.ProjectCleanupModel(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "settings.json"));
+                pcm.Add(new Mitero.RevitXT.Family.Business.ViewConfgurationData(string.Empty, null));
+                pcm.Add(new Mitero.RevitXT.Family.Business.ViewConfgurationData("Upper", new System.Collections.Generic.List<string> { ((Mitero.RevitXT.Library.Data.ViewData)level2.Value).GetFullName() }));
+                typeof(ProjectCleanupForm).GetField("_pcm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, pcm);
+                typeof(ProjectCleanupForm).GetMethod("BindConfigurations", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null);
+
+                var configurations = Find<ComboBox>(form, "cmbConfigurations");
+                configurations.SelectedIndex = 1;
+
+                Assert.Equal(1, configurations.SelectedIndex);
+                Assert.Equal(new[] { "Level 2" }, Nodes(tree.Nodes).Where(n => n.Value != null && n.Checked).Select(n => n.Text));
+            }
+        }
+
+        [Fact]
         public void ReMarkNumbersTheMarksOfTheSelectedElementsAnew()
         {
             var doc = SharedLibraryTests.Model(

@@ -205,7 +205,6 @@ public partial class ProjectCleanupForm : Form
             _helper.SortAndUpdateCount(false);
             treeView.TreeView.EndUpdate();
         }
-        treeView.TreeView.EndUpdate();
     }
 
     private void btnCancel_Click(object sender, EventArgs e)
@@ -312,8 +311,17 @@ public partial class ProjectCleanupForm : Form
         if (cmbConfigurations.SelectedIndex > 0)
         {
             var item = cmbConfigurations.SelectedItem as ViewConfgurationData;
-            treeView.Mitero_UncheckNodes();
-            CheckViews(treeView.TreeView.Nodes, item);
+            bool wasBusy = _busy;
+            _busy = true;
+            try
+            {
+                treeView.Mitero_UncheckNodes();
+                CheckViews(treeView.TreeView.Nodes, item);
+            }
+            finally
+            {
+                _busy = wasBusy;
+            }
         }
     }
 

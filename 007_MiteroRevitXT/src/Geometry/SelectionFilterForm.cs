@@ -587,7 +587,6 @@ namespace Mitero.RevitXT.Geometry
 
             treeElements.TreeView.SelectedNodes.Clear();
             treeElements.ExpandNodes();
-            treeElements.TreeView.EndUpdate();
         }
 
         #endregion
