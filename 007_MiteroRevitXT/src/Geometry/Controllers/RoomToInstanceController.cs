@@ -19,6 +19,7 @@ namespace Mitero.RevitXT.Geometry.Controllers
     internal class RoomToInstanceController : RvtController
     {
         private List<RoomToInstanceModel>      RoomModels;
+        private List<Floor>                    CreatedFloors = new List<Floor>();
         public  List<Level>                    RvtLevels { get; set; }
         public  List<FloorType>                RvtFloorTypes { get; set; }
         public  int                            RoomCount { get; set; }
@@ -130,10 +131,11 @@ namespace Mitero.RevitXT.Geometry.Controllers
                             }
                             else
                             {
+                                boundary.Append(loop);
                                 holes.Append(loop);
                             }
                         }
-                        if (iLoop <= 1)
+                        if (boundary.NumberOfCurves() > 0)
                         {
                             curveLoops.Add(boundary);
                         }
@@ -172,6 +174,7 @@ namespace Mitero.RevitXT.Geometry.Controllers
                     List<Polygon> finalPolygons = JoinPolygons(polygons);
 
                     result = CreateFloorFromPolys(finalPolygons);
+                    allBoundaries.AddRange(CreatedFloors.Where(f => f != result));
                    
                 }
 
@@ -199,6 +202,7 @@ namespace Mitero.RevitXT.Geometry.Controllers
         private Floor CreateFloorFromPolys(List<Polygon> polys )
         {
             Floor result = null;
+            CreatedFloors.Clear();
 
             foreach (Polygon poly in polys)
             {
@@ -235,6 +239,7 @@ namespace Mitero.RevitXT.Geometry.Controllers
                     curveLoops.Add(curve);
                     result = Floor.Create(Doc, curveLoops, SelectedFloorType.Id, SelectedLevel.Id);
                     SetFloorLevelAndType(result);
+                    CreatedFloors.Add(result);
                 }
             }
 
