@@ -20,7 +20,8 @@ namespace Mitero.RevitXT.Geometry.Controllers
         public override void Execute()
         {
             List<BuiltInCategory> selCategory = new List<BuiltInCategory>();
-            ProjectOrView         popup       = new ProjectOrView();
+            using (ProjectOrView  popup       = new ProjectOrView())
+            {
 
             Point location = Cursor.Position;
             Rectangle         extents      = UiApp.DrawingAreaExtents;
@@ -60,6 +61,7 @@ namespace Mitero.RevitXT.Geometry.Controllers
                 }
 
                 RvtSelection.Add(elementID, Doc);
+            }
             }
         }
     }
