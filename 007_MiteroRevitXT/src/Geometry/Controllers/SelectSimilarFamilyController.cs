@@ -77,6 +77,8 @@ namespace Mitero.RevitXT.Geometry.Controllers
 
                 RvtSelection.Add(elementID, Doc);
             }
+
+            popup.Dispose();
         }
     }
 }
