@@ -76,6 +76,8 @@ namespace Mitero.RevitXT.Geometry.Controllers
 
                 RvtSelection.Add(elementID, Doc);
             }
+
+            popup.Dispose();
         }
     }
 }
