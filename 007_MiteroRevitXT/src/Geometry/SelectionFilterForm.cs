@@ -123,7 +123,10 @@ namespace Mitero.RevitXT.Geometry
             {
                 var objectName = node.Text;
 
+                var oldImage = picPreview.Image;
                 picPreview.Image = null;
+                if (oldImage != null)
+                    oldImage.Dispose();
 
                 foreach (var c in _elements.Values)
                 {
@@ -480,11 +483,11 @@ namespace Mitero.RevitXT.Geometry
                         var data = node.Value as SelectionFilterData;
                         if (data != null)
                         {
-                            objectCnt++;
                             foreach (var element in data.Elements)
                             {
                                 if (element.GetObjectType() != null)
                                 {
+                                    objectCnt++;
                                     foreach (var i in element.GetVisibleParameters())
                                     {
                                         instanceParameters.Add(i);
@@ -572,7 +575,7 @@ namespace Mitero.RevitXT.Geometry
                             _helper.AddNewNode(data.DescriptionProperty, data, true, false, data.PhaseProperty, data.CategoryProperty, data.FamilyProperty);
                             break;
                         case "CategoryPropertyGroup":
-                            _helper.AddNewNode(data.DescriptionProperty, data, true, false, data.CategoryProperty, data.FamilyProperty, data.CategoryProperty);
+                            _helper.AddNewNode(data.DescriptionProperty, data, true, false, data.CategoryProperty, data.FamilyProperty);
                             break;
                         default: break;
                     }
