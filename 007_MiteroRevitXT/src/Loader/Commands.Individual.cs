@@ -34,7 +34,7 @@ namespace Mitero.RevitXT.Loader
             try
             {
                 var hwnd = ProcessFocus.GetCurrentProcessHandle();
-                new AboutForm(PartnersE.TSS).ShowDialog(hwnd);
+                using (var form = new AboutForm(PartnersE.TSS)) form.ShowDialog(hwnd);
                 return Result.Succeeded;
             }
             catch (Exception ex)
@@ -69,7 +69,7 @@ namespace Mitero.RevitXT.Loader
             try
             {
                 var hwnd = ProcessFocus.GetCurrentProcessHandle();
-                new AboutForm(PartnersE.A2K).ShowDialog(hwnd);
+                using (var form = new AboutForm(PartnersE.A2K)) form.ShowDialog(hwnd);
                 return Result.Succeeded;
             }
             catch (Exception ex)
@@ -89,7 +89,7 @@ namespace Mitero.RevitXT.Loader
             try
             {
                 var hwnd = ProcessFocus.GetCurrentProcessHandle();
-                new AboutForm(PartnersE.CADCAD).ShowDialog(hwnd);
+                using (var form = new AboutForm(PartnersE.CADCAD)) form.ShowDialog(hwnd);
                 return Result.Succeeded;
             }
             catch (Exception ex)
@@ -109,7 +109,7 @@ namespace Mitero.RevitXT.Loader
             try
             {
                 var hwnd = ProcessFocus.GetCurrentProcessHandle();
-                new AboutForm(PartnersE.EEI).ShowDialog(hwnd);
+                using (var form = new AboutForm(PartnersE.EEI)) form.ShowDialog(hwnd);
                 return Result.Succeeded;
             }
             catch (Exception ex)
@@ -129,7 +129,7 @@ namespace Mitero.RevitXT.Loader
             try
             {
                 var hwnd = ProcessFocus.GetCurrentProcessHandle();
-                new AboutForm(PartnersE.EXCITECH).ShowDialog(hwnd);
+                using (var form = new AboutForm(PartnersE.EXCITECH)) form.ShowDialog(hwnd);
                 return Result.Succeeded;
             }
             catch (Exception ex)
@@ -149,7 +149,7 @@ namespace Mitero.RevitXT.Loader
             try
             {
                 var hwnd = ProcessFocus.GetCurrentProcessHandle();
-                new AboutForm(PartnersE.MGAEC).ShowDialog(hwnd);
+                using (var form = new AboutForm(PartnersE.MGAEC)) form.ShowDialog(hwnd);
                 return Result.Succeeded;
             }
             catch (Exception ex)
@@ -169,7 +169,7 @@ namespace Mitero.RevitXT.Loader
             try
             {
                 var hwnd = ProcessFocus.GetCurrentProcessHandle();
-                new AboutForm(PartnersE.PROSOFT).ShowDialog(hwnd);
+                using (var form = new AboutForm(PartnersE.PROSOFT)) form.ShowDialog(hwnd);
                 return Result.Succeeded;
             }
             catch (Exception ex)
@@ -189,7 +189,7 @@ namespace Mitero.RevitXT.Loader
             try
             {
                 var hwnd = ProcessFocus.GetCurrentProcessHandle();
-                new AboutForm(PartnersE.SYNERGIS).ShowDialog(hwnd);
+                using (var form = new AboutForm(PartnersE.SYNERGIS)) form.ShowDialog(hwnd);
                 return Result.Succeeded;
             }
             catch (Exception ex)
