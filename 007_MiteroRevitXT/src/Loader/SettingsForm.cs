@@ -97,13 +97,16 @@ namespace Mitero.RevitXT.Loader
                 try
                 {
                     XmlNodeList nodes = xmlDoc.SelectNodes("doc/languages[@id=\"DEF_OUT_LANG\"]");
-                    if (nodes != null && nodes.Count > 0)
+                    if (nodes != null && nodes.Count > 0 && cmbLanguages.SelectedItem != null)
                     {
                         nodes[0].Attributes["value"].Value = cmbLanguages.SelectedItem.ToString();
                         xmlDoc.Save(_filename);
                     }
                 }
-                catch (Exception) { }
+                catch (Exception ex)
+                {
+                    Messages.ShowInfo("Info".Translate(), Locale._T("Language settings could not be saved.") + " " + ex.Message, "OK", new WindowHandle(this.Handle));
+                }
             }
 
             Settings.Default.CheckForNewVersionOnStartup = chkCheckNewVersion.Checked;
