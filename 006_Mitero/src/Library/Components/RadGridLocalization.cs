@@ -284,8 +284,9 @@ namespace Mitero.Library.Components {
                 return Locale._T("is less than [Value1]");
                 case "is less than or equal to [Value1]":
                 return Locale._T("is less than or equal to [Value1]");
+                // Another exception: the id names [Value1] twice, the text passed names [Value2].
                 case "is not between [Value1] and [Value1]":
-                return Locale._T("is not between [Value1] and [Value1]");
+                return Locale._T("is not between [Value1] and [Value2]");
                 case "is not equal to [Value1]":
                 return Locale._T("is not equal to [Value1]");
                 // The column and format labels pass "Format only cells with" and "Format only

@@ -242,7 +242,7 @@ namespace Mitero.Library.Components
                 case "is less than or equal to [Value1]":
                     return Locale._T("is less than or equal to [Value1]");
                 case "is not between [Value1] and [Value1]":
-                    return Locale._T("is not between [Value1] and [Value1]");
+                    return Locale._T("is not between [Value1] and [Value2]");
                 case "is not equal to [Value1]":
                     return Locale._T("is not equal to [Value1]");
                 case RadGridStringId.ConditionalFormattingLblColumn:
@@ -264,7 +264,7 @@ namespace Mitero.Library.Components
                 case "starts with [Value1]":
                     return Locale._T("starts with [Value1]");
             }
-            return string.Empty;
+            return base.GetLocalizedString(id);
         }
     }
 }
