@@ -48,7 +48,7 @@ namespace Mitero.Library.Components {
             _tree.ShowLines = true;
             _tree.ShowRootLines = true;
             // The slash must stay consistent: _folders keys are built with PathSeparator and
-            // UpdateCountInternal looks them up by node.FullPath.
+            // UpdateCountInternal looks them up by the path of the folders' Tags.
             _tree.PathSeparator = "/";
             _tree.EnableKineticScrolling = true;
         }
@@ -223,17 +223,25 @@ namespace Mitero.Library.Components {
         }
         /// <summary>Used _nodes because it is easyer to handle with added number</summary>
         private void UpdateCountInternal(List<RadTreeNode> nodes, bool countLastLevelOnly) {
-            // Walks _nodes from the end so children are relabelled before their parents, because
-            // FullPath is built from the ancestors' texts, which must still be the plain folder
-            // names for the lookup to match.
+            // The lookup path is built from the Tags, the plain folder names, and not from the
+            // texts, which already carry the counts after a first pass.
             for (int i = nodes.Count - 1; i >= 0; i--) {
                 var node = nodes[i];
-                if (_folderCount.ContainsKey(node.FullPath)) {
+                var path = GetTagPath(node);
+                if (_folderCount.ContainsKey(path)) {
                     // Uses Tag, the plain folder name, so e.g. "Walls" with three items becomes
                     // "Walls (3)".
-                    node.Text = $"{node.Tag} ({_folderCount[node.FullPath]})";
+                    node.Text = $"{node.Tag} ({_folderCount[path]})";
                 }
             }
+        }
+
+        private string GetTagPath(RadTreeNode node) {
+            var path = Convert.ToString(node.Tag);
+            for (var p = node.Parent; p != null; p = p.Parent) {
+                path = Convert.ToString(p.Tag) + _tree.PathSeparator + path;
+            }
+            return path;
         }
     }
 }

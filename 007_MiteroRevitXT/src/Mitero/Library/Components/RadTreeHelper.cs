@@ -48,10 +48,8 @@ namespace Mitero.Library.Components
 
         public void Dispose()
         {
-            if (!_multiCheck)
-            {
-                _tree.NodeCheckedChanged -= _tree_NodeCheckedChanged;
-            }
+            _tree.NodeMouseClick -= _tree_NodeMouseClick;
+            _tree.NodeCheckedChanged -= _tree_NodeCheckedChanged;
         }
 
         public void ShowCheckboxesWithoutSelection()
@@ -91,6 +89,7 @@ namespace Mitero.Library.Components
             _tree.HideSelection = false;
             _tree.KeyboardSearchEnabled = true;
             _multiCheck = multiCheck;
+            _tree.NodeCheckedChanged -= _tree_NodeCheckedChanged;
             if (!_multiCheck)
             {
                 _tree.NodeCheckedChanged += new TreeNodeCheckedEventHandler(_tree_NodeCheckedChanged);
@@ -229,11 +228,22 @@ namespace Mitero.Library.Components
             for (int i = nodes.Count - 1; i >= 0; i--)
             {
                 var node = nodes[i];
-                if (_folderCount.ContainsKey(node.FullPath))
+                var path = GetTagPath(node);
+                if (_folderCount.ContainsKey(path))
                 {
-                    node.Text = $"{node.Tag} ({_folderCount[node.FullPath]})";
+                    node.Text = $"{node.Tag} ({_folderCount[path]})";
                 }
             }
+        }
+
+        private string GetTagPath(RadTreeNode node)
+        {
+            var path = Convert.ToString(node.Tag);
+            for (var p = node.Parent; p != null; p = p.Parent)
+            {
+                path = Convert.ToString(p.Tag) + _tree.PathSeparator + path;
+            }
+            return path;
         }
     }
 }
