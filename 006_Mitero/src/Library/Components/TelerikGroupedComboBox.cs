@@ -47,8 +47,14 @@ namespace Mitero.Library.Components
                 }
             }
 
-            if (Items.Count > 1)
-                SelectedIndex = 1;        
+            for (int i = 0; i < Items.Count; i++)
+            {
+                if (Items[i].Enabled)
+                {
+                    SelectedIndex = i;
+                    break;
+                }
+            }
         }
     }
 }

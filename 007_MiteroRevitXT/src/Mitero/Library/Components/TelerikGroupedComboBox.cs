@@ -45,7 +45,14 @@ namespace Mitero.Library.Components
                     Items.Add(ri);
                 }
             }
-            SelectedIndex = 1;
+            for (int i = 0; i < Items.Count; i++)
+            {
+                if (Items[i].Enabled)
+                {
+                    SelectedIndex = i;
+                    break;
+                }
+            }
         }
 
     }
