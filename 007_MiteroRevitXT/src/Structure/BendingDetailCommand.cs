@@ -56,6 +56,7 @@ internal class BendingDetailCommand : IExternalCommand
             geometryOption.ComputeReferences = false;
 
             var gelem = ((Element) rebar).get_Geometry(geometryOption);
+            if (gelem == null) return Result.Succeeded;
 
             if (Library.Views.Is3DView(doc.ActiveView))
             {
@@ -89,10 +90,10 @@ internal class BendingDetailCommand : IExternalCommand
                     foreach (Edge ee in ear)
                     {
                         var pts = ee.Tessellate();
-                        // Only the first two tessellated points of each edge are joined, so a
-                        // curved edge that yields five points becomes one chord from point 0 to
-                        // point 1; edges with fewer than two points are skipped.
-                        if (pts.Count >= 2) Library.Geometry.CreateModelLine(doc, pts[0], pts[1]);
+                        // Each pair of consecutive tessellated points of an edge is joined, so a
+                        // curved edge becomes a chain of chords; edges with fewer than two points
+                        // are skipped.
+                        for (var i = 0; i + 1 < pts.Count; i++) Library.Geometry.CreateModelLine(doc, pts[i], pts[i + 1]);
                     }
                 }
             }
