@@ -37,7 +37,7 @@ namespace Mitero.RevitXT.Tools.Bubbles
                 RvtLevel = RvtElement as Level;
                 RvtDatum = RvtElement as DatumPlane;
 
-                if (RvtLevel != null && RvtDatum != null)
+                if (RvtDatum != null)
                 {
                     IsValid = true;
                 }
