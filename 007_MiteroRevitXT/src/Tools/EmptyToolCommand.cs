@@ -33,7 +33,8 @@ internal class EmptyToolCommand : IExternalCommand
       try
       {
         EmptyToolController controller = new EmptyToolController(uiapp);
-        new EmptyToolForm() { Controller = controller }.ShowDialog((IWin32Window) handle);
+        using (EmptyToolForm form = new EmptyToolForm() { Controller = controller })
+          form.ShowDialog((IWin32Window) handle);
         controller.Cleanup();
         transaction.Commit();
       }
