@@ -202,5 +202,24 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal(4, painted.Count);
             Assert.All(painted, p => Assert.Single(p.Values.Values));
         }
+
+        // EmptyTool on two elements: each gets a direct shape holding its extruded box, and both stay painted.
+        [Fact]
+        public void EmptyToolGivesEachSelectedElementAShapeAndKeepsThemAllPainted()
+        {
+            var uiapp = Open(Plan + "," +
+                "{ \"id\": 11, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"level\": 1, \"bbox\": { \"min\": [0, 4.7, 0], \"max\": [10, 5.3, 10] } }", 3, out var doc);
+            uiapp.ActiveUIDocument.Selection.SetElementIds(new[] { new ElementId(10), new ElementId(11) });
+            Run(doc, () =>
+            {
+                var controller = new EmptyToolController(uiapp);
+                controller.Execute();
+                controller.Cleanup();
+            });
+            var shapes = new FilteredElementCollector(doc).OfClass(typeof(DirectShape)).ToList();
+            Assert.Equal(2, shapes.Count);
+            Assert.All(shapes, s => Assert.IsType<Solid>(Assert.Single(s.get_Geometry(new Options()))));
+            Assert.Equal(8, SpatialFieldManager.GetSpatialFieldManager(doc.ActiveView).Primitives.Count);
+        }
     }
 }

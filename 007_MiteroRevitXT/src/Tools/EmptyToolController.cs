@@ -56,16 +56,20 @@ internal class EmptyToolController : RvtController
     using (SubTransaction subTransaction = new SubTransaction(this.Doc))
     {
       subTransaction.Start();
+      SpatialFieldManager.GetSpatialFieldManager(this.Doc.ActiveView)?.Clear();
       foreach (Element element1 in this.RvtSelection.GetElements(this.Doc))
       {
-        DirectShape.CreateElement(this.Doc, element1.Category.Id);
         BoundingBoxXYZ boundingBoxXyz = element1.get_BoundingBox((View) null);
         XYZ min = boundingBoxXyz.Min;
         XYZ xyz = new XYZ(boundingBoxXyz.Min.X, boundingBoxXyz.Min.Y, boundingBoxXyz.Max.Z);
         List<GeometryObject> geometryObjectList = new List<GeometryObject>();
         List<XYZ> profile = this.Get2DProfile(boundingBoxXyz.Min, boundingBoxXyz.Max);
         Solid element2 = this.CreateExtrusion(this.Doc, profile, xyz - min, min.LengthTo(xyz));
+        if (element2 == null)
+          continue;
+        DirectShape directShape = DirectShape.CreateElement(this.Doc, element1.Category.Id);
         geometryObjectList.Add((GeometryObject) element2);
+        directShape.SetShape((IList<GeometryObject>) geometryObjectList);
         this.PaintSolid(this.Doc, element2, 20.0);
       }
       subTransaction.Commit();
@@ -118,7 +122,6 @@ internal class EmptyToolController : RvtController
     SpatialFieldManager spatialFieldManager = SpatialFieldManager.GetSpatialFieldManager(activeView);
     if (spatialFieldManager == null)
       spatialFieldManager = SpatialFieldManager.CreateSpatialFieldManager(activeView, 1);
-    spatialFieldManager.Clear();
     IList<int> registeredResults = spatialFieldManager.GetRegisteredResults();
     if (registeredResults.Count == 0)
     {

@@ -47,7 +47,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>
-    /// An element of a category with no family; the stand-in keeps no shape.
+    /// An element of a category with no family; it keeps the shape that SetShape gives it.
     /// </summary>
     public partial class DirectShape : Element
     {
@@ -56,6 +56,8 @@ namespace Autodesk.Revit.DB
             document.RequireTransaction();
             return document.AddElement(new DirectShape { Category = Category.GetCategory(document, categoryId) });
         }
+
+        public void SetShape(IList<GeometryObject> shape) { Geometry = new GeometryElement(shape); }
     }
 }
 
