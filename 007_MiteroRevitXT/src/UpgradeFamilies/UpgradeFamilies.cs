@@ -160,7 +160,7 @@ namespace Mitero.RevitXT.UpgradeFamilies
 				// Strips the source prefix to mirror the folder tree, e.g. source C:\Lib and
 				// folder C:\Lib\Doors give \Doors, so files land in the destination plus \Doors.
 				String folderName = folder.FullName.Remove(0, _sourceFolder.Length);
-				String destinationFolder = _destinationFolder + folderName;
+				String destinationFolder = Path.Combine(_destinationFolder, folderName.TrimStart('\\'));
 				if (Directory.Exists(destinationFolder) == false)
 				{
 					Directory.CreateDirectory(destinationFolder);
@@ -185,9 +185,9 @@ namespace Mitero.RevitXT.UpgradeFamilies
 
 		private bool UpgradeFamily(string fileName, string destPath)
 		{
-			// Takes the text after the last backslash and before the first .rfa, e.g.
+			// Takes the file name without its extension, e.g.
 			// C:\Lib\Single.rfa gives Single.
-			String famName = fileName.GetAfter(@"\").GetBefore(".rfa");
+			String famName = Path.GetFileNameWithoutExtension(fileName);
 			bool blnLoaded = false;
 			Family fam = null;
 			using (Transaction trans = new Transaction(_doc))
@@ -230,9 +230,15 @@ namespace Mitero.RevitXT.UpgradeFamilies
 				{
 					File.Delete(exportFile);
 				}
-				famDoc.SaveAs(exportFile);
-				// Closed without saving, since the copy was already written by SaveAs.
-				famDoc.Close(false);
+				try
+				{
+					famDoc.SaveAs(exportFile);
+				}
+				finally
+				{
+					// Closed without saving, since the copy was already written by SaveAs.
+					famDoc.Close(false);
+				}
 				return true;
 			}
 			return false;
