@@ -72,6 +72,14 @@ namespace Mitero.RevitXT.UpgradeFamilies
 				message = exception.Message;
 				return Result.Failed;
 			}
+			finally
+			{
+				if (_upgradeForm != null)
+				{
+					_upgradeForm.Dispose();
+					_upgradeForm = null;
+				}
+			}
 		}
 	}
 }
