@@ -39,8 +39,9 @@ namespace Mitero.RevitXT.View
 			{
 				Controller = assemblyCreateController
 			};
-			assemblyCreateForm.ShowDialog();
-			if (assemblyCreateForm.DialogResult != DialogResult.OK)
+			DialogResult dialogResult = assemblyCreateForm.ShowDialog();
+			assemblyCreateForm.Dispose();
+			if (dialogResult != DialogResult.OK)
 			{
 				return Result.Succeeded;
 			}
