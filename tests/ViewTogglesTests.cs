@@ -119,6 +119,32 @@ namespace Mitero.RevitXT.Tests
             }
         }
 
+        // A section turned off the model axes: its crop box has the view's own transform, the element boxes are in model space.
+        [Fact]
+        public void BoundingBoxCropRegionCropsARotatedSectionAroundTheSelection()
+        {
+            var section = Plan + ",{ \"id\": 4, \"class\": \"ViewSection\", \"category\": \"OST_Views\", \"name\": \"S\", \"ViewType\": \"Section\"," +
+                " \"RightDirection\": [0.6, -0.8, 0], \"UpDirection\": [0, 0, 1], \"ViewDirection\": [-0.8, -0.6, 0] }";
+            var uiapp = Open(section, 4, out var doc);
+            var view = doc.ActiveView;
+            var t = Transform.Identity;
+            t.BasisX = view.RightDirection;
+            t.BasisY = view.UpDirection;
+            t.BasisZ = view.ViewDirection;
+            view.CropBox = new BoundingBoxXYZ { Transform = t, Min = new XYZ(-20, -20, -20), Max = new XYZ(20, 20, 0) };
+            uiapp.ActiveUIDocument.Selection.SetElementIds(new[] { new ElementId(10) });
+            Run(doc, () =>
+            {
+                using (var form = new BoundingBoxCropRegionForm(uiapp))
+                {
+                    form.txtOffset.Text = "304.8";
+                    Click(form, "btnOK_Click");
+                }
+            });
+            // The wall's box plus 1 ft spans -1.64 to 7.64 ft along the view's right direction and -1 to 11 ft up.
+            AssertBox(doc.ActiveView.CropBox, new[] { -0.984, -6.112, -1 }, new[] { 4.584, 1.312, 11 });
+        }
+
         [Fact]
         public void DefineCropRegion2DSetsTheCropSizeAroundItsCentre()
         {

@@ -3,8 +3,8 @@
  * selection, widened on every side by an offset. The constructor shows the saved offset in project
  * units and builds the ProjectUnitData that both the OK handler and the close handler use. The OK
  * handler converts the typed offset into internal units and grows the box. For sections and
- * elevations it maps the corners through the crop box transform, then aligns and projects them
- * before cropping. Every other view type gets the box assigned straight to CropBox.
+ * elevations it aligns the model-space box with the view's directions and projects it onto the
+ * view plane before cropping. Every other view type gets the box assigned straight to CropBox.
  */
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -89,17 +89,12 @@ namespace Mitero.RevitXT.View
 
             if (_view.ViewType == ViewType.Section || _view.ViewType == ViewType.Elevation)
             {
-                var t = _view.CropBox.Transform;
-
-                var pt0 = t.OfPoint(newbb.Min);
-                var pt1 = t.OfPoint(newbb.Max);
-                // After a rotation, the mapped Min can exceed the mapped Max on some axis, so the
-                // bounds are rebuilt from both corners.
-                newbb = new List<XYZ> {pt0, pt1}.GetBounds();
+                // The element boxes and the view's directions are both in model coordinates: the
+                // box is aligned with the view and its corners are projected onto the view plane.
                 newbb = newbb.GetAlignedBBX(_view);
-                pt0 = newbb.Min.Project(_view);
-                pt1 = newbb.Max.Project(_view);
-                newbb = new List<XYZ> {pt0, pt1}.GetBounds();
+                var pt0 = newbb.Min.Project(_view);
+                var pt1 = newbb.Max.Project(_view);
+                newbb = new BoundingBoxXYZ { Min = pt0, Max = pt1 };
                 newbb.CropViewToBoundingBox(_view);
             }
             else
