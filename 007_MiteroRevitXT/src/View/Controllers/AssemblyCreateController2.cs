@@ -70,6 +70,7 @@ internal class AssemblyCreateController2 : RvtController
     public AssemblyInstance CreateAssembly(AssemblyCreateController2 instance, AssemblyCreateModel2 model)
     {
         AssemblyInstance assemblyInst = null;
+        AssemblyInst = null;
         if (model.RvtElement.Category is null) return assemblyInst;
         using (var st = new MySubTransaction(Doc))
         {
