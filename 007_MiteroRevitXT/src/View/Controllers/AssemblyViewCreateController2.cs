@@ -84,7 +84,7 @@ namespace Mitero.RevitXT.View.Controllers
 		/// <param name="definition"></param>
 		public void ExecuteCreateAssemblyView(Models.AssemblyModel asm, Models.AssemblySheetModel2 definition)
 		{
-			if (UiModel.TitleBlock != null)
+			if (definition.TitleBlockSymbol != null)
 			{
 				using (var tr = new Library.MySubTransaction(Doc))
 				{
@@ -512,13 +512,14 @@ namespace Mitero.RevitXT.View.Controllers
 		private string GetAvailableViewName(string definitionName, ref List<string> viewNames)
 		{
 			string nm = definitionName;
-			if (!viewNames.Contains(nm)) return nm;
+			if (!viewNames.Contains(nm)) { viewNames.Add(nm); return nm; }
 			int i = 2;
 			while (viewNames.Contains(nm))
 			{
 				nm = definitionName + " " + i.ToString();
 				i++;
 			}
+			viewNames.Add(nm);
 			return nm;
 		}
 	}
