@@ -205,6 +205,8 @@ namespace Mitero.RevitXT.Tests
             using (var t = new Transaction(doc, "duplicate"))
             {
                 t.Start();
+                // The source viewport is turned clockwise (an integer parameter, 1).
+                Element<Viewport>(doc, 6).get_Parameter(BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET).Set(1);
                 controller.ReadData();
                 var form = new DuplicateSheetForm { Controller = controller };
                 form.chkDuplicateViewports.Checked = true;
@@ -218,6 +220,7 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("A3 Landscape", Assert.Single(doc.All.OfType<FamilyInstance>(), f => f.OwnerViewId == sheet.Id).Name);
             var viewport = Assert.Single(doc.All.OfType<Viewport>(), v => v.SheetId == sheet.Id);
             Assert.Equal("Level 1 Copy 1", doc.GetElement(viewport.ViewId).Name);
+            Assert.Equal(1, viewport.get_Parameter(BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET).AsInteger());
             // Placed by its top left corner where the source viewport's is.
             Assert.True(viewport.GetBoxCenter().IsAlmostEqualTo(new XYZ(0.5, 1.5, 0)));
             // The schedule is copied and placed the same way.

@@ -202,11 +202,14 @@ namespace Autodesk.Revit.DB
 
     public partial class Viewport
     {
-        // Every viewport has its rotation on the sheet and its attached detail group (kept as ids, as the add-in reads them).
+        // Every viewport has its rotation on the sheet (an integer, 0 none, 1 clockwise, 2 counterclockwise, as in Revit)
+        // and its attached detail group (an element id).
         public Viewport()
         {
-            foreach (var bip in new[] { BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET, BuiltInParameter.VIEWPORT_ATTACHED_DETAIL_GROUP })
-                AddParameter(new InternalDefinition(bip.ToString(), SpecTypeId.Reference.Material) { BuiltInParameter = bip, Id = new ElementId(bip) }, ElementId.InvalidElementId);
+            var rotation = BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET;
+            AddParameter(new InternalDefinition(rotation.ToString(), SpecTypeId.Int.Integer) { BuiltInParameter = rotation, Id = new ElementId(rotation) }, 0);
+            var group = BuiltInParameter.VIEWPORT_ATTACHED_DETAIL_GROUP;
+            AddParameter(new InternalDefinition(group.ToString(), SpecTypeId.Reference.Material) { BuiltInParameter = group, Id = new ElementId(group) }, ElementId.InvalidElementId);
             // "View Name" (-1005112): the name of the view it shows.
             var name = AddParameter(new InternalDefinition("View Name", SpecTypeId.String.Text) { BuiltInParameter = (BuiltInParameter)(-1005112), Id = new ElementId(-1005112) }, null);
             name.Read = () => Document.GetElement(ViewId)?.Name;

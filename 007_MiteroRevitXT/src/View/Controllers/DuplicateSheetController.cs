@@ -107,8 +107,8 @@ namespace Mitero.RevitXT.View.Controllers
                                         var ssi = newViewport as ScheduleSheetInstance;
                                         if (vp != null)
                                         {
-                                            vp.SetIdParameter(BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET,
-                                                viewport.ViewportObj.get_Parameter(BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET).AsElementId());
+                                            vp.get_Parameter(BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET).Set(
+                                                viewport.ViewportObj.get_Parameter(BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET).AsInteger());
                                             var newViewType = vp.GetView().ViewType;
                                             vp.SetCropActive(oldView.IsCropActive());
                                             vp.SetCropVisible(oldView.IsCropVisible());
