@@ -263,6 +263,31 @@ namespace Mitero.RevitXT.Tests
         }
 
         [Fact]
+        public void DuplicateSheet2LeavesTheScheduleOffTheCopyWhenSchedulesAreNotDuplicated()
+        {
+            Properties.Settings.Default.UIDuplicateSheetModel2 = string.Empty;
+            var doc = SharedLibraryTests.Model(Elements + "," + Sheet);
+            doc.ActiveView = Element<View>(doc, 5);
+            var controller = new DuplicateSheetController2(App(doc));
+            using (var t = new Transaction(doc, "duplicate"))
+            {
+                t.Start();
+                controller.ReadData();
+                var form = new DuplicateSheetForm2 { Controller = controller };
+                form.ReadControls();
+                form.chkDuplicateSchedules.Checked = false;
+                form.btnOK_Click(null, null);
+                controller.Execute();
+                t.Commit();
+            }
+
+            var sheet = controller.NewSheet;
+            Assert.Single(doc.All.OfType<Viewport>(), v => v.SheetId == sheet.Id);
+            Assert.DoesNotContain(doc.All.OfType<ScheduleSheetInstance>(), s => s.OwnerViewId == sheet.Id);
+            Assert.Single(doc.All.OfType<ViewSchedule>());
+        }
+
+        [Fact]
         public void AssemblyAddTemplateRunsItsControllerWithoutChangingTheModel()
         {
             var doc = SharedLibraryTests.Model(Elements);

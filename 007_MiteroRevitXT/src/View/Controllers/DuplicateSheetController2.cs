@@ -221,6 +221,10 @@ namespace Mitero.RevitXT.View.Controllers
                 {
                     dupviewid = view.Duplicate(ViewDuplicateOption.Duplicate);
                 }
+                else if (view.ViewType == ViewType.Legend || view.ViewType == ViewType.Schedule)
+                {
+                    return;
+                }
                 else
                 {
                     if (UiModel.DuplicateOptions == 1)
@@ -316,7 +320,7 @@ namespace Mitero.RevitXT.View.Controllers
             {
                 var tlPtOld = se.ViewportBB.GetTopLeftPt();
 
-                BoundingBoxXYZ bbnew = se.RvtDuplicatedViewportElement.get_BoundingBox(NewSheet);
+                BoundingBoxXYZ bbnew = se.RvtDuplicatedViewportElement.get_BoundingBox(Doc.GetElement(se.RvtDuplicatedViewportElement.OwnerViewId) as View);
                 var tlPtNew = bbnew.GetTopLeftPt();
                 se.RvtDuplicatedViewportElement.MoveElement(Doc, tlPtOld - tlPtNew);
             }
