@@ -34,7 +34,7 @@ namespace Mitero.RevitXT.View
 				}
 				if (Views.IsPlanView(document.ActiveView))
 				{
-					DefineCropRegion2DForm defineCropRegion2DForm = new DefineCropRegion2DForm(commandData.Application);
+					using DefineCropRegion2DForm defineCropRegion2DForm = new DefineCropRegion2DForm(commandData.Application);
 					WindowHandle currentProcessHandle = ProcessFocus.GetCurrentProcessHandle();
 					if (defineCropRegion2DForm.ShowDialog(currentProcessHandle) == DialogResult.OK)
 					{
