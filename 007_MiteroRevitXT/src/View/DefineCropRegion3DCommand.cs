@@ -50,6 +50,10 @@ namespace Mitero.RevitXT.View
 
 		public bool IsCommandAvailable(UIApplication applicationData, CategorySet selectedCategories)
 		{
+			if (applicationData.ActiveUIDocument == null)
+			{
+				return false;
+			}
 			Autodesk.Revit.DB.View activeView = applicationData.ActiveUIDocument.Document.ActiveView;
 			return activeView.ViewType == ViewType.ThreeD && ((View3D)activeView).IsPerspective;
 		}
