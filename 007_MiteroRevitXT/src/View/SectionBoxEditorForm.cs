@@ -156,6 +156,8 @@ namespace Mitero.RevitXT.View
                 txtRoomOffset.SetText(_pud, obj.RoomOffset);
                 txtGridOffset.SetText(_pud, obj.GridOffset);
                 trackBar.Value = obj.SectionBoxTransparency;
+                chkSpaces.Checked = obj.IncludeSpaces;
+                chkLinked.Checked = obj.IncludeLinks;
                 
 
                 if (!btnFromSelection.Enabled)
@@ -590,7 +592,10 @@ namespace Mitero.RevitXT.View
         private void chkLinked_CheckedChanged(object sender, EventArgs e)
         {
             if (_initialized)
+            {
                 FillRooms();
+                FillGrids();
+            }
         }
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
