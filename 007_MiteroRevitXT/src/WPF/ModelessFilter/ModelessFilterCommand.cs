@@ -303,7 +303,7 @@ namespace Mitero.RevitXT.WPF.ModelessFilter
             {
                 foreach (ElementId id in collection)
                 {
-                    List<SelectionFilterData> lst = ModelElements.Where(s => !s.ElementInts.Contains(id.GetHashCode())).ToList();
+                    List<SelectionFilterData> lst = ModelElements.Where(s => s.ElementInts.Contains(id.GetHashCode())).ToList();
 
                     if (lst != null)
                     {
