@@ -198,7 +198,7 @@ namespace Mitero.RevitXT.WPF.ModelessFilter
                     var data = node.Value as SelectionFilterData;
                     if (data != null)
                     {
-                        Controller.SelectedElements.AddRange(data.Elements);
+                        Controller.SelectedElements.AddRange(data.Elements.Where(el => !Controller.SelectedElements.Any(s => s.Id == el.Id)).ToList());
                     }
                 }
             }
@@ -314,7 +314,7 @@ namespace Mitero.RevitXT.WPF.ModelessFilter
                             foreach (var element in data.Elements)
                             {
                                 var search = Controller.SelectedElements.Where(s => s.Id == element.Id).FirstOrDefault();
-                                if (search == null)
+                                if (search == null && selectedNode.Checked)
                                 {
                                     Controller.SelectedElements.Add(element);
                                     hasChanged = true;
@@ -376,6 +376,7 @@ namespace Mitero.RevitXT.WPF.ModelessFilter
                                         if (search != null)
                                         {
                                             node.Checked = true;
+                                            break;
                                         }
                                         else
                                         {
