@@ -250,13 +250,17 @@ namespace Mitero.RevitXT.Family
                                         var patterns = GetFillPatterns(_controller.Doc);
                                         int index = patterns.FindIndex(o => o.Name.Contains("Solid"));
                                         settings.SetPatternColor(color);
-                                        settings.SetPattern(patterns[index].Id);
+                                        if (index >= 0)
+                                            settings.SetPattern(patterns[index].Id);
                                         settings.SetCutBackgroundPatternColor(color);
-                                        settings.SetCutBackgroundPatternId(patterns[index].Id);
+                                        if (index >= 0)
+                                            settings.SetCutBackgroundPatternId(patterns[index].Id);
                                         settings.SetSurfaceForegroundPatternColor(color);
-                                        settings.SetSurfaceForegroundPatternId(patterns[index].Id);
+                                        if (index >= 0)
+                                            settings.SetSurfaceForegroundPatternId(patterns[index].Id);
                                         settings.SetSurfaceBackgroundPatternColor(color);
-                                        settings.SetSurfaceBackgroundPatternId(patterns[index].Id);
+                                        if (index >= 0)
+                                            settings.SetSurfaceBackgroundPatternId(patterns[index].Id);
                                     }
 
                                     _doc.ActiveView.SetElementOverrides(elId, settings);
@@ -663,13 +667,17 @@ namespace Mitero.RevitXT.Family
                                             var patterns = GetFillPatterns(_controller.Doc);
                                             int index = patterns.FindIndex(o => o.Name.Contains("Solid"));
                                             settings.SetPatternColor(color);
-                                            settings.SetPattern(patterns[index].Id);
+                                            if (index >= 0)
+                                                settings.SetPattern(patterns[index].Id);
                                             settings.SetCutBackgroundPatternColor(color);
-                                            settings.SetCutBackgroundPatternId(patterns[index].Id);
+                                            if (index >= 0)
+                                                settings.SetCutBackgroundPatternId(patterns[index].Id);
                                             settings.SetSurfaceForegroundPatternColor(color);
-                                            settings.SetSurfaceForegroundPatternId(patterns[index].Id);
+                                            if (index >= 0)
+                                                settings.SetSurfaceForegroundPatternId(patterns[index].Id);
                                             settings.SetSurfaceBackgroundPatternColor(color);
-                                            settings.SetSurfaceBackgroundPatternId(patterns[index].Id);
+                                            if (index >= 0)
+                                                settings.SetSurfaceBackgroundPatternId(patterns[index].Id);
                                         }
 
                                         _doc.ActiveView.SetElementOverrides(elId, settings);

@@ -43,16 +43,20 @@ namespace Mitero.RevitXT.WPF.ModelessFilter
                         ogs.SetProjectionLineColor(color);
                         ogs.SetCutLineColor(color);
                         ogs.SetPatternColor(color);
-                        ogs.SetPattern(patterns[solidIndex].Id);
+                        if (solidIndex >= 0)
+                            ogs.SetPattern(patterns[solidIndex].Id);
 
                         ogs.SetCutBackgroundPatternColor(color);
-                        ogs.SetCutBackgroundPatternId(patterns[solidIndex].Id);
+                        if (solidIndex >= 0)
+                            ogs.SetCutBackgroundPatternId(patterns[solidIndex].Id);
 
                         ogs.SetSurfaceForegroundPatternColor(color);
-                        ogs.SetSurfaceForegroundPatternId(patterns[solidIndex].Id);
+                        if (solidIndex >= 0)
+                            ogs.SetSurfaceForegroundPatternId(patterns[solidIndex].Id);
 
                         ogs.SetSurfaceBackgroundPatternColor(color);
-                        ogs.SetSurfaceBackgroundPatternId(patterns[solidIndex].Id);
+                        if (solidIndex >= 0)
+                            ogs.SetSurfaceBackgroundPatternId(patterns[solidIndex].Id);
                     }
 
                     foreach(var element in elements)
@@ -150,7 +154,7 @@ namespace Mitero.RevitXT.WPF.ModelessFilter
                     BoundingBoxXYZ bBox = ele.get_BoundingBox(null);
                     if (bBox != null)
                     {
-                        XYZ origin = boundingBox.Transform.Origin;
+                        XYZ origin = bBox.Transform.Origin;
                         ZoomAndCenterMinX = System.Math.Min(ZoomAndCenterMinX, bBox.Min.X + origin.X);
                         ZoomAndCenterMinY = System.Math.Min(ZoomAndCenterMinY, bBox.Min.Y + origin.Y);
                         ZoomAndCenterMinZ = System.Math.Min(ZoomAndCenterMinZ, bBox.Min.Z + origin.Z);
