@@ -3,9 +3,9 @@
  * tags, and remembers the chosen category between sessions. The constructor builds the sorted
  * category list and then restores the saved category from the application settings. Execute
  * collects the category's elements in the active view, along with the view's tags whose first
- * tagged local element is in that category. It filters them by Action and replaces the current
- * selection. SaveSettings writes the category back as a hash code, which LoadSettings later
- * matches.
+ * tagged local element is in that category (for SelectWOHost, also those whose tagged element
+ * is missing). It filters them by Action and replaces the current selection. SaveSettings writes
+ * the category back as a hash code, which LoadSettings later matches.
  */
 using System;
 using System.Collections.Generic;
@@ -97,7 +97,7 @@ namespace Mitero.RevitXT.WPF.TagQa.Controllers
                 {
                     Element host = null;
                     // Only the first local element a tag points at is considered; a tag with none
-                    // leaves host null and is skipped.
+                    // leaves host null and is kept only to select the tags without a host.
                     ElementId hostId = tag.GetTaggedLocalElementIds().FirstOrDefault();
 
                     if (hostId != null)
@@ -105,7 +105,8 @@ namespace Mitero.RevitXT.WPF.TagQa.Controllers
                         host = Doc.GetById(hostId);
                     }
 
-                    if (host != null && host?.Category.GetHashCode() == SelectedCategory.GetHashCode())
+                    if (host != null && host?.Category.GetHashCode() == SelectedCategory.GetHashCode() ||
+                        host == null && Action == TagQaQcActionE.SelectWOHost)
                     {
                         tags.Add(tag);
                     }
