@@ -26,7 +26,7 @@ namespace Mitero.LANROVIA.RevitTools.Service.ListSheetsContainingElementDomain
 
                 foreach (ViewSheet vs in sheets)
                 {
-                    var viewIdsOnSheet = vs.GetAllViewports().ToList();
+                    var viewIdsOnSheet = vs.GetAllPlacedViews().ToList();
                     AddView(viewIdsOnSheet);
                 }
             }
