@@ -49,6 +49,7 @@ namespace Mitero.LANROVIA.RevitTools.Service.SheetPlacementPropagatorDomain
 
                         t.Commit();
                     }
+                    return isSuccess;
                 }
                 else
                 {
