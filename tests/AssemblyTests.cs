@@ -205,6 +205,8 @@ namespace Mitero.RevitXT.Tests
             using (var t = new Transaction(doc, "duplicate"))
             {
                 t.Start();
+                // The source viewport is turned clockwise (an integer parameter, 1).
+                Element<Viewport>(doc, 6).get_Parameter(BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET).Set(1);
                 controller.ReadData();
                 var form = new DuplicateSheetForm { Controller = controller };
                 form.chkDuplicateViewports.Checked = true;
@@ -218,6 +220,7 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("A3 Landscape", Assert.Single(doc.All.OfType<FamilyInstance>(), f => f.OwnerViewId == sheet.Id).Name);
             var viewport = Assert.Single(doc.All.OfType<Viewport>(), v => v.SheetId == sheet.Id);
             Assert.Equal("Level 1 Copy 1", doc.GetElement(viewport.ViewId).Name);
+            Assert.Equal(1, viewport.get_Parameter(BuiltInParameter.VIEWPORT_ROTATION_ON_SHEET).AsInteger());
             // Placed by its top left corner where the source viewport's is.
             Assert.True(viewport.GetBoxCenter().IsAlmostEqualTo(new XYZ(0.5, 1.5, 0)));
             // The schedule is copied and placed the same way.
@@ -257,6 +260,31 @@ namespace Mitero.RevitXT.Tests
             var viewport = Assert.Single(doc.All.OfType<Viewport>(), v => v.SheetId == sheet.Id);
             Assert.Equal("New Level 1", doc.GetElement(viewport.ViewId).Name);
             Assert.Equal("New Doors", CopiedSchedule(doc, sheet));
+        }
+
+        [Fact]
+        public void DuplicateSheet2LeavesTheScheduleOffTheCopyWhenSchedulesAreNotDuplicated()
+        {
+            Properties.Settings.Default.UIDuplicateSheetModel2 = string.Empty;
+            var doc = SharedLibraryTests.Model(Elements + "," + Sheet);
+            doc.ActiveView = Element<View>(doc, 5);
+            var controller = new DuplicateSheetController2(App(doc));
+            using (var t = new Transaction(doc, "duplicate"))
+            {
+                t.Start();
+                controller.ReadData();
+                var form = new DuplicateSheetForm2 { Controller = controller };
+                form.ReadControls();
+                form.chkDuplicateSchedules.Checked = false;
+                form.btnOK_Click(null, null);
+                controller.Execute();
+                t.Commit();
+            }
+
+            var sheet = controller.NewSheet;
+            Assert.Single(doc.All.OfType<Viewport>(), v => v.SheetId == sheet.Id);
+            Assert.DoesNotContain(doc.All.OfType<ScheduleSheetInstance>(), s => s.OwnerViewId == sheet.Id);
+            Assert.Single(doc.All.OfType<ViewSchedule>());
         }
 
         [Fact]

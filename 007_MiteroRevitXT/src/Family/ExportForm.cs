@@ -137,7 +137,7 @@ namespace Mitero.RevitXT.Family
                 _path = folderbrowserDialog.SelectedPath;
                 Mitero.RevitXT.Properties.Settings.Default.LastSelectedPath = _path;
 
-                if (!Mitero.RevitXT.Properties.Settings.Default.PathList.Contains(_path))
+                if (!Mitero.RevitXT.Properties.Settings.Default.PathList.Split(';').Contains(_path))
                     Mitero.RevitXT.Properties.Settings.Default.PathList += ";" + _path;
 
                 _path = _path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
@@ -303,6 +303,7 @@ namespace Mitero.RevitXT.Family
                 {
                     // Log detailed errors while exporting families
                     Mitero.Library.MiteroLog.LogError(e.ToString());
+                    W.MessageBox.Show("Error while exporting family " + family.Name + ":\n" + e.Message);
                 }
                 finally
                 {
@@ -326,9 +327,9 @@ namespace Mitero.RevitXT.Family
                 if (path.Length <= 0)
                     return;
 
-                string dirName = Path.GetDirectoryName(path);
+                string dirName = Path.GetDirectoryName(FileUtility.EnsureBackslashAtEnd(path));
                 if (dirName == null)
-                    Path.GetPathRoot(path);
+                    dirName = Path.GetPathRoot(path);
 
                 if (dirName != null)
                 {
@@ -356,7 +357,10 @@ namespace Mitero.RevitXT.Family
                 preview = symbol.GetPreviewImage(size);
                 break;
             }
+            Image oldPreview = this.picPreview.Image;
             this.picPreview.Image = preview;
+            if (oldPreview != null)
+                oldPreview.Dispose();
             picPreview.Refresh();
         }
 
@@ -435,10 +439,10 @@ namespace Mitero.RevitXT.Family
         {
             if (Directory.Exists(txtPath.Text))
             {
-                if (!Mitero.RevitXT.Properties.Settings.Default.PathList.Contains(_path))
+                _path = txtPath.Text;
+                if (!Mitero.RevitXT.Properties.Settings.Default.PathList.Split(';').Contains(_path))
                     Mitero.RevitXT.Properties.Settings.Default.PathList += ";" + _path;
 
-                _path = txtPath.Text;
                 _path = _path.EnsureEndsWith(Path.DirectorySeparatorChar.ToString());
             }
         }

@@ -47,7 +47,14 @@ namespace Mitero.Library.Components
                 }
             }
 
-            SelectedIndex = 1;        
+            for (int i = 0; i < Items.Count; i++)
+            {
+                if (Items[i].Enabled)
+                {
+                    SelectedIndex = i;
+                    break;
+                }
+            }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Mitero.RevitXT.Library
 
             while (iterator.MoveNext())
             {
-                T elem = (T)Convert.ChangeType(iterator.Current, typeof(T));
+                T elem = (T)(object)iterator.Current;
                 if (elem != null)
                     elems.Add(elem);
             }
@@ -109,6 +109,8 @@ namespace Mitero.RevitXT.Library
             {
                 filters.Add(new ElementCategoryFilter(bic));
             }
+            if (filters.Count == 0)
+                return new List<Element>();
             LogicalOrFilter catFilter = new LogicalOrFilter(filters);
 
             var collector = new FilteredElementCollector(doc, v.Id);
@@ -302,7 +304,7 @@ namespace Mitero.RevitXT.Library
         public static List<Element> GetHosted(UIApplication uiapp, List<Element> elems)
         {
             Document doc = uiapp.ActiveUIDocument.Document;
-            ICollection<ElementId> selectedObjIds = uiapp.ActiveUIDocument.Selection.GetElementIds();
+            ICollection<ElementId> selectedObjIds = elems.Select(e => e.Id).ToList();
             var elements = GetFromBoundingBox(doc, elems);
 
             var hosted = new List<Element>();
@@ -563,8 +565,8 @@ namespace Mitero.RevitXT.Library
                 var box = solid.GetBoundingBox(); // by model
                 if (box != null)
                 {
-                    XYZ bbMin = box.Min;
-                    XYZ bbMax = box.Max;
+                    XYZ bbMin = box.Transform.OfPoint(box.Min);
+                    XYZ bbMax = box.Transform.OfPoint(box.Max);
 
                     // get model minima and maxima
 

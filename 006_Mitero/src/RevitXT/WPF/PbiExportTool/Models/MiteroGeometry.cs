@@ -150,8 +150,11 @@ namespace Mitero.RevitXT.WPF.PbiExportTool.Models
             RvtP3 = new PbiPoint(p3, pud);
         }
 
+        [JsonProperty]
         public PbiPoint RvtP1 { get; set; }
+        [JsonProperty]
         public PbiPoint RvtP2 { get; set; }
+        [JsonProperty]
         public PbiPoint RvtP3 { get; set; }
     }
 
@@ -166,7 +169,7 @@ namespace Mitero.RevitXT.WPF.PbiExportTool.Models
             Hash = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}/{1}/{2}",
                 Math.Round(pt.X, 5), Math.Round(pt.Y, 5), Math.Round(pt.Z, 5));
             Point = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0};{1}",
-                PbiExportModel.ApiToPbi(pt.X).ToString(), PbiExportModel.ApiToPbi(pt.Y).ToString());
+                PbiExportModel.ApiToPbi(pt.X), PbiExportModel.ApiToPbi(pt.Y));
 
         }
 
@@ -177,7 +180,7 @@ namespace Mitero.RevitXT.WPF.PbiExportTool.Models
             Hash = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}/{1}/{2}",
                 Math.Round(pt.X, 5), Math.Round(pt.Y, 5), Math.Round(pt.Z, 5));
             Point = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0};{1};{2}",
-                PbiExportModel.ApiToPbi(pt.X).ToString(), PbiExportModel.ApiToPbi(pt.Y).ToString(), PbiExportModel.ApiToPbi(pt.Z).ToString());
+                PbiExportModel.ApiToPbi(pt.X), PbiExportModel.ApiToPbi(pt.Y), PbiExportModel.ApiToPbi(pt.Z));
 
         }
 
