@@ -230,22 +230,12 @@ namespace Mitero.RevitXT.Tests
         [Fact]
         public void DuplicateSheet2NumbersTheCopyAndRenamesItsViews()
         {
-            Properties.Settings.Default.UIDuplicateSheetModel2 = string.Empty;
             var doc = SharedLibraryTests.Model(Elements + "," + Sheet);
-            doc.ActiveView = Element<View>(doc, 5);
-            var controller = new DuplicateSheetController2(App(doc));
-            using (var t = new Transaction(doc, "duplicate"))
+            var controller = DuplicateSheet2(doc, form =>
             {
-                t.Start();
-                controller.ReadData();
-                var form = new DuplicateSheetForm2 { Controller = controller };
-                form.ReadControls();
                 form.txtViewNamePrefix.Text = "New ";
                 form.chkDuplicateSchedules.Checked = true;
-                form.btnOK_Click(null, null);
-                controller.Execute();
-                t.Commit();
-            }
+            });
             Assert.True(controller.ShouldRename());
             using (var t = new Transaction(doc, "rename"))
             {
@@ -262,11 +252,10 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("New Doors", CopiedSchedule(doc, sheet));
         }
 
-        [Fact]
-        public void DuplicateSheet2LeavesTheScheduleOffTheCopyWhenSchedulesAreNotDuplicated()
+        // Duplicates the active sheet through DuplicateSheetForm2 with the choices that choose makes.
+        private static DuplicateSheetController2 DuplicateSheet2(Document doc, System.Action<DuplicateSheetForm2> choose)
         {
             Properties.Settings.Default.UIDuplicateSheetModel2 = string.Empty;
-            var doc = SharedLibraryTests.Model(Elements + "," + Sheet);
             doc.ActiveView = Element<View>(doc, 5);
             var controller = new DuplicateSheetController2(App(doc));
             using (var t = new Transaction(doc, "duplicate"))
@@ -275,11 +264,19 @@ namespace Mitero.RevitXT.Tests
                 controller.ReadData();
                 var form = new DuplicateSheetForm2 { Controller = controller };
                 form.ReadControls();
-                form.chkDuplicateSchedules.Checked = false;
+                choose(form);
                 form.btnOK_Click(null, null);
                 controller.Execute();
                 t.Commit();
             }
+            return controller;
+        }
+
+        [Fact]
+        public void DuplicateSheet2LeavesTheScheduleOffTheCopyWhenSchedulesAreNotDuplicated()
+        {
+            var doc = SharedLibraryTests.Model(Elements + "," + Sheet);
+            var controller = DuplicateSheet2(doc, form => form.chkDuplicateSchedules.Checked = false);
 
             var sheet = controller.NewSheet;
             Assert.Single(doc.All.OfType<Viewport>(), v => v.SheetId == sheet.Id);

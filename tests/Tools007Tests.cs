@@ -151,8 +151,10 @@ namespace Mitero.RevitXT.Tests
                 "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"type\": 2, \"level\": 1, \"location\": { \"start\": [0,0,0], \"end\": [10,0,0] } }," +
                 "{ \"id\": 11, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"type\": 2, \"level\": 1, \"location\": { \"start\": [0,5,0], \"end\": [10,5,0] } }," +
                 "{ \"id\": 12, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"type\": 2, \"level\": 1, \"location\": { \"start\": [0,9,0], \"end\": [10,9,0] } }," +
-                "{ \"id\": 40, \"class\": \"IndependentTag\", \"category\": \"OST_WallTags\", \"name\": \"Wall Tag\", \"OwnerViewId\": 3 }");
+                "{ \"id\": 40, \"class\": \"IndependentTag\", \"category\": \"OST_WallTags\", \"name\": \"Wall Tag\", \"OwnerViewId\": 3 }," +
+                "{ \"id\": 41, \"class\": \"IndependentTag\", \"category\": \"OST_WallTags\", \"name\": \"Wall Tag\", \"OwnerViewId\": 3 }");
             doc.ActiveView = (View)doc.GetElement(new ElementId(3));
+            // Tag 40 tags wall 11; tag 41 tags nothing.
             ((IndependentTag)doc.GetElement(new ElementId(40))).TaggedId = new ElementId(11);
             var uiapp = App(doc);
 
@@ -165,25 +167,7 @@ namespace Mitero.RevitXT.Tests
             controller.Action = TagQaQcActionE.SelectWTagsAndTags;
             controller.Execute();
             Assert.Equal(new long[] { 11, 40 }, Selected(uiapp));
-        }
 
-        [Fact]
-        public void TagQaQcSelectsTheTagsWithoutAHost()
-        {
-            var doc = SharedLibraryTests.Model(
-                "{ \"id\": 1, \"class\": \"Level\", \"category\": \"OST_Levels\", \"name\": \"Level 1\" }," +
-                "{ \"id\": 3, \"class\": \"ViewPlan\", \"category\": \"OST_Views\", \"name\": \"Level 1\", \"level\": 1 }," +
-                "{ \"id\": 2, \"class\": \"WallType\", \"category\": \"OST_Walls\", \"name\": \"W\" }," +
-                "{ \"id\": 10, \"class\": \"Wall\", \"category\": \"OST_Walls\", \"name\": \"W\", \"type\": 2, \"level\": 1, \"location\": { \"start\": [0,0,0], \"end\": [10,0,0] } }," +
-                "{ \"id\": 40, \"class\": \"IndependentTag\", \"category\": \"OST_WallTags\", \"name\": \"Wall Tag\", \"OwnerViewId\": 3 }," +
-                "{ \"id\": 41, \"class\": \"IndependentTag\", \"category\": \"OST_WallTags\", \"name\": \"Wall Tag\", \"OwnerViewId\": 3 }");
-            doc.ActiveView = (View)doc.GetElement(new ElementId(3));
-            // Tag 40 tags wall 10; tag 41 tags nothing.
-            ((IndependentTag)doc.GetElement(new ElementId(40))).TaggedId = new ElementId(10);
-            var uiapp = App(doc);
-
-            var controller = new TagQaQcController(uiapp);
-            controller.SelectedCategory = doc.GetElement(new ElementId(10)).Category;
             controller.Action = TagQaQcActionE.SelectWOHost;
             controller.Execute();
             Assert.Equal(new long[] { 41 }, Selected(uiapp));
