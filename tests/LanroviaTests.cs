@@ -218,6 +218,13 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal(Math.Atan(0.5), computer.ConvertUserInputToSlope("Inch/Feet", "6"), 9);
             Assert.Equal(Math.Atan(0.25), computer.ConvertUserInputToSlope("Proportion", "0.25"), 9);
             Assert.Equal(double.MinValue, computer.ConvertUserInputToSlope("Degree", "95"));
+            // Inches per foot of 12 or more are refused with the same error dialog as other invalid input.
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try { Assert.Equal(double.MinValue, computer.ConvertUserInputToSlope("Inch/Feet", "12/0")); }
+            finally { Console.SetOut(console); }
+            Assert.Contains("input should be a value between 0-12", output.ToString());
 
             var avf = new AVFManager(Doc(Open(SheetsModel)).ActiveView);
             Assert.False(avf.SetUserOptions(SlopeAnalyzerOptions.Min, "Degree", "95"));

@@ -92,15 +92,15 @@ namespace Mitero.LANROVIA.SlopeAnalyzer.Services
                         if (!flag)
                         {
                             var res = feet + inch / 12d;
-                            // Only combined values below 12 are converted; larger values reach the
-                            // final return of double.MinValue.
+                            // Only combined values below 12 are converted; larger values show the
+                            // error dialog and return double.MinValue.
                             if (res < 12)
                             {
                                 return Math.Atan(res / 12d);
                             }
                             else
                             {
-                                flag = false;
+                                flag = true;
                             }
                         }
                     }
