@@ -178,7 +178,7 @@ namespace Mitero.LANROVIA.SlopeAnalyzer.ViewModels
             switch (SelectedPattern)
             {
                 case "Degree":
-                    image = @"C:\Users\jdoe\source\Revit\repoRelated\Northwind\Icons\DegreePattern.png";
+                    image = "pack://application:,,,/Mitero.LANROVIA.SlopeAnalyzer;component/Images/DegreePattern.png";
                     break;
                 case "Proportion":
                     image = "pack://application:,,,/Mitero.LANROVIA.SlopeAnalyzer;component/Images/ProportionPattern.png";
