@@ -319,16 +319,14 @@ namespace Mitero.Library
         public int GetECCount()
         {
             // Returns the same value as GetCount(EXT_CMD_SECTION, "EC").
-            var cnt = _ini.IniReadInt(EXT_CMD_SECTION, "ECCount", -1);
-            return cnt;
+            return _ini.IniReadInt(EXT_CMD_SECTION, "ECCount", -1);
         }
 
         // Get the count of external applications
         public int GetEACount()
         {
             // Returns the same value as GetCount(EXT_APP_SECTION, "EA").
-            var cnt = _ini.IniReadInt(EXT_APP_SECTION, "EACount", -1);
-            return cnt;
+            return _ini.IniReadInt(EXT_APP_SECTION, "EACount", -1);
         }
     }
 }

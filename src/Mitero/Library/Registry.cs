@@ -26,8 +26,8 @@ namespace Mitero.Library
         /// A single instance is shared by all callers, so a SamDesired value set by one call stays
         /// on it for the next.
         /// </summary>
-        public static readonly RegistryKey LocalMachine = new RegistryKey((uint)0x80000002, "HKEY_LOCAL_MACHINE", true, true);
-        public static readonly RegistryKey CurrentUser = new RegistryKey((uint)0x80000001, "HKEY_CURRENT_USER", true, true);
+        public static readonly RegistryKey LocalMachine = new RegistryKey(0x80000002, "HKEY_LOCAL_MACHINE", true, true);
+        public static readonly RegistryKey CurrentUser = new RegistryKey(0x80000001, "HKEY_CURRENT_USER", true, true);
     }
 
     [StructLayout(LayoutKind.Sequential)]

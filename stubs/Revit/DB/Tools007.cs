@@ -1,5 +1,5 @@
 /*
- * Part of the Revit stand-in (not Revit): the members the 007 tools of issue 8 call (InPlaceFamily,
+ * Part of the Revit stand-in (not Revit): the members the 007 tools call (InPlaceFamily,
  * UpgradeFamilies, the modeless filter). The document-changed event is raised when a transaction
  * commits, with the ids of the elements added since it started.
  */

@@ -417,17 +417,17 @@ namespace Mitero.RevitXT.Family
                         int numberOfShellLayers = 0;
                         int startIndexToStartCountingLayers = 0;
                         int endIndexToStartCountingLayers = 0;
-                        i = 3;
+                        i = BIMQLController.STRUCTURE_ROW;
                         i++;
-                        string cat = ReadCell(sh.Cells[i, 0]);
+                        string cat = ReadCell(sh.Cells[i, BIMQLController.FUNCTION_COLUMN]);
                         while (cat.Length > 0)
                         {
-                            string material = ReadCell(sh.Cells[i, 1]);
-                            string lthstr = ReadCell(sh.Cells[i, 2]);
-                            string variable = ReadCell(sh.Cells[i, 3]);
-                            string cap = ReadCell(sh.Cells[i, 4]);
-                            string structural = ReadCell(sh.Cells[i, 5]);
-                            string dataType = ReadCell(sh.Cells[i, 6]);
+                            string material = ReadCell(sh.Cells[i, BIMQLController.MATERIAL_COLUMN]);
+                            string lthstr = ReadCell(sh.Cells[i, BIMQLController.THICKNESS_COLUMN]);
+                            string coreLayer = ReadCell(sh.Cells[i, BIMQLController.CORE_COLUMN]);
+                            string cap = ReadCell(sh.Cells[i, BIMQLController.WRAPS_COLUMN]);
+                            string structural = ReadCell(sh.Cells[i, BIMQLController.STRUCT_MATERIAL_COLUMN]);
+                            string variable = ReadCell(sh.Cells[i, BIMQLController.VARIABLE_COLUMN]);
                             MaterialFunctionAssignment materialFunctionAssigment;
                             System.Enum.TryParse(cat, out materialFunctionAssigment);
                             double thickness = _controller.GetApiLength(lthstr);
@@ -447,12 +447,12 @@ namespace Mitero.RevitXT.Family
 
                             newStructure.Insert(j - 1, layer);
 
-                            if (variable.ToBoolean() && startIndexToStartCountingLayers == 0)
+                            if (coreLayer.ToBoolean() && startIndexToStartCountingLayers == 0)
                             {
                                 startIndexToStartCountingLayers = j;
                             }
                             else if (startIndexToStartCountingLayers > 0 &&
-                                !variable.ToBoolean() && endIndexToStartCountingLayers == 0)
+                                !coreLayer.ToBoolean() && endIndexToStartCountingLayers == 0)
                             {
                                 endIndexToStartCountingLayers = j;
                             }
@@ -464,7 +464,7 @@ namespace Mitero.RevitXT.Family
 
                             i++;
                             j++;
-                            cat = ReadCell(sh.Cells[i, 0]);
+                            cat = ReadCell(sh.Cells[i, BIMQLController.FUNCTION_COLUMN]);
                         }
 
                         var cst = CompoundStructure.CreateSimpleCompoundStructure(newStructure);

@@ -507,15 +507,15 @@ namespace Mitero.RevitXT.Family
         }
         private void GetRow(SpreadsheetGear.IWorksheet sh, int col, int row, out string paramName, out string paramValue, out string guid)
         {
-            paramName = ReadCell(sh.Cells[2, col]);
-            guid = ReadCell(sh.Cells[0, col]);
+            paramName = ReadCell(sh.Cells[BIMQLController.PARAM_NAME_ROW, col]);
+            guid = ReadCell(sh.Cells[BIMQLController.PARAM_ID_ROW, col]);
             paramValue = ReadCell(sh.Cells[row, col]);
         }
         private void GetPbiRow(SpreadsheetGear.IWorksheet sh, int col, int row, out string paramName,
             out string paramValue, out string guid)
         {
-            paramName = ReadCell(sh.Cells[0, col]);
-            guid = ReadCell(sh.Cells[0, col]);
+            paramName = ReadCell(sh.Cells[BIMQLController.PBI_PARAM_NAME_ROW, col]);
+            guid = ReadCell(sh.Cells[BIMQLController.PARAM_ID_ROW, col]);
             paramValue = ReadCell(sh.Cells[row, col]);
         }
 

@@ -121,7 +121,7 @@ namespace Mitero.RevitXT.Family
                     }
 
                     var bc = cat.CategoryObj.ToBuiltinCategory();
-                    if ((long)bc != -1)
+                    if (bc != BuiltInCategory.INVALID)
                     {
                         var ftCategory = _controller.Doc.GetFamilySymbols(bc)
                             .Where(s => s.Name.IsEqualTo(type)).FirstOrDefault() as FamilySymbol;

@@ -163,7 +163,7 @@ public partial class BIMQLForm : System.Windows.Forms.Form
                         {
                             if (pm.SortParameter.IsEqualTo(paramName))
                             {
-                                HeaderCell(sheet.Cells[2, colIndex], pm.Name, sheet.Cells[0, colIndex], pm.GUID, sheet.Cells[1, colIndex], pm.Group);
+                                HeaderCell(sheet.Cells[BIMQLController.PARAM_NAME_ROW, colIndex], pm.Name, sheet.Cells[BIMQLController.PARAM_ID_ROW, colIndex], pm.GUID, sheet.Cells[BIMQLController.PARAM_GROUP_ROW, colIndex], pm.Group);
                                 ParameterCell(sheet.Cells[rowIndex, colIndex], pm.Value, pm.Editable, pm.IsMaterial);
                                 break;
                             }
@@ -179,7 +179,7 @@ public partial class BIMQLForm : System.Windows.Forms.Form
                 if (sheet.UsedRange.ColumnCount > 1 && sheet.UsedRange.RowCount > 1)
                 {
                     _materialValidationRange = string.Format("={2}!$B${0}:$B${1}", "4", sheet.UsedRange.RowCount.ToString(), Locale._T("Materials"));
-                    sheet.Range[2, 0, (int)sheet.UsedRange.RowCount, (int)sheet.UsedRange.ColumnCount].AutoFilter();
+                    sheet.Range[2, 0, sheet.UsedRange.RowCount, sheet.UsedRange.ColumnCount].AutoFilter();
                     sheet.UsedRange.Columns.AutoFit();
                 }
                 FreezeMaterialPanes(sheet);
@@ -219,32 +219,32 @@ public partial class BIMQLForm : System.Windows.Forms.Form
 
                     HeaderCell(sheet.Cells[rowIndex, _colIndex], "Name");
                     ParameterCell(sheet.Cells[rowIndex++, _colIndex + 1], wallType.Name, true);
-                    rowIndex = 3;
-                    HeaderCell(sheet.Cells[rowIndex, 0], "Function");
-                    HeaderCell(sheet.Cells[rowIndex, 1], "Material");
-                    HeaderCell(sheet.Cells[rowIndex, 2], "Thickness");
-                    HeaderCell(sheet.Cells[rowIndex, 3], "Core Layer");
-                    HeaderCell(sheet.Cells[rowIndex, 4], "Wraps");
-                    HeaderCell(sheet.Cells[rowIndex, 5], "Structural Material");
-                    HeaderCell(sheet.Cells[rowIndex, 6], "Variable");
+                    rowIndex = BIMQLController.STRUCTURE_ROW;
+                    HeaderCell(sheet.Cells[rowIndex, BIMQLController.FUNCTION_COLUMN], BIMQLController.FUNCTION_CONST);
+                    HeaderCell(sheet.Cells[rowIndex, BIMQLController.MATERIAL_COLUMN], BIMQLController.MATERIAL_CONST);
+                    HeaderCell(sheet.Cells[rowIndex, BIMQLController.THICKNESS_COLUMN], BIMQLController.THICKNESS_CONST);
+                    HeaderCell(sheet.Cells[rowIndex, BIMQLController.CORE_COLUMN], BIMQLController.CORE_CONST);
+                    HeaderCell(sheet.Cells[rowIndex, BIMQLController.WRAPS_COLUMN], BIMQLController.WRAPS_CONST);
+                    HeaderCell(sheet.Cells[rowIndex, BIMQLController.STRUCT_MATERIAL_COLUMN], BIMQLController.STRUCT_MATERIAL_CONST);
+                    HeaderCell(sheet.Cells[rowIndex, BIMQLController.VARIABLE_COLUMN], BIMQLController.VARIABLE_CONST);
                     rowIndex++;
                     int layerIndex = 0;
                     foreach (CompoundStructureLayer layer in s.GetLayers())
                     {
-                        LayerFunctionCell(sheet.Cells[rowIndex, 0], layer.Function.ToDescription(), true);
-                        ParameterCell(sheet.Cells[rowIndex, 1], _controller.GetMaterialName(layer.MaterialId), true, true);
-                        ParameterCell(sheet.Cells[rowIndex, 2], _controller.GetProjectLength(layer.Width), true);
+                        LayerFunctionCell(sheet.Cells[rowIndex, BIMQLController.FUNCTION_COLUMN], layer.Function.ToDescription(), true);
+                        ParameterCell(sheet.Cells[rowIndex, BIMQLController.MATERIAL_COLUMN], _controller.GetMaterialName(layer.MaterialId), true, true);
+                        ParameterCell(sheet.Cells[rowIndex, BIMQLController.THICKNESS_COLUMN], _controller.GetProjectLength(layer.Width), true);
                         if (layerIndex < s.GetFirstCoreLayerIndex() || layerIndex > s.GetLastCoreLayerIndex())
                         {
-                            ParameterCell(sheet.Cells[rowIndex, 4], layer.LayerCapFlag.ToString(), true);
-                            ParameterCell(sheet.Cells[rowIndex, 3], "", true);
+                            ParameterCell(sheet.Cells[rowIndex, BIMQLController.WRAPS_COLUMN], layer.LayerCapFlag.ToString(), true);
+                            ParameterCell(sheet.Cells[rowIndex, BIMQLController.CORE_COLUMN], "", true);
 
                         }
                         else
                         {
-                            ParameterCell(sheet.Cells[rowIndex, 3], "True", true);
+                            ParameterCell(sheet.Cells[rowIndex, BIMQLController.CORE_COLUMN], "True", true);
                         }
-                        ParameterCell(sheet.Cells[rowIndex, 5], layerIndex == s.StructuralMaterialIndex ? "True" : "", true);
+                        ParameterCell(sheet.Cells[rowIndex, BIMQLController.STRUCT_MATERIAL_COLUMN], layerIndex == s.StructuralMaterialIndex ? "True" : "", true);
                         rowIndex++;
                         layerIndex++;
                     }
@@ -294,7 +294,7 @@ public partial class BIMQLForm : System.Windows.Forms.Form
                         {
                             if (pm.SortParameter.IsEqualTo(paramName))
                             {
-                                HeaderCell(sheet.Cells[2, colIndex], pm.Name, sheet.Cells[0, colIndex], pm.GUID, sheet.Cells[1, colIndex], pm.Group);
+                                HeaderCell(sheet.Cells[BIMQLController.PARAM_NAME_ROW, colIndex], pm.Name, sheet.Cells[BIMQLController.PARAM_ID_ROW, colIndex], pm.GUID, sheet.Cells[BIMQLController.PARAM_GROUP_ROW, colIndex], pm.Group);
                                 ParameterCell(sheet.Cells[rowIndex, colIndex], pm.Value, pm.Editable, pm.IsMaterial);
                                 break;
                             }
@@ -309,7 +309,7 @@ public partial class BIMQLForm : System.Windows.Forms.Form
                 }
                 if (sheet.UsedRange.ColumnCount > 1 && sheet.UsedRange.RowCount > 1)
                 {
-                    sheet.Range[2, 0, (int)sheet.UsedRange.RowCount, (int)sheet.UsedRange.ColumnCount].AutoFilter();
+                    sheet.Range[2, 0, sheet.UsedRange.RowCount, sheet.UsedRange.ColumnCount].AutoFilter();
                     sheet.UsedRange.Columns.AutoFit();
                 }
                 FreezeMaterialPanes(sheet);
@@ -351,7 +351,7 @@ public partial class BIMQLForm : System.Windows.Forms.Form
                         {
                             if (pm.SortParameter.IsEqualTo(paramName))
                             {
-                                HeaderCell(sheet.Cells[2, colIndex], pm.Name, sheet.Cells[0, colIndex], pm.GUID, sheet.Cells[1, colIndex], pm.Group);
+                                HeaderCell(sheet.Cells[BIMQLController.PARAM_NAME_ROW, colIndex], pm.Name, sheet.Cells[BIMQLController.PARAM_ID_ROW, colIndex], pm.GUID, sheet.Cells[BIMQLController.PARAM_GROUP_ROW, colIndex], pm.Group);
                                 ParameterCell(sheet.Cells[rowIndex, colIndex], pm.Value, pm.Editable, pm.IsMaterial);
                                 break;
                             }
@@ -366,7 +366,7 @@ public partial class BIMQLForm : System.Windows.Forms.Form
                 }
                 if (sheet.UsedRange.ColumnCount > 1 && sheet.UsedRange.RowCount > 1)
                 {
-                    sheet.Range[2, 0, (int)sheet.UsedRange.RowCount, (int)sheet.UsedRange.ColumnCount].AutoFilter();
+                    sheet.Range[2, 0, sheet.UsedRange.RowCount, sheet.UsedRange.ColumnCount].AutoFilter();
                     sheet.UsedRange.Columns.AutoFit();
                 }
                 FreezeMaterialPanes(sheet);

@@ -50,7 +50,7 @@ namespace Mitero.RevitXT.Family
                             {
                                 if (mp.SortParameter.IsEqualTo(upName))
                                 {
-                                    HeaderCell(sh.Cells[2, col], mp.Name, sh.Cells[0, col], mp.GUID, sh.Cells[1, col], mp.Group);
+                                    HeaderCell(sh.Cells[BIMQLController.PARAM_NAME_ROW, col], mp.Name, sh.Cells[BIMQLController.PARAM_ID_ROW, col], mp.GUID, sh.Cells[BIMQLController.PARAM_GROUP_ROW, col], mp.Group);
                                     ParameterCell(sh.Cells[row, col], mp.Value, mp.Editable, mp.IsMaterial);
                                     break;
                                 }
@@ -180,7 +180,7 @@ namespace Mitero.RevitXT.Family
                         {
                             if (mp.SortParameter.IsEqualTo(upName))
                             {
-                                HeaderCell(sh.Cells[2, col], mp.Name, sh.Cells[0, col], mp.GUID, sh.Cells[1, col], mp.Group);
+                                HeaderCell(sh.Cells[BIMQLController.PARAM_NAME_ROW, col], mp.Name, sh.Cells[BIMQLController.PARAM_ID_ROW, col], mp.GUID, sh.Cells[BIMQLController.PARAM_GROUP_ROW, col], mp.Group);
                                 ParameterCell(sh.Cells[row, col], mp.Value, mp.Editable, mp.IsMaterial);
                                 break;
                             }
@@ -229,7 +229,7 @@ namespace Mitero.RevitXT.Family
                         {
                             if (dta.SortParameter.IsEqualTo(upName))
                             {
-                                HeaderCell(sh.Cells[2, col], dta.Name, sh.Cells[0, col], dta.GUID, sh.Cells[1, col], dta.Group);
+                                HeaderCell(sh.Cells[BIMQLController.PARAM_NAME_ROW, col], dta.Name, sh.Cells[BIMQLController.PARAM_ID_ROW, col], dta.GUID, sh.Cells[BIMQLController.PARAM_GROUP_ROW, col], dta.Group);
                                 ParameterCell(sh.Cells[row, col], dta.Value, dta.Editable, dta.IsMaterial);
 
                                 break;

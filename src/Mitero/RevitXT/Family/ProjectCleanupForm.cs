@@ -181,14 +181,14 @@ public partial class ProjectCleanupForm : Form
                 v.ViewNameProperty.Contains(filter, StringComparison.OrdinalIgnoreCase) ||
                 v.ViewTypeProperty.Contains(filter, StringComparison.OrdinalIgnoreCase) ||
                 (v.ViewFamilyNameProperty != null && v.ViewFamilyNameProperty.Contains(filter, StringComparison.OrdinalIgnoreCase)))
-                && ((ElementId)v.ViewObj.Id).IntegerValueEx() != ((ElementId)_uidoc.ActiveView.Id).IntegerValueEx()
-                && ((ElementId)v.ViewObj.Id).IntegerValueEx() != _uidoc.ActiveView.GetPrimaryViewId().IntegerValueEx()).ToList();
+                && v.ViewObj.Id.IntegerValueEx() != _uidoc.ActiveView.Id.IntegerValueEx()
+                && v.ViewObj.Id.IntegerValueEx() != _uidoc.ActiveView.GetPrimaryViewId().IntegerValueEx()).ToList();
         }
         else
         {
             _views2 = _views.OrderBy(v => v.ViewNameProperty).
-                Where(v => ((ElementId)v.ViewObj.Id).IntegerValueEx() != ((ElementId)_uidoc.ActiveView.Id).IntegerValueEx()
-                && ((ElementId)v.ViewObj.Id).IntegerValueEx() != _uidoc.ActiveView.GetPrimaryViewId().IntegerValueEx()).ToList();
+                Where(v => v.ViewObj.Id.IntegerValueEx() != _uidoc.ActiveView.Id.IntegerValueEx()
+                && v.ViewObj.Id.IntegerValueEx() != _uidoc.ActiveView.GetPrimaryViewId().IntegerValueEx()).ToList();
         }
 
         using (treeView.TreeView.DeferRefresh())
@@ -397,7 +397,7 @@ public partial class ProjectCleanupForm : Form
             {
                 if (node.Value is ViewData vd)
                 {
-                    if (!vd.IsSheet && !onSheets.Contains(((ElementId)vd.ViewObj.Id).IntegerValueEx()))
+                    if (!vd.IsSheet && !onSheets.Contains(vd.ViewObj.Id.IntegerValueEx()))
                         node.Checked = true;
                 }
             }

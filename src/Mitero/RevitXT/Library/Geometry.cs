@@ -321,9 +321,7 @@ namespace Mitero.RevitXT.Library
             double y = point.Y - normal.Y * coff;
             double z = point.Z - normal.Z * coff;
 
-            XYZ result = new XYZ(x, y, z);
-
-            return result;
+            return new XYZ(x, y, z);
         }
 
         /// <summary>

@@ -59,8 +59,7 @@ namespace Mitero.RevitXT.Library
                 var bitmapDecoder = new PngBitmapDecoder(manifestResourceStream, BitmapCreateOptions.PreservePixelFormat,
                     BitmapCacheOption.Default);
                 // Only the first decoded frame is kept.
-                var imageSource = bitmapDecoder.Frames[0];
-                return imageSource;
+                return bitmapDecoder.Frames[0];
             }
 
             return null;

@@ -50,7 +50,7 @@ internal class PinSheetsCommand : IExternalCommand
   private bool ElementPasses(string el, IList<ScheduleFilter> filters)
   {
     bool flag = true;
-    foreach (ScheduleFilter filter in (IEnumerable<ScheduleFilter>) filters)
+    foreach (ScheduleFilter filter in filters)
     {
       switch (filter.FilterType)
       {

@@ -25,7 +25,7 @@ internal class PinSheetsForm : Form
     WindowHandle.FixDisplayScaling((Form) this);
     this.InitializeComponent();
     WindowHandle.ScaleByDpi(this);
-    ControlLocalizator.Localize((Control) this);
+    ControlLocalizator.Localize(this);
     this.Text = Locale._T(this.Tag.ToString());
   }
 
@@ -56,7 +56,7 @@ internal class PinSheetsForm : Form
     this.groupBox1 = new GroupBox();
     this.radioButton2 = new RadioButton();
     this.rbtPinAll = new RadioButton();
-    ((Control) this.groupBox1).SuspendLayout();
+    this.groupBox1.SuspendLayout();
     this.SuspendLayout();
     this.btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
     this.btnCancel.DialogResult = DialogResult.Cancel;
@@ -65,7 +65,7 @@ internal class PinSheetsForm : Form
     this.btnCancel.Name = "btnCancel";
     this.btnCancel.Size = new Size(75, 23);
     this.btnCancel.TabIndex = 101;
-    this.btnCancel.Tag = (object) "Cancel";
+    this.btnCancel.Tag = "Cancel";
     this.btnCancel.Text = "Cancel";
     this.btnCancel.UseVisualStyleBackColor = true;
     this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
@@ -75,13 +75,13 @@ internal class PinSheetsForm : Form
     this.btnOK.Name = "btnOK";
     this.btnOK.Size = new Size(75, 23);
     this.btnOK.TabIndex = 100;
-    this.btnOK.Tag = (object) "OK";
+    this.btnOK.Tag = "OK";
     this.btnOK.Text = "OK";
     this.btnOK.UseVisualStyleBackColor = true;
     this.btnOK.Click += new EventHandler(this.btnOK_Click);
     this.groupBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-    this.groupBox1.Controls.Add((Control) this.radioButton2);
-    this.groupBox1.Controls.Add((Control) this.rbtPinAll);
+    this.groupBox1.Controls.Add(this.radioButton2);
+    this.groupBox1.Controls.Add(this.rbtPinAll);
     this.groupBox1.Location = new Point(13, 14);
     this.groupBox1.Margin = new Padding(4, 5, 4, 5);
     this.groupBox1.Name = "groupBox1";
@@ -109,9 +109,9 @@ internal class PinSheetsForm : Form
     this.AcceptButton = (IButtonControl) this.btnOK;
     this.CancelButton = (IButtonControl) this.btnCancel;
     this.ClientSize = new Size(273, 184);
-    this.Controls.Add((Control) this.groupBox1);
-    this.Controls.Add((Control) this.btnOK);
-    this.Controls.Add((Control) this.btnCancel);
+    this.Controls.Add(this.groupBox1);
+    this.Controls.Add(this.btnOK);
+    this.Controls.Add(this.btnCancel);
     this.Margin = new Padding(4, 5, 4, 5);
     this.MaximizeBox = false;
     this.MinimizeBox = false;
@@ -119,11 +119,11 @@ internal class PinSheetsForm : Form
     this.ShowIcon = false;
     this.ShowInTaskbar = false;
     this.StartPosition = FormStartPosition.CenterParent;
-    this.Tag = (object) "Pin Sheets";
+    this.Tag = "Pin Sheets";
     this.Text = "Pin Sheets";
     this.Load += new EventHandler(this.Form_Load);
-    ((Control) this.groupBox1).ResumeLayout(false);
-    ((Control) this.groupBox1).PerformLayout();
+    this.groupBox1.ResumeLayout(false);
+    this.groupBox1.PerformLayout();
     this.ResumeLayout(false);
   }
 }

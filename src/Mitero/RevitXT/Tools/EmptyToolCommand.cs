@@ -51,7 +51,7 @@ internal class EmptyToolCommand : IExternalCommand
   private bool ElementPasses(string el, IList<ScheduleFilter> filters)
   {
     bool flag = true;
-    foreach (ScheduleFilter filter in (IEnumerable<ScheduleFilter>) filters)
+    foreach (ScheduleFilter filter in filters)
     {
       switch (filter.FilterType)
       {

@@ -68,8 +68,8 @@ internal class EmptyToolController : RvtController
         if (element2 == null)
           continue;
         DirectShape directShape = DirectShape.CreateElement(this.Doc, element1.Category.Id);
-        geometryObjectList.Add((GeometryObject) element2);
-        directShape.SetShape((IList<GeometryObject>) geometryObjectList);
+        geometryObjectList.Add(element2);
+        directShape.SetShape(geometryObjectList);
         this.PaintSolid(this.Doc, element2, 20.0);
       }
       subTransaction.Commit();
@@ -93,12 +93,12 @@ internal class EmptyToolController : RvtController
     {
       List<Curve> curves = new List<Curve>();
       foreach (Line line in this.Create2DProfile(Doc, pts))
-        curves.Add((Curve) line);
+        curves.Add(line);
       List<CurveLoop> curveLoopList = new List<CurveLoop>()
       {
-        CurveLoop.Create((IList<Curve>) curves)
+        CurveLoop.Create(curves)
       };
-      return GeometryCreationUtilities.CreateExtrusionGeometry((IList<CurveLoop>) curveLoopList, axis, height);
+      return GeometryCreationUtilities.CreateExtrusionGeometry(curveLoopList, axis, height);
     }
     catch (Exception ex)
     {
@@ -151,14 +151,14 @@ internal class EmptyToolController : RvtController
       if (face.Area.EQ(face2.Area))
       {
         int num2 = spatialFieldManager.AddSpatialFieldPrimitive(face2, identity);
-        IList<UV> uvList = (IList<UV>) new List<UV>();
+        IList<UV> uvList = new List<UV>();
         List<double> doubleList = new List<double>();
-        IList<ValueAtPoint> valueAtPointList = (IList<ValueAtPoint>) new List<ValueAtPoint>();
+        IList<ValueAtPoint> valueAtPointList = new List<ValueAtPoint>();
         BoundingBoxUV boundingBox = face2.GetBoundingBox();
         uvList.Add(boundingBox.Min);
         Random random = new Random();
         doubleList.Add(value * (double) random.Next());
-        valueAtPointList.Add(new ValueAtPoint((IList<double>) doubleList));
+        valueAtPointList.Add(new ValueAtPoint(doubleList));
         FieldDomainPointsByUV pnts = new FieldDomainPointsByUV(uvList);
         FieldValues values = new FieldValues(valueAtPointList);
         spatialFieldManager.UpdateSpatialFieldPrimitive(num2, (FieldDomainPoints) pnts, values, this.schemaId);

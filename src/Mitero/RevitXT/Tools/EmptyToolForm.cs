@@ -21,7 +21,7 @@ internal class EmptyToolForm : Form
     WindowHandle.FixDisplayScaling((Form) this);
     this.InitializeComponent();
     WindowHandle.ScaleByDpi(this);
-    ControlLocalizator.Localize((Control) this);
+    ControlLocalizator.Localize(this);
     this.Text = Locale._T(this.Tag.ToString());
   }
 
@@ -51,7 +51,7 @@ internal class EmptyToolForm : Form
     this.btnCancel.Name = "btnCancel";
     this.btnCancel.Size = new Size(75, 23);
     this.btnCancel.TabIndex = 101;
-    this.btnCancel.Tag = (object) "Cancel";
+    this.btnCancel.Tag = "Cancel";
     this.btnCancel.Text = "Cancel";
     this.btnCancel.UseVisualStyleBackColor = true;
     this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
@@ -60,22 +60,22 @@ internal class EmptyToolForm : Form
     this.btnOK.Name = "btnOK";
     this.btnOK.Size = new Size(75, 23);
     this.btnOK.TabIndex = 100;
-    this.btnOK.Tag = (object) "OK";
+    this.btnOK.Tag = "OK";
     this.btnOK.Text = "OK";
     this.btnOK.UseVisualStyleBackColor = true;
     this.btnOK.Click += new EventHandler(this.btnOK_Click);
     this.AcceptButton = (IButtonControl) this.btnOK;
     this.CancelButton = (IButtonControl) this.btnCancel;
     this.ClientSize = new Size(273, 104);
-    this.Controls.Add((Control) this.btnOK);
-    this.Controls.Add((Control) this.btnCancel);
+    this.Controls.Add(this.btnOK);
+    this.Controls.Add(this.btnCancel);
     this.MaximizeBox = false;
     this.MinimizeBox = false;
     this.Name = nameof (EmptyToolForm);
     this.ShowIcon = false;
     this.ShowInTaskbar = false;
     this.StartPosition = FormStartPosition.CenterParent;
-    this.Tag = (object) "Empty Tool";
+    this.Tag = "Empty Tool";
     this.Text = "Empty Tool";
     this.ResumeLayout(false);
   }

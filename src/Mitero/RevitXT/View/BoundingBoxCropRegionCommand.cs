@@ -43,8 +43,7 @@ namespace Mitero.RevitXT.View
 					else
 					{
 						message = Locale._T("You have to select at least one item!");
-						Result result = Result.Failed;
-						return result;
+						return Result.Failed;
 					}
 					transaction.Commit();
 				}

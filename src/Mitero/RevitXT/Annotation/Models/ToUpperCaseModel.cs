@@ -26,9 +26,8 @@ namespace Mitero.RevitXT.Annotation.Models {
 
         public static ToUpperCaseModel LoadJson(string settingsJson) {
             ToUpperCaseModel umodel;
-            var str = settingsJson;
-            if (str.IsNotEmpty())
-                umodel = JsonConvert.DeserializeObject<ToUpperCaseModel>(str);
+            if (settingsJson.IsNotEmpty())
+                umodel = JsonConvert.DeserializeObject<ToUpperCaseModel>(settingsJson);
             else
                 umodel = new ToUpperCaseModel();
             return umodel;

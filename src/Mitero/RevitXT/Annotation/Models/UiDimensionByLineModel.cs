@@ -68,8 +68,7 @@ namespace Mitero.RevitXT.Annotation.Models {
                 return new LogicalAndFilter(new ElementClassFilter(typeof(Wall)), new ElementClassFilter(typeof(Grid)));
             }
 
-            LogicalOrFilter filter = new LogicalOrFilter(filterList);
-            return filter;
+            return new LogicalOrFilter(filterList);
         }
 
         internal BuiltInCategory[] GetBics() {

@@ -53,10 +53,9 @@ namespace Mitero.RevitXT.Annotation.Models
 
     public static UiImportSpreadsheetModel LoadJson( string settingsJson )
     {
-      var json = settingsJson;
-      if (json.IsNotEmpty())
+      if (settingsJson.IsNotEmpty())
       {
-        var item = JsonConvert.DeserializeObject<UiImportSpreadsheetModel>( json );
+        var item = JsonConvert.DeserializeObject<UiImportSpreadsheetModel>( settingsJson );
         item.Upgrade();
         return item;
       }

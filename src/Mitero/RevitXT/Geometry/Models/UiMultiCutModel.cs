@@ -28,10 +28,9 @@ namespace Mitero.RevitXT.Geometry.Models
 
         public static UiMultiCutModel LoadJson(string settingsJson)
         {
-            var json = settingsJson;
-            if (json.IsNotEmpty())
+            if (settingsJson.IsNotEmpty())
             {
-                return JsonConvert.DeserializeObject<UiMultiCutModel>(json);
+                return JsonConvert.DeserializeObject<UiMultiCutModel>(settingsJson);
             }
             return new UiMultiCutModel();
         }

@@ -730,8 +730,7 @@ namespace Mitero.RevitXT.Library.Extensions {
         /// <param name="parameterName">Name of the parameter.</param>
         /// <returns>Autodesk.Revit.DB.Parameter.</returns>
         public static Parameter GetParameterByName (this Element element, string parameterName) {
-            Parameter p = element.LookupParameter(parameterName);
-            return p;
+            return element.LookupParameter(parameterName);
         }
 
         /// <summary>

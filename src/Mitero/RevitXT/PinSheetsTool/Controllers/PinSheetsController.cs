@@ -42,16 +42,16 @@ internal class PinSheetsController : RvtController
     IList<ScheduleSheetInstance> scheduleSheetInstances = Views.GetScheduleSheetInstances(this.UiDoc.Document);
     if (scheduleSheetInstances.Count > 0)
     {
-      foreach (ScheduleSheetInstance scheduleSheetInstance in (IEnumerable<ScheduleSheetInstance>) scheduleSheetInstances)
+      foreach (ScheduleSheetInstance scheduleSheetInstance in scheduleSheetInstances)
         scheduleSheetInstance.Pinned = this.IsPinned;
     }
     IList<Element> allViewports = Views.GetAllViewports(this.UiDoc.Document);
     if (allViewports.Count > 0)
     {
-      foreach (Element element in (IEnumerable<Element>) allViewports)
+      foreach (Element element in allViewports)
         element.Pinned = this.IsPinned;
     }
-    TaskDialog.Show("Info", allViewports.Count.ToString() + " viewports and " + (object) scheduleSheetInstances.Count + " schedules" + (this.IsPinned ? " pinned." : " unpinned."));
+    TaskDialog.Show("Info", allViewports.Count.ToString() + " viewports and " + scheduleSheetInstances.Count + " schedules" + (this.IsPinned ? " pinned." : " unpinned."));
   }
 
   public override void ReadData()

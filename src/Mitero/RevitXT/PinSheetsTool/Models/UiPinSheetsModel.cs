@@ -17,11 +17,11 @@ internal class UiPinSheetsModel
   [JsonProperty]
   internal int Version { get; set; }
 
-  public UiPinSheetsModel() => this.Version = 1;
+  public UiPinSheetsModel() => this.Version = VERSION_NUMBER;
 
   public void Upgrade()
   {
-    this.Version = 1;
+    this.Version = VERSION_NUMBER;
   }
 
   public static UiPinSheetsModel LoadJson(string settingsJson)
@@ -30,5 +30,5 @@ internal class UiPinSheetsModel
     return json.IsNotEmpty() ? JsonConvert.DeserializeObject<UiPinSheetsModel>(json) : new UiPinSheetsModel();
   }
 
-  public string GetJson() => JsonConvert.SerializeObject((object) this);
+  public string GetJson() => JsonConvert.SerializeObject(this);
 }

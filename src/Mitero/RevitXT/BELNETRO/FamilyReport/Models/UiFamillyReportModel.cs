@@ -44,10 +44,9 @@ namespace Mitero.RevitXT.BELNETRO.FamilyReport.Models
 
         public static UiFamillyReportModel LoadJson(string settingsJson)
         {
-            var json = settingsJson;
-            if (json.IsNotEmpty())
+            if (settingsJson.IsNotEmpty())
             {
-                return JsonConvert.DeserializeObject<UiFamillyReportModel>(json);
+                return JsonConvert.DeserializeObject<UiFamillyReportModel>(settingsJson);
             }
             else
             {

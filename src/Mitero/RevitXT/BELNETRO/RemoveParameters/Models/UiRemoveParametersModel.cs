@@ -46,8 +46,7 @@ namespace Mitero.RevitXT.BELNETRO.RemoveParameters.Models
           #region Methods - Json Serialization
           public static UiRemoveParametersModel LoadJson(string settingsJson)
           {
-               var json = settingsJson;
-               return json.IsNotEmpty() ? JsonConvert.DeserializeObject<UiRemoveParametersModel>(json) : new UiRemoveParametersModel();
+               return settingsJson.IsNotEmpty() ? JsonConvert.DeserializeObject<UiRemoveParametersModel>(settingsJson) : new UiRemoveParametersModel();
           }
 
           public string GetJson()

@@ -46,13 +46,11 @@ namespace Mitero.RevitXT.WPF.ActivateView.Models
         
         public static UiActivateViewModel LoadJson(string settingsJson)
         {
-            var json = settingsJson;
-            if (json.IsNotEmpty())
+            if (settingsJson.IsNotEmpty())
             {
                 // Deserialization runs the parameterless constructor first, so fields missing from
                 // the stored JSON keep these defaults.
-                var setting = JsonConvert.DeserializeObject<UiActivateViewModel>(json);
-                return setting;
+                return JsonConvert.DeserializeObject<UiActivateViewModel>(settingsJson);
             }
             else
             {
@@ -62,8 +60,7 @@ namespace Mitero.RevitXT.WPF.ActivateView.Models
 
         public string GetJson()
         {
-            var settingsMarkup = JsonConvert.SerializeObject(this);
-            return settingsMarkup;
+            return JsonConvert.SerializeObject(this);
         }
     }
 }

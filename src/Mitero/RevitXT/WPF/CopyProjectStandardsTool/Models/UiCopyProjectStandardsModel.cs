@@ -29,9 +29,8 @@ namespace Mitero.RevitXT.WPF.CopyProjectStandardsTool.Models
 
         public static UiCopyProjectStandardsModel LoadJson(string settingsJson)
         {
-            var json = settingsJson;
-            return json.IsNotEmpty()
-                ? JsonConvert.DeserializeObject<UiCopyProjectStandardsModel>(json)
+            return settingsJson.IsNotEmpty()
+                ? JsonConvert.DeserializeObject<UiCopyProjectStandardsModel>(settingsJson)
                 : new UiCopyProjectStandardsModel();
         }
 

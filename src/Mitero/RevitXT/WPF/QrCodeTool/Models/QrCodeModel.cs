@@ -63,10 +63,9 @@ namespace Mitero.RevitXT.WPF.QrCodeTool.Models
         /// </summary>
         public static UiQrCodeModel LoadJson(string settingsJson)
         {
-            var sett = settingsJson;
-            if (sett.IsNotEmpty())
+            if (settingsJson.IsNotEmpty())
             {
-                return JsonConvert.DeserializeObject<UiQrCodeModel>(sett);
+                return JsonConvert.DeserializeObject<UiQrCodeModel>(settingsJson);
 
             }
             return new UiQrCodeModel();

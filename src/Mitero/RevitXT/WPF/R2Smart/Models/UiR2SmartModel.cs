@@ -38,12 +38,10 @@ namespace Mitero.RevitXT.WPF.R2Smart.Models
 
         public static UiR2SmartModel LoadJson(string settingsJson)
         {
-            var json = settingsJson;
 
-            if (json.IsNotEmpty())
+            if (settingsJson.IsNotEmpty())
             {
-                UiR2SmartModel uiSmartModel = JsonConvert.DeserializeObject<UiR2SmartModel>(json);
-                return uiSmartModel;
+                return JsonConvert.DeserializeObject<UiR2SmartModel>(settingsJson);
             }
 
             return new UiR2SmartModel();
@@ -51,8 +49,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Models
 
         public string GetJson()
         {
-            string json = JsonConvert.SerializeObject(this);
-            return json;
+            return JsonConvert.SerializeObject(this);
         }
     }
 }

@@ -47,7 +47,6 @@ internal class UiRearrangeModel
 
     public string GetJson()
     {
-        var json = JsonConvert.SerializeObject(this);
-        return json;
+        return JsonConvert.SerializeObject(this);
     }
 }

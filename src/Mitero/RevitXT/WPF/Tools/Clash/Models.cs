@@ -29,8 +29,7 @@ namespace Mitero.RevitXT.WPF.Tools.Clash
 
         public static IssuesModel LoadJson(string settingsJson)
         {
-            var json = settingsJson;
-            if (!string.IsNullOrEmpty(json))
+            if (!string.IsNullOrEmpty(settingsJson))
             {
                 return
                 JsonConvert.DeserializeObject<IssuesModel>(settingsJson);

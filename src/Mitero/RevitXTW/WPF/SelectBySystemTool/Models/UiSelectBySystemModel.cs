@@ -16,7 +16,7 @@ namespace Mitero.RevitXTW.WPF.SelectBySystemTool.Models
 
 		public UiSelectBySystemModel()
 		{
-			Version = 1;
+			Version = VERSION_NUMBER;
 		}
 
 		[JsonProperty]
@@ -26,8 +26,7 @@ namespace Mitero.RevitXTW.WPF.SelectBySystemTool.Models
 		internal int Version { get; set; }
 		public void Upgrade()
 		{
-			int version = this.Version;
-			this.Version = 1;
+			this.Version = VERSION_NUMBER;
 		}
 
 		public static UiSelectBySystemModel LoadJson(string settingsJson)
