@@ -116,7 +116,7 @@ namespace Mitero.RevitXT.Tests
             controller.ReadData();
             Assert.Equal(new[] { "Dash", "Dot" }, controller.ModelElements.Select(m => m.Name).OrderBy(n => n));
 
-            var result = Run(new CleanupForm { Controller2 = controller }, f => { Check(f, "Dot"); Find<Button>(f, "btnOK").PerformClick(); });
+            var result = Run(new CleanupForm { LineController = controller }, f => { Check(f, "Dot"); Find<Button>(f, "btnOK").PerformClick(); });
             Assert.Equal(DialogResult.OK, result);
             InTransaction(doc, controller.Execute);
 
@@ -271,8 +271,8 @@ namespace Mitero.RevitXT.Tests
                 var level2 = Nodes(tree.Nodes).Single(n => n.Text == "Level 2");
                 // A saved configuration holding Level 2, in a settings file of its own.
                 var pcm = new Mitero.RevitXT.Family.Business.ProjectCleanupModel(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "settings.json"));
-                pcm.Add(new Mitero.RevitXT.Family.Business.ViewConfgurationData(string.Empty, null));
-                pcm.Add(new Mitero.RevitXT.Family.Business.ViewConfgurationData("Upper", new System.Collections.Generic.List<string> { ((Mitero.RevitXT.Library.Data.ViewData)level2.Value).GetFullName() }));
+                pcm.Add(new Mitero.RevitXT.Family.Business.ViewConfigurationData(string.Empty, null));
+                pcm.Add(new Mitero.RevitXT.Family.Business.ViewConfigurationData("Upper", new System.Collections.Generic.List<string> { ((Mitero.RevitXT.Library.Data.ViewData)level2.Value).GetFullName() }));
                 typeof(ProjectCleanupForm).GetField("_pcm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, pcm);
                 typeof(ProjectCleanupForm).GetMethod("BindConfigurations", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null);
 

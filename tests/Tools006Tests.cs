@@ -172,7 +172,7 @@ namespace Mitero.RevitXT.Tests
             var controller = new CopyLegendController(App(doc, 32));
             Assert.Equal(new long[] { 41, 40 }, controller.Sheets.Select(s => s.Id.Value));
 
-            using (var form = new WPF.CopyLegend.NewForm { Controller = controller })
+            using (var form = new WPF.CopyLegend.CopyLegendForm { Controller = controller })
             {
                 form.Shown += (o, e) =>
                 {

@@ -417,7 +417,7 @@ namespace Mitero.RevitXT.BELNETRO
                 for (int i = 0, iLen = this._params.Count; i < iLen; i++)
                 {
                     ParameterData pd = this._params[i];
-                    this._helper.AddNewNode(pd.ParameterWoithAttributes, pd, true, false, pd.ParameterGroup);
+                    this._helper.AddNewNode(pd.ParameterWithAttributes, pd, true, false, pd.ParameterGroup);
                 }
 
                 this._helper.SortAndUpdateCount(false);

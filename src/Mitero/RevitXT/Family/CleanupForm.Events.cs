@@ -48,7 +48,7 @@ namespace Mitero.RevitXT.Family
                         else
                         {
                             var l = node.Value as Models.LineCleanupModel;
-                            if (l != null) Controller2.CheckedToSelected(l);
+                            if (l != null) LineController.CheckedToSelected(l);
 
                         }
                     }
@@ -95,7 +95,7 @@ namespace Mitero.RevitXT.Family
             // The same text feeds whichever controller is active; that controller recomputes
             // FilteredElements and the tree is rebuilt from scratch.
             var filter = tree.TextBoxFilter.Text;
-            // One of Controller or Controller2 must be set before loading; when Controller is set,
+            // One of Controller or LineController must be set before loading; when Controller is set,
             // it is always the one used.
             if (Controller != null)
             {
@@ -131,17 +131,17 @@ namespace Mitero.RevitXT.Family
             else
             {
 
-                Controller2.FilterData(filter);
+                LineController.FilterData(filter);
 
                 using (tree.TreeView.DeferRefresh())
                 {
                     tree.TreeView.BeginUpdate();
 
                     _helper.Init();
-                    int countUpperBound = Controller2.FilteredElements.Count;
+                    int countUpperBound = LineController.FilteredElements.Count;
                     for (int i = 0; i < countUpperBound; i++)
                     {
-                        var model = Controller2.FilteredElements[i];
+                        var model = LineController.FilteredElements[i];
                         // Lines with a non-empty Group pass it as an extra argument; the rest are
                         // added with the name and model only.
                         if (model.Group.IsNotEmpty())

@@ -1,6 +1,6 @@
 /*
  * Holds the cleanup dialog's state: the tree helper, a close-blocking flag, and two controllers,
- * of which the form uses Controller when it is set and otherwise Controller2.
+ * of which the form uses Controller when it is set and otherwise LineController.
  */
 #region Namespaces
 using System.Windows.Forms;
@@ -31,7 +31,7 @@ namespace Mitero.RevitXT.Family
         #region [Public Members]
 
         internal RoomCleanupController Controller { get; set; }
-        internal LineCleanupController Controller2 { get; set; }
+        internal LineCleanupController LineController { get; set; }
         #endregion
     }
 }

@@ -43,7 +43,7 @@ namespace Mitero.RevitXT.Family
                     controller.ReadData();
 
                     // Form
-                    using (var form = new CleanupForm { Text = _T("Fill Patterns"), Controller2 = controller })
+                    using (var form = new CleanupForm { Text = _T("Fill Patterns"), LineController = controller })
                     {
                         var result = form.ShowDialog((IWin32Window)controller.HWndRevit);
                         if (result == DialogResult.OK)

@@ -42,7 +42,7 @@ namespace Mitero.RevitXT.Family
                     controller.ReadData();
 
                     // Form
-                    var form = new CleanupForm { Text = _T("Line Patterns"), Controller2 = controller };
+                    var form = new CleanupForm { Text = _T("Line Patterns"), LineController = controller };
                     var result = form.ShowDialog((IWin32Window)controller.HWndRevit);
                     if (result == DialogResult.OK)
                         controller.Execute();

@@ -45,7 +45,7 @@ namespace Mitero.RevitXT.Family
                     controller.ReadData();
 
                     // Form
-                    var form = new CleanupForm { Text = _T("Line Styles"), Controller2 = controller };
+                    var form = new CleanupForm { Text = _T("Line Styles"), LineController = controller };
                     var result = form.ShowDialog((IWin32Window)controller.HWndRevit);
                     if (result == DialogResult.OK)
                         controller.Execute();

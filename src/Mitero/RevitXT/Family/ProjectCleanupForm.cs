@@ -142,7 +142,7 @@ public partial class ProjectCleanupForm : Form
         var configurations = _pcm.GetAll();
         if (configurations == null || configurations.Count == 0)
         {
-            _pcm.Add(new ViewConfgurationData(string.Empty, null));
+            _pcm.Add(new ViewConfigurationData(string.Empty, null));
             configurations = _pcm.GetAll();
         }
 
@@ -162,7 +162,7 @@ public partial class ProjectCleanupForm : Form
     {
         foreach (var item in cmbConfigurations.Items)
         {
-            if (item is ViewConfgurationData vcd)
+            if (item is ViewConfigurationData vcd)
             {
                 if (vcd.ConfigurationNameProperty == inputValue)
                 {
@@ -226,7 +226,7 @@ public partial class ProjectCleanupForm : Form
         {
             List<string> viewNames = [];
             CheckedViews(treeView.TreeView.Nodes, ref viewNames);
-            ViewConfgurationData? found = null;
+            ViewConfigurationData? found = null;
             _busy = true;
             if (ConfigurationContains(value, out found))
             {
@@ -239,7 +239,7 @@ public partial class ProjectCleanupForm : Form
             }
             else
             {
-                _pcm.Add(new ViewConfgurationData(value, viewNames));
+                _pcm.Add(new ViewConfigurationData(value, viewNames));
                 BindConfigurations();
                 SelectConfiguration(value);
             }
@@ -247,9 +247,9 @@ public partial class ProjectCleanupForm : Form
         }
     }
 
-    private bool ConfigurationContains(string name, out ViewConfgurationData? found)
+    private bool ConfigurationContains(string name, out ViewConfigurationData? found)
     {
-        foreach (ViewConfgurationData cverh in cmbConfigurations.Items)
+        foreach (ViewConfigurationData cverh in cmbConfigurations.Items)
         {
             if (string.Compare(cverh.ConfigurationNameProperty, name, true) == 0)
             {
@@ -281,7 +281,7 @@ public partial class ProjectCleanupForm : Form
         }
     }
 
-    private void CheckViews(RadTreeNodeCollection nodes, ViewConfgurationData vcd)
+    private void CheckViews(RadTreeNodeCollection nodes, ViewConfigurationData vcd)
     {
         foreach (RadTreeNode node in nodes)
         {
@@ -310,7 +310,7 @@ public partial class ProjectCleanupForm : Form
 
         if (cmbConfigurations.SelectedIndex > 0)
         {
-            var item = cmbConfigurations.SelectedItem as ViewConfgurationData;
+            var item = cmbConfigurations.SelectedItem as ViewConfigurationData;
             bool wasBusy = _busy;
             _busy = true;
             try
@@ -332,7 +332,7 @@ public partial class ProjectCleanupForm : Form
             if (MessageBox.Show("Do you really want to delete the configuration?", "Delete Configuration", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 _busy = true;
-                var item = cmbConfigurations.SelectedItem as ViewConfgurationData;
+                var item = cmbConfigurations.SelectedItem as ViewConfigurationData;
                 _pcm.Delete(item);
                 BindConfigurations();
                 _busy = false;

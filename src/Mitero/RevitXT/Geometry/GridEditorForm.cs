@@ -122,7 +122,7 @@ namespace Mitero.RevitXT.Geometry
 
                 if (errors)
                 {
-                    ShowToast(Locale._T("Some of the grid names already exist and were skipped in the process."));
+                    ShowError(Locale._T("Some of the grid names already exist and were skipped in the process."));
                 }
             }
             _updating = false;
@@ -154,10 +154,10 @@ namespace Mitero.RevitXT.Geometry
 
         private void ToastGridExists(string gridName)
         {
-            ShowToast(string.Format(Locale._T("Grid with name {0} already exists."), gridName));
+            ShowError(string.Format(Locale._T("Grid with name {0} already exists."), gridName));
         }
 
-        private void ShowToast(string msg)
+        private void ShowError(string msg)
         {
             Mitero.Library.Messages.ShowError("Error".Translate(), msg, new WindowHandle(this.Handle));
         }

@@ -57,20 +57,20 @@ internal class EmptyToolController : RvtController
     {
       subTransaction.Start();
       SpatialFieldManager.GetSpatialFieldManager(this.Doc.ActiveView)?.Clear();
-      foreach (Element element1 in this.RvtSelection.GetElements(this.Doc))
+      foreach (Element element in this.RvtSelection.GetElements(this.Doc))
       {
-        BoundingBoxXYZ boundingBoxXyz = element1.get_BoundingBox((View) null);
+        BoundingBoxXYZ boundingBoxXyz = element.get_BoundingBox((View) null);
         XYZ min = boundingBoxXyz.Min;
         XYZ xyz = new XYZ(boundingBoxXyz.Min.X, boundingBoxXyz.Min.Y, boundingBoxXyz.Max.Z);
         List<GeometryObject> geometryObjectList = new List<GeometryObject>();
         List<XYZ> profile = this.Get2DProfile(boundingBoxXyz.Min, boundingBoxXyz.Max);
-        Solid element2 = this.CreateExtrusion(this.Doc, profile, xyz - min, min.LengthTo(xyz));
-        if (element2 == null)
+        Solid extrusion = this.CreateExtrusion(this.Doc, profile, xyz - min, min.LengthTo(xyz));
+        if (extrusion == null)
           continue;
-        DirectShape directShape = DirectShape.CreateElement(this.Doc, element1.Category.Id);
-        geometryObjectList.Add(element2);
+        DirectShape directShape = DirectShape.CreateElement(this.Doc, element.Category.Id);
+        geometryObjectList.Add(extrusion);
         directShape.SetShape(geometryObjectList);
-        this.PaintSolid(this.Doc, element2, 20.0);
+        this.PaintSolid(this.Doc, extrusion, 20.0);
       }
       subTransaction.Commit();
     }
@@ -177,7 +177,7 @@ internal class EmptyToolController : RvtController
     legendSettings.ShowLegend = true;
     legendSettings.ShowDataDescription = true;
     AnalysisDisplayStyle analysisDisplayStyle1 = (AnalysisDisplayStyle) null;
-    IEnumerable<Element> list = new FilteredElementCollector(doc).OfClass(typeof (AnalysisDisplayStyle)).ToElements().Where<Element>((Func<Element, bool>) (element => element.Name == "Paint Solid"));
+    IEnumerable<Element> list = new FilteredElementCollector(doc).OfClass(typeof (AnalysisDisplayStyle)).ToElements().Where(element => element.Name == "Paint Solid");
     if (list != null && list.Count<Element>() > 0)
     {
       analysisDisplayStyle1 = list.Cast<AnalysisDisplayStyle>().ElementAt<AnalysisDisplayStyle>(0);

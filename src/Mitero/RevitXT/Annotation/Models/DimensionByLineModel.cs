@@ -82,8 +82,8 @@ namespace Mitero.RevitXT.Annotation.Models
               direction = ortho;
             }
 
-            if (sett.WallDimensioningType == UiDimensonWallByLineT.Core
-                || sett.WallDimensioningType == UiDimensonWallByLineT.CoreCenter)
+            if (sett.WallDimensioningType == UiDimensionWallByLineT.Core
+                || sett.WallDimensioningType == UiDimensionWallByLineT.CoreCenter)
             {
               var objects = RvtElement.get_Geometry( options ).GetObjects();
               var objects3D = RvtElement.get_Geometry( options3D ).GetObjects();
@@ -92,7 +92,7 @@ namespace Mitero.RevitXT.Annotation.Models
               var lastLineAdded = false;
               foreach (var obj in objects)
               {
-                if (sett.WallDimensioningType != UiDimensonWallByLineT.CoreFaces)
+                if (sett.WallDimensioningType != UiDimensionWallByLineT.CoreFaces)
                 {
                   var line = obj as Line;
                   if (line != null)
@@ -107,16 +107,16 @@ namespace Mitero.RevitXT.Annotation.Models
 
                       var parallel = IsOnLine( sp, ep, sp1 ) && IsOnLine( sp, ep, ep1 );
 
-                      if (!parallel && sett.WallDimensioningType == UiDimensonWallByLineT.Core)
+                      if (!parallel && sett.WallDimensioningType == UiDimensionWallByLineT.Core)
                       {
                         references.Add( line.Reference );
                       }
-                      if (parallel && sett.WallDimensioningType == UiDimensonWallByLineT.CoreCenter)
+                      if (parallel && sett.WallDimensioningType == UiDimensionWallByLineT.CoreCenter)
                       {
                         references.Add( line.Reference );
                       }
 
-                      if (parallel && sett.WallDimensioningType != UiDimensonWallByLineT.CoreCenter)
+                      if (parallel && sett.WallDimensioningType != UiDimensionWallByLineT.CoreCenter)
                       {
                         if (!lastLineAdded && lastLine != null)
                         {
@@ -133,7 +133,7 @@ namespace Mitero.RevitXT.Annotation.Models
                 }
               }
             }
-            else if (sett.WallDimensioningType == UiDimensonWallByLineT.CoreFaces)
+            else if (sett.WallDimensioningType == UiDimensionWallByLineT.CoreFaces)
             {
               using (var sw = new MySubTransaction( ( (Element)view ).Document ))
               {
@@ -172,7 +172,7 @@ namespace Mitero.RevitXT.Annotation.Models
                 sw.RollBack();
               }
             }
-            else if (sett.WallDimensioningType == UiDimensonWallByLineT.Faces)
+            else if (sett.WallDimensioningType == UiDimensionWallByLineT.Faces)
             {
               var faces = HostObjectUtils.GetSideFaces( wall, ShellLayerType.Interior );
               foreach (var rf in faces)

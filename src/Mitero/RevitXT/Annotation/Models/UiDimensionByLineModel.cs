@@ -20,7 +20,7 @@ namespace Mitero.RevitXT.Annotation.Models {
         public bool DimensionWalls { get; set; }
 
         [JsonProperty]
-        public UiDimensonWallByLineT WallDimensioningType { get; set; }
+        public UiDimensionWallByLineT WallDimensioningType { get; set; }
 
         [JsonProperty]
         [LocalizedDisplayName("Dimension Grids")]
@@ -45,7 +45,7 @@ namespace Mitero.RevitXT.Annotation.Models {
              if (str.IsNotEmpty())
                 return JsonConvert.DeserializeObject<UiDimensionByLineModel>(str);
             else 
-                return new UiDimensionByLineModel {DimensionWalls = true, WallDimensioningType = UiDimensonWallByLineT.Centerline,DimensionGridlines = false };
+                return new UiDimensionByLineModel {DimensionWalls = true, WallDimensioningType = UiDimensionWallByLineT.Centerline,DimensionGridlines = false };
         }
 
         

@@ -217,7 +217,7 @@ namespace Mitero.RevitXT.BELNETRO.FamilyReport
 
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                Controller.Execute2(dialog.FileNames.ToList());
+                Controller.ExecuteForFiles(dialog.FileNames.ToList());
                 if (Controller.Logs.Count > 0)
                 {
                     var f = new LogForm() { GroupByFile = true, TopMost = true };

@@ -14,25 +14,25 @@ namespace Mitero.RevitXT.Family.Business
     internal class ProjectCleanupModel
     {
         private readonly string _fileName;
-        private List<ViewConfgurationData> _configurations;
+        private List<ViewConfigurationData> _configurations;
 
         public ProjectCleanupModel(string fileName)
         {
             _fileName = fileName;
             _configurations = File.Exists(fileName)
-                ? JsonConvert.DeserializeObject<List<ViewConfgurationData>>(File.ReadAllText(fileName)) ?? new List<ViewConfgurationData>()
-                : new List<ViewConfgurationData>();
+                ? JsonConvert.DeserializeObject<List<ViewConfigurationData>>(File.ReadAllText(fileName)) ?? new List<ViewConfigurationData>()
+                : new List<ViewConfigurationData>();
         }
 
         /// <summary>
         /// A copy of the configurations, so that a combo box bound to it sees each change as a new list.
         /// </summary>
-        public List<ViewConfgurationData> GetAll()
+        public List<ViewConfigurationData> GetAll()
         {
             return _configurations.ToList();
         }
 
-        public void Add(ViewConfgurationData configuration)
+        public void Add(ViewConfigurationData configuration)
         {
             _configurations.Add(configuration);
             Save();
@@ -47,7 +47,7 @@ namespace Mitero.RevitXT.Family.Business
             Save();
         }
 
-        public void Delete(ViewConfgurationData configuration)
+        public void Delete(ViewConfigurationData configuration)
         {
             _configurations.Remove(configuration);
             Save();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 using Autodesk.Revit.DB;
-using USBLocale = Mitero.Library.Locale;
+using Locale = Mitero.Library.Locale;
 
 #nullable disable
 
@@ -46,7 +46,7 @@ namespace Mitero.RevitXT.Library.Data
                 case BuiltInCategory.OST_Ceilings:
                 case BuiltInCategory.OST_Roofs:
                 case BuiltInCategory.OST_Floors:
-                    projectDirections.Add(USBLocale._T("Section"), -5);
+                    projectDirections.Add(Locale._T("Section"), -5);
                     break;
                 case BuiltInCategory.OST_CableTrayFitting:
                 case BuiltInCategory.OST_PipeFitting:
@@ -64,11 +64,11 @@ namespace Mitero.RevitXT.Library.Data
                 case BuiltInCategory.OST_GenericModel:
                 case BuiltInCategory.OST_Columns:
                 case BuiltInCategory.OST_Furniture:
-                    projectDirections.Add(USBLocale._T("Floor Plan"), -8);
-                    projectDirections.Add(USBLocale._T("Elevation: Front"), -7);
-                    projectDirections.Add(USBLocale._T("Elevation: Back"), -6);
-                    projectDirections.Add(USBLocale._T("Elevation: Left"), -10);
-                    projectDirections.Add(USBLocale._T("Elevation: Right"), -9);
+                    projectDirections.Add(Locale._T("Floor Plan"), -8);
+                    projectDirections.Add(Locale._T("Elevation: Front"), -7);
+                    projectDirections.Add(Locale._T("Elevation: Back"), -6);
+                    projectDirections.Add(Locale._T("Elevation: Left"), -10);
+                    projectDirections.Add(Locale._T("Elevation: Right"), -9);
                     break;
                 case BuiltInCategory.OST_Sprinklers:
                 case (BuiltInCategory)(-2008087):
@@ -79,23 +79,23 @@ namespace Mitero.RevitXT.Library.Data
                 case BuiltInCategory.OST_ElectricalEquipment:
                 case BuiltInCategory.OST_Doors:
                 case BuiltInCategory.OST_Windows:
-                    projectDirections.Add(USBLocale._T("Floor Plan"), -8);
-                    projectDirections.Add(USBLocale._T("Elevation: Front"), -7);
-                    projectDirections.Add(USBLocale._T("Elevation: Back"), -6);
+                    projectDirections.Add(Locale._T("Floor Plan"), -8);
+                    projectDirections.Add(Locale._T("Elevation: Front"), -7);
+                    projectDirections.Add(Locale._T("Elevation: Back"), -6);
                     break;
                 case BuiltInCategory.OST_LightingFixtures:
-                    projectDirections.Add(USBLocale._T("Ceiling Plan"), -4);
+                    projectDirections.Add(Locale._T("Ceiling Plan"), -4);
                     break;
                 case (BuiltInCategory)(-2003500):
                 case BuiltInCategory.OST_Walls:
-                    projectDirections.Add(USBLocale._T("Floor Plan"), -8);
-                    projectDirections.Add(USBLocale._T("Section"), -5);
+                    projectDirections.Add(Locale._T("Floor Plan"), -8);
+                    projectDirections.Add(Locale._T("Section"), -5);
                     break;
 
                 default:
-                    projectDirections.Add(USBLocale._T("Top View"), -8);
-                    projectDirections.Add(USBLocale._T("Front View"), -7);
-                    projectDirections.Add(USBLocale._T("Back View"), -6);
+                    projectDirections.Add(Locale._T("Top View"), -8);
+                    projectDirections.Add(Locale._T("Front View"), -7);
+                    projectDirections.Add(Locale._T("Back View"), -6);
                     break;
             }
 

@@ -1,7 +1,7 @@
 using System.Reflection;
 using Autodesk.Revit.DB;
 using Mitero.RevitXT.Library.Extensions;
-using USBLocale = Mitero.Library.Locale;
+using Locale = Mitero.Library.Locale;
 
 namespace Mitero.RevitXT.Library.Data
 {
@@ -72,23 +72,23 @@ namespace Mitero.RevitXT.Library.Data
                 this.Material.GetSurfacePattern() != null
              )
             {
-                HatchType = USBLocale._T("Cut & Surface Pattern");
+                HatchType = Locale._T("Cut & Surface Pattern");
             }
             else
             {
                 if (this.Material.GetCutPattern() != null)
                 {
-                    HatchType = USBLocale._T("Cut Pattern");
+                    HatchType = Locale._T("Cut Pattern");
                 }
                 else
                 {
                     if (this.Material.GetSurfacePattern() != null)
                     {
-                        HatchType = USBLocale._T("Surface Pattern");
+                        HatchType = Locale._T("Surface Pattern");
                     }
                     else
                     {
-                        HatchType = USBLocale._T("No Pattern");
+                        HatchType = Locale._T("No Pattern");
                     }
                 }
             }

@@ -5,7 +5,7 @@ using System.Reflection;
 using Autodesk.Revit.DB;
 using Mitero.Library.Extensions;
 using Mitero.RevitXT.Library.Extensions;
-using USBLocale = Mitero.Library.Locale;
+using Locale = Mitero.Library.Locale;
 #nullable disable
 
 namespace Mitero.RevitXT.Library.Data
@@ -44,7 +44,7 @@ namespace Mitero.RevitXT.Library.Data
                     descFormat = descFormat.ConcatWith("{2}");
                 }
 
-                return string.Format(descFormat, ParameterName, USBLocale._T("default_parameter_string"), "*");
+                return string.Format(descFormat, ParameterName, Locale._T("default_parameter_string"), "*");
             }
         }
 
@@ -65,7 +65,7 @@ namespace Mitero.RevitXT.Library.Data
         {
             get
             {
-                return IsInstance ? USBLocale._T("default_parameter_string") : string.Empty;
+                return IsInstance ? Locale._T("default_parameter_string") : string.Empty;
             }
         }
 
@@ -75,7 +75,7 @@ namespace Mitero.RevitXT.Library.Data
         {
             get
             {
-                return IsShared ? USBLocale._T("shared_parameter_string") : string.Empty;
+                return IsShared ? Locale._T("shared_parameter_string") : string.Empty;
             }
         }
 
@@ -85,7 +85,7 @@ namespace Mitero.RevitXT.Library.Data
         {
             get
             {
-                return IsBuiltin ? USBLocale._T("x") : string.Empty;
+                return IsBuiltin ? Locale._T("x") : string.Empty;
             }
         }
 
@@ -95,7 +95,7 @@ namespace Mitero.RevitXT.Library.Data
         {
             get
             {
-                return IsReadOnly ? USBLocale._T("o") : string.Empty;
+                return IsReadOnly ? Locale._T("o") : string.Empty;
             }
         }
 
@@ -105,7 +105,7 @@ namespace Mitero.RevitXT.Library.Data
         {
             get
             {
-                return HasFormula ? USBLocale._T("f") : string.Empty;
+                return HasFormula ? Locale._T("f") : string.Empty;
             }
         }
 
@@ -157,7 +157,7 @@ namespace Mitero.RevitXT.Library.Data
         // descripion of the parameter, along with flags as to
         // what kind of parameter it is (instance, shared, builtin, read-only, formula, type).
         [Browsable(false)]
-        public string ParameterWoithAttributes { get; set; }
+        public string ParameterWithAttributes { get; set; }
 
         [Browsable(false)]
         public StorageType ParamStorageType { get; set; }
@@ -232,7 +232,7 @@ namespace Mitero.RevitXT.Library.Data
 
             try
             {
-                ParameterWoithAttributes = $"{ParameterName,-50} - {InstanceColumn,3} | {SharedColumn,3} | {BuiltinColumn,3} | {ReadOnlyColumn,3} | {FormulaColumn,3} | {TypeColumn,3} ";
+                ParameterWithAttributes = $"{ParameterName,-50} - {InstanceColumn,3} | {SharedColumn,3} | {BuiltinColumn,3} | {ReadOnlyColumn,3} | {FormulaColumn,3} | {TypeColumn,3} ";
             }
             catch (Exception)
             {

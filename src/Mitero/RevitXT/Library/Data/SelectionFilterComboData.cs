@@ -1,5 +1,5 @@
 using System.Reflection;
-using USBLocale = Mitero.Library.Locale;
+using Locale = Mitero.Library.Locale;
 
 #nullable disable
 
@@ -33,7 +33,7 @@ namespace Mitero.RevitXT.Library.Data
             string sortDirection)
         {
             FilterName = displayName;
-            DisplayName = USBLocale._T(displayName);
+            DisplayName = Locale._T(displayName);
             DisplayMembers = displayMembers;
             GroupingMembers = groupOrder;
             SortColumn = sortColumn;

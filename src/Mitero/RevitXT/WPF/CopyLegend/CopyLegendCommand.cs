@@ -37,7 +37,7 @@ namespace Mitero.RevitXT.WPF.CopyLegend
                     var controller = new CopyLegendController(uiApp);
                     if (controller.IsValid)
                     {
-                        var editor = new NewForm {Controller = controller};
+                        var editor = new CopyLegendForm {Controller = controller};
                         editor.ShowDialog(hWn);
                         controller.Cleanup();
                         trans.Commit();

@@ -103,7 +103,7 @@ namespace Mitero.RevitXT.BELNETRO.FamilyReport.Controllers
       AllFamilies.Sort();
     }
 
-    public void Execute2(List<string> files)
+    public void ExecuteForFiles(List<string> files)
     {
       Logs.Clear();
 

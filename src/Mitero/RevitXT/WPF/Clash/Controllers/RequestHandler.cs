@@ -130,36 +130,36 @@ namespace Mitero.RevitXT.WPF.Clash.Controllers
                                 if (defaultFamilySymbol != null)
                                 {
                                     defaultFamilySymbol.ActivateSymbol();
-                                    FamilyInstance intance;
+                                    FamilyInstance instance;
                                     using (MySubTransaction trans2 = new MySubTransaction(doc))
                                     {
                                         trans2.Start("Place Family");
 
-                                        intance = doc.Create.NewFamilyInstance(clashModel.ClashPoint, defaultFamilySymbol, StructuralType.NonStructural);
-                                        _markerIds.Add(intance.Id);
+                                        instance = doc.Create.NewFamilyInstance(clashModel.ClashPoint, defaultFamilySymbol, StructuralType.NonStructural);
+                                        _markerIds.Add(instance.Id);
                                         trans2.Commit();
                                     }
                                     using (MySubTransaction trans2 = new MySubTransaction(doc))
                                     {
                                         trans2.Start("Update Parameters");
-                                        if (intance != null)
+                                        if (instance != null)
                                         {
-                                            Parameter parameter = intance.LookupParameter("Issue Number");
+                                            Parameter parameter = instance.LookupParameter("Issue Number");
                                             if (parameter != null && !string.IsNullOrEmpty(clashModel.ClashName))
                                             {
                                                 parameter.Set(clashModel.ClashName);
                                             }
-                                            Parameter parameter2 = intance.LookupParameter("Issue Comment");
+                                            Parameter parameter2 = instance.LookupParameter("Issue Comment");
                                             if (parameter2 != null)
                                             {
                                                 parameter2.Set(clashModel.TestName);
                                             }
-                                            Parameter parameter3 = intance.LookupParameter("Issue Assigned To");
+                                            Parameter parameter3 = instance.LookupParameter("Issue Assigned To");
                                             if (parameter3 != null)
                                             {
                                                 parameter3.Set(clashModel.AssignedTo);
                                             }
-                                            Parameter parameter5 = intance.LookupParameter("Issue Status");
+                                            Parameter parameter5 = instance.LookupParameter("Issue Status");
                                             if (parameter5 != null)
                                             {
                                                 parameter5.Set(clashModel.Status);

@@ -32,9 +32,9 @@ namespace Mitero.RevitXT.WPF.QTO.Models
 
         public Element RvtElement { get; set; }
 
-        public FamilyInstance i1 { get; set; }
-        public Transform t1 { get; set; }
-        public GeometryElement g1 { get; set; }
+        public FamilyInstance Instance { get; set; }
+        public Transform InverseTransform { get; set; }
+        public GeometryElement Geometry { get; set; }
         public List<Solid> Solids { get; set; }
 
         public Material RvtMaterial { get; set; }
@@ -102,26 +102,26 @@ namespace Mitero.RevitXT.WPF.QTO.Models
             options.IncludeNonVisibleObjects = false;
             options.DetailLevel = ViewDetailLevel.Fine;
             
-            i1 = RvtElement as FamilyInstance;
+            Instance = RvtElement as FamilyInstance;
             // For anything that is not a family instance the constructor stops here and Solids
             // stays null, so GetFullMass and IsEqualTo need family instances.
-            if (i1 == null)
+            if (Instance == null)
             {
                 return;
             }
             
             // The inverse instance transform moves geometry back into the family's own
             // coordinates, so instances placed or rotated differently give coinciding solids.
-            t1 = i1.GetTransform().Inverse;
-            g1 = i1.get_Geometry(options);
+            InverseTransform = Instance.GetTransform().Inverse;
+            Geometry = Instance.get_Geometry(options);
 
             Solids = new List<Solid>();
-            foreach (var go in g1.GetObjects())
+            foreach (var go in Geometry.GetObjects())
             {
                 GeometryInstance gi = go as GeometryInstance;
                 if (gi != null)
                 {
-                    foreach (var go1 in gi.GetInstanceGeometry(t1))
+                    foreach (var go1 in gi.GetInstanceGeometry(InverseTransform))
                     {
                         Solid s = go1 as Solid;
                         if (s != null && s.Volume > 0)
@@ -141,7 +141,7 @@ namespace Mitero.RevitXT.WPF.QTO.Models
                     // When nested instance geometry gave no solids, the element's own geometry is
                     // moved by the same transform; the sub-transaction is rolled back so the
                     // document is left as it was.
-                    foreach (var go in g1.GetTransformed(t1).GetObjects())
+                    foreach (var go in Geometry.GetTransformed(InverseTransform).GetObjects())
                     {
                         Solid s = go as Solid;
                         if (s != null && s.Volume > 0)

@@ -338,7 +338,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Controllers
                 foreach (var el in Data.GetData())
                 {
                     Row row = null;
-                    var sel = Data.IsNewElement(el);
+                    var sel = Data.FindSmartElement(el);
                     if (sel == null)
                     {
                         row = new Row

@@ -156,7 +156,7 @@ namespace Mitero.RevitXT.WPF.R2Smart.Models
             ColumnPairs = new List<R2SmartColumnPairs>();
         }
 
-        internal R2SmartModel IsNewElement(R2SmartModel m)
+        internal R2SmartModel FindSmartElement(R2SmartModel m)
         {
             var smartModel = SmartElements
                 .Where(sm => sm.RvtElementId == m.RvtElementId)

@@ -9,9 +9,9 @@ namespace Mitero.RevitXT.Family.Business
 {
     [Obfuscation(Feature = "renaming", ApplyToMembers = true)]
     [JsonObject(MemberSerialization.OptIn)]
-    internal class ViewConfgurationData
+    internal class ViewConfigurationData
     {
-        public ViewConfgurationData(string name, List<string> viewNames)
+        public ViewConfigurationData(string name, List<string> viewNames)
         {
             ConfigurationNameProperty = name;
             ViewNamesProperty = viewNames ?? new List<string>();

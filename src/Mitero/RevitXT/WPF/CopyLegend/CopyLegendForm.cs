@@ -12,13 +12,13 @@ using Mitero.RevitXT.WPF.CopyLegend.Controllers;
 
 namespace Mitero.RevitXT.WPF.CopyLegend
 {
-    internal class NewForm : Form
+    internal class CopyLegendForm : Form
     {
         private CheckedListBox lstSheets;
         private Button btnOK;
         private Button btnCancel;
 
-        public NewForm()
+        public CopyLegendForm()
         {
             WindowHandle.FixDisplayScaling(this);
             InitializeComponent();
@@ -79,7 +79,7 @@ namespace Mitero.RevitXT.WPF.CopyLegend
             Controls.Add(btnCancel);
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "NewForm";
+            Name = "CopyLegendForm";
             ShowIcon = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;

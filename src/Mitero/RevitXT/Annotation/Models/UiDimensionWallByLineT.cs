@@ -3,7 +3,7 @@
  */
 namespace Mitero.RevitXT.Annotation.Models
 {
-    public enum UiDimensonWallByLineT
+    public enum UiDimensionWallByLineT
     {
         Centerline,
         Core,

@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 
 namespace Mitero.RevitXT.Library.Extensions
 {
-    public static class Analysis007Extensions
+    public static class AnalysisExtensions
     {
         /// <summary>The level's elevation relative to the internal origin (not to the project base point).</summary>
         public static double GetRelativeElevation(this Level level)

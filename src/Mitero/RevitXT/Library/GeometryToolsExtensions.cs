@@ -7,7 +7,7 @@ using Autodesk.Revit.DB;
 
 namespace Mitero.RevitXT.Library
 {
-    public static class Geometry007Extensions
+    public static class GeometryToolsExtensions
     {
         /// <summary>
         /// The element's level, or null when it has none.

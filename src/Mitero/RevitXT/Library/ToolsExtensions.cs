@@ -6,7 +6,7 @@ using Autodesk.Revit.DB;
 
 namespace Mitero.RevitXT.Library
 {
-    public static class Tools006Extensions
+    public static class ToolsExtensions
     {
         /// <summary>
         /// Feet to metres; apply twice for areas and three times for volumes.
@@ -44,7 +44,7 @@ namespace Mitero.RevitXT.Library
 
 namespace Mitero.Library.Extensions
 {
-    public static class Tools006StringExtensions
+    public static class ToolsStringExtensions
     {
         /// <summary>
         /// The number with its sign turned.
