@@ -38,7 +38,6 @@ namespace Mitero.RevitXT.WPF.R2Smart.Models
 
         public static UiR2SmartModel LoadJson(string settingsJson)
         {
-
             if (settingsJson.IsNotEmpty())
             {
                 return JsonConvert.DeserializeObject<UiR2SmartModel>(settingsJson);
