@@ -851,7 +851,7 @@ namespace SpreadsheetGear.Commands
 
 			switch (command.UndoSupport)
 			{
-				case CommandUndoSupport.Ignore :
+				case CommandUndoSupport.None :
 					clear = true;
 					break;
 

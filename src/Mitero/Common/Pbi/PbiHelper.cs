@@ -320,7 +320,7 @@ namespace Mitero.Common.Pbi
                 int i = 1;
                 foreach (KeyValuePair<string, PbiAttribute> a in modelElement.Attributes)
                 {
-                    element += String.Format("\"{0}\": \"{1}\"", a.Value.Name, a.Value.Value);
+                    element += String.Format("{0}: {1}", Newtonsoft.Json.JsonConvert.ToString(a.Value.Name), Newtonsoft.Json.JsonConvert.ToString(a.Value.Value));
                     if (i < modelElement.Attributes.Count)
                     {
                         element += ",\n";

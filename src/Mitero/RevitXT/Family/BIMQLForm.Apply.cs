@@ -51,7 +51,7 @@ namespace Mitero.RevitXT.Family
                 {
                     int i = 2;
                     
-                    var workset = _controller.Worksets.Where(ws => ws.Id.IntegerValue == i).FirstOrDefault();
+                    var workset = _controller.Worksets.Where(ws => (ws.Id + "").IsEqualTo(elid)).FirstOrDefault();
 
                     if (workset != null)
                     {
@@ -146,9 +146,9 @@ namespace Mitero.RevitXT.Family
             {
                 elid = ReadCell(sh.Cells[i, 0]);
 
-                int j = 3;
                 foreach (Element el in GetInstance(sh, elid, i, applyLocation))                    
                 {
+                    int j = 3;
                     string cat;
                     string param, newParamValue;
                     GetRow(sh, j, i, out cat, out newParamValue, out param);
@@ -473,7 +473,7 @@ namespace Mitero.RevitXT.Family
                             cst.StructuralMaterialIndex = structuralMaterialIndex - 1;
                         }
 
-                        if (newStructure.Count > 1)
+                        if (newStructure.Count > 1 && startIndexToStartCountingLayers > 0)
                         {
                             cst.SetNumberOfShellLayers(ShellLayerType.Interior, startIndexToStartCountingLayers - 1);
 

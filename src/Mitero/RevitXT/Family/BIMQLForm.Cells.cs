@@ -205,8 +205,8 @@ namespace Mitero.RevitXT.Family
                                     }
                                     else if (colType == CellType.Text || colType == CellType.CombinedParameter & updateValues)
                                     {
-                                        sectionData.SetCellType(row2Write, col, CellType.Text);
-                                        sectionData.SetCellText(row2Write, col, sheetValue);
+                                        sectionData.SetCellType(i, j, CellType.Text);
+                                        sectionData.SetCellText(i, j, sheetValue);
                                         _controller.MarkCell(sh.Cells[row2Write, col], Colors.Green, true);
                                     }
                                     else if (colType is CellType.Parameter && rp is not null && updateValues)
@@ -218,14 +218,14 @@ namespace Mitero.RevitXT.Family
                                             try
                                             {
                                                 rp.SetParameterValue(sheetValue, _controller.Pud.DecimalSymbol);
-                                                _controller.MarkCell(sh.Cells[row, col], Colors.Green, true);
+                                                _controller.MarkCell(sh.Cells[row2Write, col], Colors.Green, true);
                                                 m.Commit();
                                             }
                                             catch (Exception e)
                                             {
                                                 m.RollBack();
                                                 _controller.Logs.Add(new Mitero.Library.LogModel(e.Message, LogLevel.Error));
-                                                _controller.MarkCell(sh.Cells[row, col], Colors.Red, true);
+                                                _controller.MarkCell(sh.Cells[row2Write, col], Colors.Red, true);
                                             }
                                         }
                                         else
@@ -235,17 +235,16 @@ namespace Mitero.RevitXT.Family
                                             try
                                             {
                                                 rp.SetParameterValue(sheetValue, _controller.Pud.DecimalSymbol);
-                                                _controller.MarkCell(sh.Cells[row, col], Colors.Green, true);
+                                                _controller.MarkCell(sh.Cells[row2Write, col], Colors.Green, true);
                                                 m.Commit();
                                             }
                                             catch (Exception e)
                                             {
                                                 m.RollBack();
                                                 _controller.Logs.Add(new Mitero.Library.LogModel(e.Message, LogLevel.Error));
-                                                _controller.MarkCell(sh.Cells[row, col], Colors.Red, true);
+                                                _controller.MarkCell(sh.Cells[row2Write, col], Colors.Red, true);
                                             }
                                         }
-                                        _controller.MarkCell(sh.Cells[row2Write, col], Colors.Green, true);
                                     }
                                 }
                                 catch (Exception exc)

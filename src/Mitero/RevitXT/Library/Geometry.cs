@@ -30,15 +30,15 @@ namespace Mitero.RevitXT.Library
         /// <returns></returns>
         public static Curve CreateModelLine(Document doc, XYZ startPoint, XYZ endPoint)
         {
-            // l stays null if the line cannot be made, and every exception is swallowed, so a
-            // returned line does not prove its model curve was added.
+            // Every exception is swallowed and null returned when the line or its model curve
+            // cannot be made.
             Line l = null;
             try
             {
                 l = doc.CreateNewLine(startPoint, endPoint, true);
                 doc.Create.NewModelCurve(l, NewSketchPlanePassLine(doc, l));
             }
-            catch { }
+            catch { l = null; }
             return l;
         }
 

@@ -78,11 +78,11 @@ namespace Mitero.RevitXT.Library
                     }
 
                     string formula = pd.FamilyParameterObj.Formula;
-                    fm.RemoveParameter(pd.FamilyParameterObj);
 
                     using (MySubTransaction stx = new MySubTransaction(doc))
                     {
                         stx.Start("Import Shared Parameter");
+                        fm.RemoveParameter(pd.FamilyParameterObj);
 
                         if (def is ExternalDefinition exdef)
                         {

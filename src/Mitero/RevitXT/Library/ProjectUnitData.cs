@@ -479,14 +479,20 @@ namespace Mitero.RevitXT.Library
                         {
                             CreateParameters();
 
-                            SetTempLength(x);
-                            dx = GetTempLength();
+                            if (SetTempLength(x))
+                            {
+                                dx = GetTempLength();
+                            }
 
-                            SetTempLength(y);
-                            dy = GetTempLength();
+                            if (SetTempLength(y))
+                            {
+                                dy = GetTempLength();
+                            }
 
-                            SetTempLength(z);
-                            dz = GetTempLength();
+                            if (SetTempLength(z))
+                            {
+                                dz = GetTempLength();
+                            }
                         }
                         finally
                         {
@@ -520,8 +526,10 @@ namespace Mitero.RevitXT.Library
                         {
                             CreateParameters();
 
-                            SetTempLength(x);
-                            dx = GetTempLength();
+                            if (SetTempLength(x))
+                            {
+                                dx = GetTempLength();
+                            }
                         }
                         finally
                         {

@@ -23,7 +23,7 @@ using System.Security.Principal;
 
 namespace Mitero.RevitXT.Library
 {
-    public class SharedParameters
+    public class SharedParameters : IDisposable
     {
         private UIApplication _uiapp;
         private Document _doc;
@@ -36,7 +36,7 @@ namespace Mitero.RevitXT.Library
         /// </summary>
         private string _defaultFile = string.Empty;
         /// <summary>
-        /// Path the application used when this object was built, kept so the finalizer can switch
+        /// Path the application used when this object was built, kept so Dispose can switch
         /// back to it.
         /// </summary>
         private string _oldFile = string.Empty;
@@ -53,10 +53,10 @@ namespace Mitero.RevitXT.Library
         }
 
         /// <summary>
-        /// Runs when the garbage collector finalizes the object; it restores the original file only
-        /// when another file was loaded and ResetSharedParameterFile was set to true.
+        /// Restores the original file only when another file was loaded and
+        /// ResetSharedParameterFile was set to true.
         /// </summary>
-        ~SharedParameters()
+        public void Dispose()
         {
             if (!_defaultFile.IsEqualTo(_oldFile) && ResetSharedParameterFile)
             {

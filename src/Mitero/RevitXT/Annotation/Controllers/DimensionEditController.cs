@@ -110,8 +110,9 @@ namespace Mitero.RevitXT.Annotation.Controllers
                 }
                 while (element != null);
 
-                var dim = Doc.Create.NewDimension(Doc.ActiveView,
-                    ModelElement.GetDimensionLine(), ModelElement.References);
+                var dim = !Doc.IsFamilyDocument
+                    ? Doc.Create.NewDimension(Doc.ActiveView, ModelElement.GetDimensionLine(), ModelElement.References)
+                    : Doc.FamilyCreate.NewDimension(Doc.ActiveView, ModelElement.GetDimensionLine(), ModelElement.References);
                 dim.UpdateGraphics(Doc);
 
                 Doc.DeleteElement(ModelElement.RvtElement);

@@ -6,14 +6,14 @@ namespace Mitero.RevitXT.Library.Properties
     {
         public bool IsInitialized { get; set; }
 
-        public FamilyInstance Entity { get; set; }
+        public Element Entity { get; set; }
 
         public LegendComponentInstance(Element e)
         {
-            if (e != null && e.IsCategory(BuiltInCategory.OST_Windows))
+            if (e != null && e.IsCategory(BuiltInCategory.OST_LegendComponents))
             {
-                Entity = e as FamilyInstance;
-                IsInitialized = Entity != null;
+                Entity = e;
+                IsInitialized = true;
             }
         }
 

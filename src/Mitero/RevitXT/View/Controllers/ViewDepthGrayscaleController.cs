@@ -121,7 +121,7 @@ namespace Mitero.RevitXT.View.Controllers
             for (int i = 1; i <= nd; i++)
             {
                 var filtered = overrideModels
-                    .Where(o => o.Distance > (min + max) * (i - 1) / nd && o.Distance <= (min + max) * i / nd).ToList();
+                    .Where(o => (o.Distance - min) * nd >= (max - min) * (i - 1) && (o.Distance - min) * nd <= (max - min) * i).ToList();
                 
                 Color newColor;
                 if (this.Action == ViewDepthGrayscaleEnum.Override)
