@@ -50,6 +50,29 @@ namespace Mitero.RevitXT.Tests
             Assert.Equal("south", doc.GetElement(new ElementId(10)).LookupParameter("Comments").AsString());
         }
 
+        // A length typed in the grid that the project units cannot read keeps the number typed instead of becoming zero.
+        [Fact]
+        public void BimqlKeepsALengthTheProjectUnitsCannotRead()
+        {
+            var doc = SharedLibraryTests.Model(Walls);
+            var uiapp = new UIApplication(doc.Application) { ActiveUIDocument = new UIDocument(doc) };
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var t = new MyTransaction(doc))
+                {
+                    t.Start("BIM Query");
+                    Assert.Equal(1.5, new ProjectUnitData(doc.GetUnits(), uiapp).GetProjectLength("1,5"));
+                    t.Commit();
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         // A numbered sheet is kept in the query; view templates are skipped only when asked.
         [Fact]
         public void BimqlKeepsNumberedSheets()
